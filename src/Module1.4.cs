@@ -1,0 +1,1130 @@
+using System.Drawing;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using std;
+
+internal partial class Module1
+{
+    internal static unsafe void bmj(std.og* self)
+    {
+        var num = (uint)*(int*)self;
+        if (num != 0)
+        {
+            var count = (uint)((*(int*)((byte*)self + 8) - (int)num) / 544);
+            aiz((void*)num, count, 544u);
+            *(int*)self = 0;
+            *(int*)((byte*)self + 4) = 0;
+            *(int*)((byte*)self + 8) = 0;
+        }
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bml(std.og* self, DataIndex* _Ptr)
+    {
+        int num;
+        if (!((uint)_Ptr >= (uint)*(int*)((byte*)self + 4)) && !((uint)*(int*)self > (uint)_Ptr))
+        {
+            num = 1;
+        }
+        else
+        {
+            num = 0;
+        }
+        return (byte)num != 0;
+    }
+
+    internal static unsafe void bmm(std.og* self, DataIndex* _First, DataIndex* _Last)
+    {
+    }
+
+    internal static unsafe std.jg* bmp(std.cq* self, std.jg* result)
+    {
+        char* ptr;
+        if (8u <= (uint)*(int*)((byte*)self + 20))
+        {
+            ptr = (char*)*(int*)self;
+        }
+        else
+        {
+            ptr = (char*)self;
+        }
+        *(int*)result = (int)(ptr + *(int*)((byte*)self + 16));
+        return result;
+    }
+
+    internal static unsafe std.jg* bmq(std.cq* self, std.jg* result)
+    {
+        char* ptr;
+        if (8u <= (uint)*(int*)((byte*)self + 20))
+        {
+            ptr = (char*)*(int*)self;
+        }
+        else
+        {
+            ptr = (char*)self;
+        }
+        *(int*)result = (int)ptr;
+        return result;
+    }
+
+    internal static unsafe std.cq* bdf(std.cq* self, char* _Ptr)
+    {
+        char* ptr;
+        uint num;
+        if (_Ptr[0u] == '\0')
+        {
+            num = 0u;
+        }
+        else
+        {
+            ptr = _Ptr;
+            do
+            {
+                ptr += 1;
+            }
+            while (*(ushort*)ptr != 0);
+            num = (uint)(int)(nint)((ulong)((long)ptr - (nint)_Ptr) >> 1);
+        }
+        return bdf(self, _Ptr, num);
+    }
+
+    internal static unsafe void bmr(std.cq* self, std.cq* _Right)
+    {
+        if ((uint)*(int*)((byte*)_Right + 20) < 8u)
+        {
+            var tmp = (uint)(*(int*)((byte*)_Right + 16) + 1);
+            if (tmp != 0)
+            {
+                memmove(self, _Right, tmp << 1);
+            }
+        }
+        else
+        {
+            if (self != null)
+            {
+                *(int*)self = *(int*)_Right;
+            }
+            *(int*)_Right = 0;
+        }
+        *(int*)((byte*)self + 16) = *(int*)((byte*)_Right + 16);
+        *(int*)((byte*)self + 20) = *(int*)((byte*)_Right + 20);
+        bbw(_Right, false, 0u);
+    }
+
+    internal static unsafe std.jg* bms(std.jg* self, char* _Parg, std._Container_base0* _Pstring)
+    {
+        *(uint*)self = (uint)_Parg;
+        return self;
+    }
+
+    internal static unsafe char* bmt(std.fa* self, char* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe std.oi* cra(std.oj* self)
+    {
+        return (std.oi*)self;
+    }
+
+    internal static unsafe std.pl* bmu(std.oj* self)
+    {
+        return (std.pl*)self;
+    }
+
+    internal static unsafe void bmv(std.pe* _Al, std.pe* other)
+    {
+    }
+
+    internal static unsafe std.pe* bmw(std.pe* _Al)
+    {
+        *(int*)_Al = *(int*)_Al + 544;
+        return _Al;
+    }
+
+    internal static unsafe DataIndex* bmx(std.pe* self)
+    {
+        return (DataIndex*)*(int*)self;
+    }
+
+    internal static unsafe std.pe* bmb(std.pe* alValue, DataIndex* _Parg, std._Container_base0* _Pvector)
+    {
+        *(uint*)alValue = (uint)_Parg;
+        return alValue;
+    }
+
+    internal static unsafe void bmy(std.pl* self, DataIndex* _Ptr, uint _Count)
+    {
+        aiz(_Ptr, _Count, 544u);
+    }
+
+    internal static unsafe uint bnb(std.og* _Vec, uint _Count)
+    {
+        uint result;
+        uint num;
+        var num2 = (uint)((*(int*)((byte*)_Vec + 8) - *(int*)_Vec) / 544);
+        var num3 = num2 >> 1;
+        if (7895160u - num3 < num2)
+        {
+            num = 0u;
+        }
+        else
+        {
+            num = num3 + num2;
+        }
+        result = num;
+        uint result2;
+        if (num >= _Count)
+        {
+            result2 = result;
+        }
+        else
+        {
+            result2 = _Count;
+        }
+        result = result2;
+        return result;
+    }
+
+    internal static unsafe uint bnc(std.og* self)
+    {
+        return 7895160u;
+    }
+
+    internal static unsafe uint bnd(std.og* self)
+    {
+        return (uint)((*(int*)((byte*)self + 8) - *(int*)((byte*)self + 4)) / 544);
+    }
+
+    internal static unsafe char* bne(char* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe std.jf* bnf(std.jf* self, char* _Parg, std._Container_base0* _Pstring)
+    {
+        *(uint*)self = (uint)_Parg;
+        return self;
+    }
+
+    internal static unsafe uint bng(std.pl* alSrc, std._Nil alIter)
+    {
+        return 7895160u;
+    }
+
+    internal static unsafe DataIndex* bnh(std.pl* alDest, uint _Count)
+    {
+        return (DataIndex*)aiy(_Count, 544u, true);
+    }
+
+    internal static unsafe DataIndex** crb(std.oh* self)
+    {
+        return (DataIndex**)((byte*)self + 8);
+    }
+
+    internal static unsafe std.pl* crc(std.oh* self)
+    {
+        return (std.pl*)self;
+    }
+
+    internal static unsafe uint bni(std.og* self)
+    {
+        return (uint)((*(int*)((byte*)self + 8) - *(int*)self) / 544);
+    }
+
+    internal static unsafe void bnj(std.pn* self, DataIndex* _Ptr, uint _Count)
+    {
+        aiz(_Ptr, _Count, 544u);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bnk(std.cq* self, char* _Ptr)
+    {
+        if (_Ptr != null)
+        {
+            char* ptr;
+            var num = (uint)*(int*)((byte*)self + 20);
+            if (8u <= num)
+            {
+                ptr = (char*)*(int*)self;
+            }
+            else
+            {
+                ptr = (char*)self;
+            }
+            if ((uint)_Ptr >= (uint)ptr)
+            {
+                if (8u <= num)
+                {
+                    ptr = (char*)*(int*)self;
+                }
+                else
+                {
+                    ptr = (char*)self;
+                }
+                if ((uint)(ptr + *(int*)((byte*)self + 16)) > (uint)_Ptr)
+                {
+                    return true;
+                }
+            }
+        }
+        return false;
+    }
+
+    internal static unsafe std.pl* crd(std.oj* self)
+    {
+        return (std.pl*)self;
+    }
+
+    internal static unsafe uint bnm(std.pn* _Al)
+    {
+        return 7895160u;
+    }
+
+    internal static unsafe DataIndex* bnn(std.pn* _Galloc, uint _Count)
+    {
+        return (DataIndex*)aiy(_Count, 544u, true);
+    }
+
+    internal static unsafe uint bno(std.pn* self)
+    {
+        return 7895160u;
+    }
+
+    internal static unsafe DataIndex* bnq(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest)
+    {
+        var num = (uint)((byte*)_Last - (byte*)_First);
+        memmove(_Dest, _First, num);
+        return (DataIndex*)((byte*)_Dest + num);
+    }
+
+    internal static unsafe DataIndex* bnr(DataIndex* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe DataIndex* bns(DataIndex* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bnv(std.fa* _Left, std.fa* _Right)
+    {
+        return false;
+    }
+
+    internal static unsafe std.cq* bnx(std.cq* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe DataIndex* bny(DataIndex* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe void bnz(std.fa* _Left, std.fa* _Right)
+    {
+    }
+
+    internal static unsafe std.oj* bob(std.oj* self, std._Zero_then_variadic_args_t tag)
+    {
+        *(uint*)self = 0;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 0;
+        return self;
+    }
+
+    internal static unsafe void boc(DataIndex* _First, DataIndex* _Last, std.pl* _Al)
+    {
+    }
+
+    internal static unsafe DataIndex* bod(std.og* self, DataIndex* _First, DataIndex* _Last, DataIndex* _Ptr)
+    {
+        var num = (uint)((byte*)_Last - (byte*)_First);
+        memmove(_Ptr, _First, num);
+        return (DataIndex*)((byte*)_Ptr + num);
+    }
+
+    internal static unsafe char* boe(char* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe std.fa* bhc(std.fa* _Other)
+    {
+        return _Other;
+    }
+
+    internal static unsafe std.oi* bof(std.oi* self)
+    {
+        *(uint*)self = 0;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 0;
+        return self;
+    }
+
+    internal static unsafe std.pl* bog(std.pl* self)
+    {
+        return self;
+    }
+
+    internal static unsafe std.cq* bnl(std.cq* self, char* _Ptr)
+    {
+        char* ptr;
+        uint num;
+        if (_Ptr[0u] == '\0')
+        {
+            num = 0u;
+        }
+        else
+        {
+            ptr = _Ptr;
+            do
+            {
+                ptr += 1;
+            }
+            while (*(ushort*)ptr != 0);
+            num = (uint)(int)(nint)((ulong)((long)ptr - (nint)_Ptr) >> 1);
+        }
+        return bnl(self, _Ptr, num);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool boi(std.jf* self, std.jf* _Right)
+    {
+        return (byte)((*(uint*)self == *(uint*)_Right) ? 1u : 0u) != 0;
+    }
+
+    internal static unsafe int boj(std.jf* self, std.jf* _Right)
+    {
+        return (*(int*)self - *(int*)_Right) >> 1;
+    }
+
+    internal static unsafe int bok(std.jg* self, std.jf* _Right)
+    {
+        return (*(int*)self - *(int*)_Right) >> 1;
+    }
+
+    internal static unsafe char* bol(std.jg* self)
+    {
+        return (char*)*(int*)self;
+    }
+
+    internal static unsafe std.pn* bom(std.pn* _Alnode)
+    {
+        return _Alnode;
+    }
+
+    internal static unsafe std.ew* auo(std.ew* _Al)
+    {
+        return _Al;
+    }
+
+    internal static unsafe void bon(std.jf* self, std.jf* other)
+    {
+    }
+
+    internal static unsafe char* boo(std.jf* self)
+    {
+        return (char*)*(int*)self;
+    }
+
+    internal static unsafe std.cq* bop(std.cq* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* boq(std._Really_trivial_ptr_iterator_tag* self, DataIndex** first, DataIndex** last)
+    {
+        return self;
+    }
+
+    internal static unsafe DataIndex* bor(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std._Trivially_copyable_ptr_iterator_tag tag)
+    {
+        var num = (uint)((byte*)_Last - (byte*)_First);
+        memmove(_Dest, _First, num);
+        return (DataIndex*)((byte*)_Dest + num);
+    }
+
+    internal static unsafe DataIndex* bos(DataIndex* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe DataIndex* bou(DataIndex* _Arg)
+    {
+        return _Arg;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bow(std.fa* _Left, std.fa* _Right)
+    {
+        return true;
+    }
+
+    internal static unsafe void bnz(std.fa* _Left, std.fa* _Right, std.av tag)
+    {
+    }
+
+    internal static unsafe void box(DataIndex* _First, DataIndex* _Last, std.pl* _Al, std.av tag)
+    {
+    }
+
+    internal static unsafe DataIndex* boy(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.pl* _Al)
+    {
+        var num = (uint)((byte*)_Last - (byte*)_First);
+        memmove(_Dest, _First, num);
+        return (DataIndex*)((byte*)_Dest + num);
+    }
+
+    internal static unsafe std.fa* boz(std.fa* self, std.fa* _Right)
+    {
+        return self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool bpa(std.ew* _Left, std.ew* _Right)
+    {
+        return true;
+    }
+
+    internal static unsafe DataIndex* bpb(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest)
+    {
+        var num = (uint)((byte*)_Last - (byte*)_First);
+        memmove(_Dest, _First, num);
+        return (DataIndex*)((byte*)_Dest + num);
+    }
+
+    internal static unsafe DataIndex* bpe(DataIndex* _Src)
+    {
+        return _Src;
+    }
+
+    internal static unsafe DataIndex* bpf(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.pl* _Al)
+    {
+        var num = (uint)((byte*)_Last - (byte*)_First);
+        memmove(_Dest, _First, num);
+        return (DataIndex*)((byte*)_Dest + num);
+    }
+
+    internal static unsafe DataIndex** bpg(DataIndex** _Dest, DataIndex* _Src)
+    {
+        *(uint*)_Dest = (uint)_Src;
+        return _Dest;
+    }
+
+    internal static unsafe DataIndex* bph(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.pl* _Al, std._Really_trivial_ptr_iterator_tag iteratorTag, std.av moveTag)
+    {
+        var num = (uint)((byte*)_Last - (byte*)_First);
+        memmove(_Dest, _First, num);
+        return (DataIndex*)((byte*)_Dest + num);
+    }
+
+    internal static unsafe tagDARC_HEAD* bpi(DXArchive* self)
+    {
+        return (tagDARC_HEAD*)((byte*)self + 68);
+    }
+
+    internal static unsafe byte* bpj(DXArchive* self)
+    {
+        return (byte*)self + 56;
+    }
+
+    internal static unsafe _iobuf* bpk(DXArchive* self)
+    {
+        return (_iobuf*)*(int*)self;
+    }
+
+    internal static unsafe int bpl(sbyte* Buf)
+    {
+        byte ch = (byte)*Buf;
+        int result;
+        if (ch >= 129u && ch <= 159u || ch >= 224u && ch <= 252u)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result;
+    }
+
+    internal static unsafe int bpm(sbyte* Src, sbyte* FilePath, sbyte* DirPath)
+    {
+        int i = 0;
+        int last = -1;
+        if (*Src != 0)
+        {
+            do
+            {
+                if (bpl(Src + i) == 0)
+                {
+                    sbyte ch = Src[i];
+                    if (ch == '\\' || ch == '/' || ch == 0 || ch == ':')
+                    {
+                        last = i;
+                    }
+                    i += 1;
+                }
+                else
+                {
+                    i += 2;
+                }
+            }
+            while (Src[i] != 0);
+        }
+        if (FilePath != null)
+        {
+            if (last != -1)
+            {
+                strcpy_s(FilePath, 260u, Src + last + 1);
+            }
+            else
+            {
+                strcpy_s(FilePath, 260u, Src);
+            }
+        }
+        if (DirPath != null)
+        {
+            if (last != -1)
+            {
+                strncpy_s(DirPath, 260u, Src, (uint)last);
+                DirPath[last] = 0;
+            }
+            else
+            {
+                *DirPath = 0;
+            }
+        }
+        return 0;
+    }
+
+    internal static unsafe tagDARC_DIRECTORY* bpo(DXArchive* self)
+    {
+        return (tagDARC_DIRECTORY*)*(int*)((byte*)self + 20);
+    }
+
+    internal static unsafe DXArchive.DATE_RESULT bpp(tagDARC_FILETIME* date1, tagDARC_FILETIME* date2)
+    {
+        ulong time1 = *(ulong*)((byte*)date1 + 16);
+        ulong time2 = *(ulong*)((byte*)date2 + 16);
+        if (time1 == time2)
+        {
+            return DXArchive.DATE_RESULT.DATE_RESULT_DRAW;
+        }
+        if (time1 > time2)
+        {
+            return DXArchive.DATE_RESULT.DATE_RESULT_LEFTNEW;
+        }
+        return DXArchive.DATE_RESULT.DATE_RESULT_RIGHTNEW;
+    }
+
+    internal static unsafe int bpq(sbyte* Str1, sbyte* Str2)
+    {
+        while (*Str1 != 0)
+        {
+            if (*Str2 == 0)
+            {
+                return 1;
+            }
+            if (bpl(Str1) == 0)
+            {
+                int ch1;
+                int ch2;
+                if (*Str1 >= 'A' && *Str1 <= 'Z')
+                {
+                    ch1 = *Str1 + 32;
+                }
+                else
+                {
+                    ch1 = *Str1;
+                }
+                if (*Str2 >= 'A' && *Str2 <= 'Z')
+                {
+                    ch2 = *Str2 + 32;
+                }
+                else
+                {
+                    ch2 = *Str2;
+                }
+                if (ch1 != ch2)
+                {
+                    return 1;
+                }
+                Str1 += 1;
+                Str2 += 1;
+            }
+            else
+            {
+                if (*(ushort*)Str1 != *(ushort*)Str2)
+                {
+                    return 1;
+                }
+                Str1 += 2;
+                Str2 += 2;
+            }
+        }
+        return *Str2 == 0 ? 0 : 1;
+    }
+
+    internal static unsafe sbyte* bpt(byte* FileNameTable)
+    {
+        return (sbyte*)(FileNameTable + *(ushort*)FileNameTable * 4 + 4);
+    }
+
+    internal static unsafe void bpu(void* Data, long Size, _iobuf* fp)
+    {
+        long done = 0L;
+        if (0L < Size)
+        {
+            do
+            {
+                int chunk;
+                if (Size > int.MaxValue)
+                {
+                    chunk = int.MaxValue;
+                }
+                else
+                {
+                    chunk = (int)Size;
+                }
+                fwrite((byte*)Data + (int)done, 1u, (uint)chunk, fp);
+                done += chunk;
+            }
+            while (done < Size);
+        }
+    }
+
+    internal static unsafe void bpv(void* Buffer, long Size, _iobuf* fp)
+    {
+        long done = 0L;
+        if (0L < Size)
+        {
+            do
+            {
+                int chunk;
+                if (Size > int.MaxValue)
+                {
+                    chunk = int.MaxValue;
+                }
+                else
+                {
+                    chunk = (int)Size;
+                }
+                fread((byte*)Buffer + (int)done, 1u, (uint)chunk, fp);
+                done += chunk;
+            }
+            while (done < Size);
+        }
+    }
+
+    internal static unsafe void bpw(void* Data, long Size)
+    {
+        uint* words = (uint*)Data;
+        long wordCount = Size / 4L;
+        long rest = Size - wordCount * 4L;
+        while (wordCount != 0L)
+        {
+            *words = ~*words;
+            words += 1;
+            wordCount -= 1L;
+        }
+        byte* bytes = (byte*)words;
+        while (rest != 0L)
+        {
+            *bytes = (byte)~*bytes;
+            bytes += 1;
+            rest -= 1L;
+        }
+    }
+
+    internal static unsafe void bpx(void* Data, long Size, _iobuf* fp)
+    {
+        bpw(Data, Size);
+        bpu(Data, Size, fp);
+        bpw(Data, Size);
+    }
+
+    internal static unsafe void bpy(void* Data, long Size, _iobuf* fp)
+    {
+        bpv(Data, Size, fp);
+        bpw(Data, Size);
+    }
+
+    internal static unsafe void bqa(void* Data, long Size, long Position, byte* Key)
+    {
+        byte* bytes = (byte*)Data;
+        long keyIndex = Position % 12L;
+        for (long i = 0L; i < Size; i++)
+        {
+            bytes[(int)i] = (byte)(Key[(int)keyIndex] ^ bytes[(int)i]);
+            keyIndex += 1L;
+            if (keyIndex == 12L)
+            {
+                keyIndex = 0L;
+            }
+        }
+    }
+
+    internal static unsafe void bqb(void* Data, long Size, _iobuf* fp, byte* Key, long Position)
+    {
+        long position;
+        if (Position == -1L)
+        {
+            position = _ftelli64(fp);
+        }
+        else
+        {
+            position = Position;
+        }
+        bqa(Data, Size, position, Key);
+        bpu(Data, Size, fp);
+        bqa(Data, Size, position, Key);
+    }
+
+    internal static unsafe void bqc(void* Data, long Size, _iobuf* fp, byte* Key, long Position)
+    {
+        long position;
+        if (Position == -1L)
+        {
+            position = _ftelli64(fp);
+        }
+        else
+        {
+            position = Position;
+        }
+        bpv(Data, Size, fp);
+        bqa(Data, Size, position, Key);
+    }
+
+    internal static unsafe int bqi(sbyte* OutputFileName, sbyte* FolderPath, [MarshalAs(UnmanagedType.U1)] bool Press, sbyte* KeyString)
+    {
+        int fileCount = bqf(FolderPath, null);
+        if (fileCount < 0)
+        {
+            return -1;
+        }
+        sbyte* names = (sbyte*)malloc((uint)(fileCount * 260));
+        bqf(FolderPath, names);
+        sbyte** list = (sbyte**)(names + fileCount * 256);
+        sbyte* name = names;
+        for (int i = 0; i < fileCount; i++)
+        {
+            list[i] = name;
+            name += 256;
+        }
+        int result = bqj(OutputFileName, list, fileCount, Press, KeyString);
+        free(names);
+        return result;
+    }
+
+    internal static unsafe DXArchive* bql(DXArchive* self, sbyte* ArchivePath)
+    {
+        *(int*)self = 0;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 0;
+        *(int*)((byte*)self + 12) = 0;
+        *(int*)((byte*)self + 16) = 0;
+        *(int*)((byte*)self + 20) = 0;
+        *(int*)((byte*)self + 24) = 0;
+        if (ArchivePath != null)
+        {
+            bqq(self, ArchivePath, null);
+        }
+        return self;
+    }
+
+    internal static unsafe void bqm(DXArchive* self)
+    {
+        if (*(int*)self != 0)
+        {
+            bqr(self);
+            uint fp = (uint)*(int*)self;
+            if (fp != 0u)
+            {
+                fclose((_iobuf*)fp);
+            }
+        }
+        uint header = (uint)*(int*)((byte*)self + 4);
+        if (header != 0u)
+        {
+            free((void*)header);
+        }
+        uint buffer = (uint)*(int*)((byte*)self + 24);
+        if (buffer != 0u)
+        {
+            free((void*)buffer);
+        }
+        *(int*)self = 0;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 0;
+        *(int*)((byte*)self + 12) = 0;
+        *(int*)((byte*)self + 16) = 0;
+        *(int*)((byte*)self + 20) = 0;
+    }
+
+    internal static unsafe int bqn(DXArchive* self, tagDARC_DIRECTORY* Dir)
+    {
+        if (*((byte*)self + 40) == 0)
+        {
+            return -1;
+        }
+        if (*(ushort*)((byte*)self + 70) < 5u)
+        {
+            return 0;
+        }
+        byte* fileHeads = (byte*)((int)*(long*)((byte*)Dir + 24) + *(int*)((byte*)self + 8));
+        uint i = 0u;
+        if (0ul < (ulong)*(long*)((byte*)Dir + 16))
+        {
+            byte* field = fileHeads + 40;
+            do
+            {
+                if ((*(long*)(field - 32) & 16L) != 0L)
+                {
+                    bqn(self, (tagDARC_DIRECTORY*)((int)*(long*)field + *(int*)((byte*)self + 12)));
+                }
+                else
+                {
+                    long dataSize = *(long*)(field + 8);
+                    if (dataSize != 0L)
+                    {
+                        byte* data = (byte*)((int)*(long*)((byte*)self + 76) + (int)*(long*)field + *(int*)self);
+                        long pressSize = *(long*)(field + 16);
+                        if (pressSize != -1L)
+                        {
+                            bqa(data, pressSize, dataSize, (byte*)self + 56);
+                        }
+                        else
+                        {
+                            bqa(data, dataSize, dataSize, (byte*)self + 56);
+                        }
+                    }
+                }
+                i += 1u;
+                field += 64;
+            }
+            while (i < (ulong)*(long*)((byte*)Dir + 16));
+        }
+        return 0;
+    }
+
+    internal static unsafe int bqr(DXArchive* self)
+    {
+        uint handle = (uint)*(int*)self;
+        if (handle == 0u)
+        {
+            return 0;
+        }
+        if (*((byte*)self + 40) == 1)
+        {
+            if (*((byte*)self + 41) == 1)
+            {
+                bqn(self, (tagDARC_DIRECTORY*)*(int*)((byte*)self + 12));
+                bqa((void*)*(int*)((byte*)self + 4), (uint)*(int*)((byte*)self + 72), 0L, (byte*)self + 56);
+            }
+            else
+            {
+                free((void*)handle);
+            }
+        }
+        else
+        {
+            fclose((_iobuf*)handle);
+            free((void*)*(int*)((byte*)self + 4));
+        }
+        *(int*)self = 0;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 0;
+        *(int*)((byte*)self + 12) = 0;
+        *(int*)((byte*)self + 16) = 0;
+        *(int*)((byte*)self + 20) = 0;
+        return 0;
+    }
+
+    internal static unsafe int bqt(DXArchive* self, sbyte* DirPath)
+    {
+        return bqu(self, DirPath, true, null);
+    }
+
+    internal static unsafe long bqx(DXArchive* self, sbyte* FilePath)
+    {
+        return bqw(self, FilePath, null, 0ul);
+    }
+
+    internal static unsafe void* bqy(DXArchive* self)
+    {
+        if (*((byte*)self + 40) == 0)
+        {
+            return null;
+        }
+        return (void*)*(int*)self;
+    }
+
+    internal static unsafe int bpn(DXArchive* self, sbyte* FilePath, ulong* PositionP, ulong* SizeP)
+    {
+        tagDARC_FILEHEAD* fileHead = bpn(self, FilePath);
+        if (fileHead == null)
+        {
+            return -1;
+        }
+        if (PositionP != null)
+        {
+            *(long*)PositionP = *(long*)((byte*)fileHead + 40) + *(long*)((byte*)self + 76);
+        }
+        if (SizeP != null)
+        {
+            *(long*)SizeP = *(long*)((byte*)fileHead + 48);
+        }
+        return 0;
+    }
+
+    internal static unsafe void* bqz(DXArchive* self, sbyte* FilePath)
+    {
+        long size = bqw(self, FilePath, null, 0ul);
+        if (size < 0L)
+        {
+            return null;
+        }
+        if (size > *(long*)((byte*)self + 32))
+        {
+            uint buffer = (uint)*(int*)((byte*)self + 24);
+            if (buffer != 0u)
+            {
+                free((void*)buffer);
+                *(int*)((byte*)self + 24) = 0;
+                *(long*)((byte*)self + 32) = 0L;
+            }
+            void* memory = malloc((uint)size);
+            *(int*)((byte*)self + 24) = (int)memory;
+            if (memory == null)
+            {
+                return null;
+            }
+            *(long*)((byte*)self + 32) = size;
+        }
+        bqw(self, FilePath, (void*)*(int*)((byte*)self + 24), (ulong)size);
+        return (void*)*(int*)((byte*)self + 24);
+    }
+
+    internal static unsafe int bra(DXArchive* self)
+    {
+        uint buffer = (uint)*(int*)((byte*)self + 24);
+        if (buffer != 0u)
+        {
+            free((void*)buffer);
+            *(int*)((byte*)self + 24) = 0;
+            *(long*)((byte*)self + 32) = 0L;
+        }
+        return 0;
+    }
+
+    internal static unsafe DXArchiveFile* brb(DXArchive* self, sbyte* FilePath)
+    {
+        if (*((byte*)self + 40) == 1)
+        {
+            return null;
+        }
+        tagDARC_FILEHEAD* fileHead = bpn(self, FilePath);
+        if (fileHead == null)
+        {
+            return null;
+        }
+        DXArchiveFile* file = (DXArchiveFile*)@new(24u);
+        DXArchiveFile* result;
+        bool constructed = false;
+        try
+        {
+            if (file != null)
+            {
+                result = brc(file, fileHead, self);
+            }
+            else
+            {
+                result = null;
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete(file);
+            }
+        }
+        return result;
+    }
+
+    internal static unsafe void brd(DXArchiveFile* self)
+    {
+        uint data = (uint)*(int*)((byte*)self + 8);
+        if (data != 0u)
+        {
+            free((void*)data);
+            *(int*)((byte*)self + 8) = 0;
+        }
+    }
+
+    internal static unsafe long brg(DXArchiveFile* self)
+    {
+        return *(long*)((byte*)self + 16);
+    }
+
+    internal static unsafe long brh(DXArchiveFile* self)
+    {
+        return *(int*)((byte*)self + 12);
+    }
+
+    internal static Image brj(string filename)
+    {
+        FileStream stream = new FileStream(filename, FileMode.Open, FileAccess.Read);
+        Image image = Image.FromStream(stream);
+        stream.Close();
+        return image;
+    }
+
+    internal static Image brk(string filename)
+    {
+        FileStream stream = new FileStream(filename, FileMode.Open, FileAccess.Read);
+        Image image = Image.FromStream(stream);
+        stream.Close();
+        return image;
+    }
+
+    internal static Bitmap brl(string filename)
+    {
+        FileStream stream = new FileStream(filename, FileMode.Open, FileAccess.Read);
+        Bitmap bitmap = (Bitmap)Image.FromStream(stream);
+        stream.Close();
+        return bitmap;
+    }
+
+    /// <param name="_String"></param>
+    /// <param name="_Ch"></param>
+    internal static unsafe sbyte* strchr(sbyte* _String, int _Ch)
+    {
+        return cre(_String, _Ch);
+    }
+
+    /// <param name="_String"></param>
+    /// <param name="_Ch"></param>
+    internal static unsafe sbyte* strrchr(sbyte* _String, int _Ch)
+    {
+        return crf(_String, _Ch);
+    }
+
+    internal static unsafe int ReleaseFileInfo(tagFILE_INFO* FileInfo)
+    {
+        uint num = *(uint*)FileInfo;
+        if (num != 0)
+        {
+            free((void*)num);
+        }
+        *(int*)FileInfo = 0;
+        return 0;
+    }
+}
