@@ -1,15 +1,12 @@
 internal partial class Module1
 {
-[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-[global::System.Security.SuppressUnmanagedCodeSecurity()]
-internal static extern unsafe void delete(void* p0, uint p1);
-[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-[global::System.Security.SuppressUnmanagedCodeSecurity()]
-internal static extern unsafe void delete(void* p0);
-[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-[global::System.Security.SuppressUnmanagedCodeSecurity()]
-[global::System.Runtime.InteropServices.DllImport("", EntryPoint="", SetLastError=true, CallingConvention=global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-internal static extern unsafe void* memmove(void* p0, void* p1, uint p2);
+internal static unsafe void delete(void* p0, uint p1) => delete(p0);
+internal static unsafe void delete(void* p0) => free(p0);
+internal static unsafe void* memmove(void* p0, void* p1, uint p2)
+{
+global::System.Buffer.MemoryCopy(p1, p0, p2, p2);
+return p0;
+}
 internal static unsafe std.aw* ata(std.aw* self, tParts* _Parg, std._Container_base0* _Pvector)
 {
 *(int*)self = (int)_Parg;

@@ -808,7 +808,7 @@ internal partial class Module1
         {
             return -1;
         }
-        sbyte* names = (sbyte*)malloc((uint)(fileCount * 260));
+        sbyte* names = (sbyte*)malloc((uint)(fileCount * (256 + sizeof(sbyte*))));
         bqf(FolderPath, names);
         sbyte** list = (sbyte**)(names + fileCount * 256);
         sbyte* name = names;

@@ -1,5 +1,7 @@
 using System.Windows.Forms;
 
+namespace Form_DataEditor
+{
 public class MyDataGridView : DataGridView
 {
     protected bool ProcessF2Key( Keys keyData)
@@ -33,4 +35,5 @@ public class MyDataGridView : DataGridView
         	return ret;
 		}
     }
+}
 }

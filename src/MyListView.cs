@@ -1,5 +1,7 @@
 using System.Windows.Forms;
 
+namespace Form_DataEditor
+{
     public class MyListView : ListView
     {
         protected override void WndProc(ref Message m)
@@ -12,3 +14,4 @@ using System.Windows.Forms;
 			}
         }
     }
+}

@@ -1065,7 +1065,7 @@ namespace Form_DataEditor
             else
             {
                 Image image;
-                string str = owner.GetAssetDirectory() + @"Image\" + owner.GetImagePath(imageIndex);
+                string str = owner.GetAssetDirectory() + "Image" + Path.DirectorySeparatorChar + owner.GetImagePath(imageIndex);
                 int width = owner.GetImageWidth(imageIndex);
                 int height = owner.GetImageHeight(imageIndex);
                 if (File.Exists(str))
@@ -1077,7 +1077,7 @@ namespace Form_DataEditor
                     // The loaded image is redrawn into a fresh bitmap so the preview always has
                     // the registered width and height and a known pixel format for the eyedropper.
                     // The source image can then be disposed right away.
-                    image = Module1.GetExplainGameBitmapFromPath(str);
+                    image = Module1.LoadImage(str);
                     this.m_image_preview = new Bitmap(width, height);
                     Graphics graphics = Graphics.FromImage(this.m_image_preview);
                     graphics.InterpolationMode = InterpolationMode.Bilinear;

@@ -1497,9 +1497,10 @@ namespace Form_DataEditor
       return m_sc_default_parts;
     }
 
-    public void SetIMLastDirectory( string directory )
+    public unsafe void SetIMLastDirectory( string directory )
     {
       m_im_last_directory= directory;
+      Module1.SetIMLastDirectory( pINISetting, directory );
     }
 
     /// <summary>

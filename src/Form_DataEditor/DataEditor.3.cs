@@ -675,7 +675,7 @@ namespace Form_DataEditor
             else
             {
                 // Image paths are relative to the asset directory's "Image" subfolder.
-                string image_path = GetAssetDirectory() + "Image\\" + GetImagePath(list_selected_num);
+                string image_path = GetAssetDirectory() + "Image" + Path.DirectorySeparatorChar + GetImagePath(list_selected_num);
                 int position_x;
                 int position_y;
                 int height;

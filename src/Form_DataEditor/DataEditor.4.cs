@@ -571,7 +571,7 @@ namespace Form_DataEditor
                 {
                     parts_name = name + search_num;
                     bool used_flag = true;
-                    IEnumerator enumerator = this.dataGridView_Parts.Rows.GetEnumerator();
+                    IEnumerator enumerator = ((IEnumerable) this.dataGridView_Parts.Rows).GetEnumerator();
                     while (enumerator.MoveNext())
                     {
                         if (((DataGridViewRow) enumerator.Current).Cells[2].Value.ToString() == parts_name)

@@ -2,12 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
-using PSASSET_TOOL.Lib.Asset;
-using PSASSET_TOOL.Lib.Template;
-using PSASSET_TOOL.Lib.Template.Tag;
-using PSASSET_TOOL.Lib.FileWrapper;
-using PSASSET_TOOL.Lib.Struct;
-using PSASSET_TOOL.Lib.Chip;
 using System.Linq;
 
 namespace Form_DataEditor
@@ -353,9 +347,9 @@ namespace Form_DataEditor
             NewProject projectdialog = new NewProject();
             projectdialog.textBox_SetName.Text = "新規素材集";
             // The default target folder is the working directory plus the set name. For a name "A"
-            // this gives "<cwd>\A".
-            projectdialog.textBox_Directory.Text = Environment.CurrentDirectory + "\\" + projectdialog.textBox_SetName.Text;
-            projectdialog.SetCurrentDir(Environment.CurrentDirectory + "\\");
+            // this gives "<cwd>/A" (a backslash on Windows).
+            projectdialog.textBox_Directory.Text = Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar + projectdialog.textBox_SetName.Text;
+            projectdialog.SetCurrentDir(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar);
 
             if (projectdialog.ShowDialog() == DialogResult.OK)
             {
@@ -365,8 +359,8 @@ namespace Form_DataEditor
 
                 m_root_dir = projectdialog.GetDTSDirectory();
                 // m_root_dir is joined to the name without adding a separator, so GetDTSDirectory
-                // must return a path that ends in a backslash.
-                m_asset_dir = m_root_dir + projectdialog.GetDTSName() + "\\";
+                // must return a path that ends in a directory separator.
+                m_asset_dir = m_root_dir + projectdialog.GetDTSName() + System.IO.Path.DirectorySeparatorChar;
 
                 uint assetid32 = GenerateAssetID();
                 // The 32-bit id is written as eight uppercase hex digits with leading zeros. For

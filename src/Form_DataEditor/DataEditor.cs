@@ -5,8 +5,6 @@ using DataFormat;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 
-using PNG_Create;
-using Form_TileSetMake;
 
 namespace Form_DataEditor
 {

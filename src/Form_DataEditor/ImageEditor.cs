@@ -267,7 +267,7 @@ namespace Form_DataEditor
             DataEditor pMaster= ((DataEditor)this.Owner);
             int zoom = 100;
             int index = listView_Image.SelectedItems[0].Index;
-            string file_path = pMaster.GetAssetDirectory() + "Image\\" + pMaster.GetImagePath(index);
+            string file_path = pMaster.GetAssetDirectory() + "Image" + Path.DirectorySeparatorChar + pMaster.GetImagePath(index);
 
             int x = pMaster.GetImageX(index);
             int y = pMaster.GetImageY(index);
@@ -281,7 +281,7 @@ namespace Form_DataEditor
                 if (m_canvas != null) m_canvas.Dispose();
 
                 // 画像ファイルを読み込む
-                Image image_original = Module1.bij(file_path);
+                Image image_original = Module1.LoadImage(file_path);
 
                 if (ddlist_Zoom.SelectedIndex == 1)
                 {
@@ -345,7 +345,7 @@ namespace Form_DataEditor
         private void button_Register_Click(object sender, EventArgs e)
         {
             DataEditor pMaster = ((DataEditor)this.Owner);
-            string path_root = pMaster.GetAssetDirectory() + "Image\\";
+            string path_root = pMaster.GetAssetDirectory() + "Image" + Path.DirectorySeparatorChar;
             System.Windows.Forms.OpenFileDialog openFileDlg = new System.Windows.Forms.OpenFileDialog
             {
                 Multiselect = true
@@ -383,7 +383,7 @@ namespace Form_DataEditor
                     }
 
                     // 読み込める画像かどうか、ファイル形式
-                    image_original = Module1.bik(file_path);
+                    image_original = Module1.LoadBitmap(file_path);
 
                     if (image_original.RawFormat.Equals(ImageFormat.Bmp) == true)
                     {
@@ -492,7 +492,7 @@ namespace Form_DataEditor
                     CreateImageFolder();
                     if (file_format == 1)
                     {
-                        Image image_src = Module1.bij(file_path);
+                        Image image_src = Module1.LoadImage(file_path);
 
                         image_new = new Bitmap(image_src);
                         image_new.Save(path_root + file_name, ImageFormat.Bmp);
@@ -501,7 +501,7 @@ namespace Form_DataEditor
                     }
                     else if (file_format == 2)
                     {
-                        Image image_src = Module1.bij(file_path);
+                        Image image_src = Module1.LoadImage(file_path);
 
                         image_new = new Bitmap(image_src);
                         image_new.Save(path_root + file_name, ImageFormat.Jpeg);
@@ -542,7 +542,7 @@ namespace Form_DataEditor
 
             if (listView_Image.SelectedItems.Count > 0)
             {
-                string path_root = pMaster.GetAssetDirectory() + "Image\\";
+                string path_root = pMaster.GetAssetDirectory() + "Image" + Path.DirectorySeparatorChar;
 
                 // index_min starts at Count so that any selected index is lower. The selection can
                 // then move to the first position freed by the deletion.

@@ -159,7 +159,7 @@ namespace Form_DataEditor
                 listView_Parts.Items.Clear();
                 for (int p = 0; p < list_size; p++)
                 {
-                    if (form.GetPartsRegionID(m_template_index, p) == region_id)
+                    if (form.GetPartsRegionID(m_template_index, p) == (uint)region_id)
                     {
                         var item = listView_Parts.Items.Add(form.GetPartsName(m_template_index, p));
                         int part_number = form.GetPartsPartNumber(m_template_index, p);
@@ -362,7 +362,7 @@ namespace Form_DataEditor
             // The sort reorders all 32 entries by draw priority, and drawing follows that order.
             // Entries drawn later cover the earlier ones, so this order is the layer order.
             Array.Sort(m_image_path_list, 0, (kRegisterPartsMaxNum * kRegisterPartsImageNum), iComparer);
-            string dir = form.GetAssetDirectory() + ("Image\\");
+            string dir = form.GetAssetDirectory() + ("Image" + Path.DirectorySeparatorChar);
             if (m_image_preview != null)
             {
                 m_image_preview.Dispose();
@@ -386,7 +386,7 @@ namespace Form_DataEditor
                     int h = image.height;
                     if (File.Exists(path) == true)
                     {
-                        Image m_image = ImageUtility.LoadImage(path);
+                        Image m_image = Module1.LoadImage(path);
                         // Positions and sizes are halved. An image at x=300 with width 200 is
                         // drawn at x=150 with width 100.
                         g.DrawImage(m_image, (int)(x * kThumbnailScaleRate), (int)(y * kThumbnailScaleRate), (int)(w * kThumbnailScaleRate), (int)(h * kThumbnailScaleRate));
