@@ -43,12 +43,14 @@ namespace Form_DataEditor
 
         private unsafe void Release()
         {
+            pictureBox_PartsPreview.Image = null;
             if (m_canvas_parts != null)
             {
                 m_canvas_parts.Dispose();
             }
             for (int i = 0; i < 16; i++)
             {
+                m_color_picturebox_list[i].Image = null;
                 if (m_bmp_icon_list[i] != null)
                 {
                     m_bmp_icon_list[i].Dispose();
