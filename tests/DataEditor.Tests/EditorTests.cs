@@ -274,14 +274,26 @@ namespace DataEditorTests
 		[Fact]
 		public void ExportFailureIsReported()
 		{
+			// The output cannot be written: a folder takes its name.
 			DataEditor editor = StartNew("SetF");
-			Directory.Delete(Path.Combine(root, "SetF"), true);
-			Directory.CreateDirectory(Path.Combine(root, "SetF"));
 			Directory.CreateDirectory(Path.Combine(root, "SetF.dxa"));
 			string message = null;
 			Ui.AnswerMessage(m => message = m);
 			Ui.Click(editor, "menu_Export_Click");
 			Assert.Contains("失敗しました", message);
+
+			// The folder cannot be read.
+			byte[] output = Encoding.ASCII.GetBytes(Path.Combine(root, "out.dxa") + "\0");
+			byte[] folder = Encoding.ASCII.GetBytes(Path.Combine(root, "missing") + "\0");
+			byte[] key = new byte[1];
+			unsafe
+			{
+				fixed (byte* o = output)
+				fixed (byte* f = folder)
+				fixed (byte* k = key)
+					Assert.True(Module1.bqi((sbyte*)o, (sbyte*)f, true, (sbyte*)k) < 0);
+			}
+			Assert.False(File.Exists(Path.Combine(root, "out.dxa")));
 		}
 
 		[Fact]
