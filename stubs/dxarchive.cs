@@ -15,7 +15,7 @@ internal partial class Module1
 {
   internal static Encoding Ansi => Encoding.GetEncoding(932);
 
-  internal static unsafe string AnsiString(sbyte* text) => new string(text, 0, (int) StrLen(text), Ansi);
+  internal static unsafe string AnsiString(sbyte* text) => new string(text, 0, (int) StringLength(text), Ansi);
 
   /// <summary>
   /// Writes each entry of the folder (files and folders) as a full path into 256-byte slots of
@@ -54,7 +54,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void KeyCreate(sbyte* KeyString, byte* Key)
   {
-    uint length = StrLen(KeyString);
+    uint length = StringLength(KeyString);
     for (uint i = 0; i < 12U; i++)
       Key[i] = (byte) KeyString[i % length];
   }

@@ -80,16 +80,8 @@ internal partial class Module1
   internal static unsafe std.bt* aod(std.bt* _This, sbyte* _Ptr)
   {
     *(uint*) ((byte*) _This + 20) = 15U;
-    StringStore(_This, Bytes(_Ptr, StrLen(_Ptr), 1), 1);
+    StringStore(_This, Bytes(_Ptr, StringLength(_Ptr), 1), 1);
     return _This;
-  }
-
-  internal static unsafe uint StrLen(sbyte* _Ptr)
-  {
-    uint n = 0;
-    while (_Ptr[n] != 0)
-      n++;
-    return n;
   }
 
   internal static unsafe std.bt* arm(std.bt* _This, sbyte* _Ptr, uint _Count)

@@ -225,7 +225,8 @@ namespace Form_DataEditor
             menu_Save_Click(sender, e);
 
             string output_path = m_root_dir + m_asset_name + ".dxa";
-            Encoding ansi = Encoding.GetEncoding(932);
+            // bqi reads its paths and key in the archive's own encoding
+            Encoding ansi = Module1.Ansi;
             int result;
             fixed (byte* output = ansi.GetBytes(output_path + "\0"))
             fixed (byte* folder = ansi.GetBytes(m_asset_dir + "\0"))
