@@ -275,6 +275,8 @@ namespace Form_DataEditor
             // リストとm_template_listのインデックスは揃えておく
             int from = drag_item.Index;
             int to = target_item.Index;
+            // 開いている名前編集は並び替えの前に閉じる
+            listView_Template.Items.Clear();
             sTemplate temp = m_template_list[from];
             m_template_list.RemoveAt(from);
             m_template_list.Insert(to, temp);

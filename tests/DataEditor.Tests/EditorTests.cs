@@ -307,7 +307,12 @@ namespace DataEditorTests
 			}
 			Ui.Call(editor, "RefreshTemplateList");
 			ListView list = SceneList(editor);
-			Application.DoEvents();
+			SelectScene(editor, 0);
+			// The mouse goes down on the selected scene, which opens its name edit (Mono's item control).
+			Control items = Ui.Get<Control>(list, "item_control");
+			Rectangle label = list.Items[0].GetBounds(ItemBoundsPortion.Label);
+			Ui.Call(items, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, label.X + 5 - items.Left, label.Y + label.Height / 2 - items.Top, 0));
+			Assert.NotNull(Ui.Get<ListViewItem>(items, "edit_item"));
 			Rectangle target = list.Items[2].Bounds;
 			Point screen = list.PointToScreen(new Point(target.X + 5, target.Y + target.Height / 2));
 			DataObject data = new DataObject(list.Items[0]);

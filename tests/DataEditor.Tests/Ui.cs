@@ -31,7 +31,16 @@ namespace DataEditorTests
 
 		public static void Click(object target, string handler) => Call(target, handler, target, EventArgs.Empty);
 
-		public static T Get<T>(object target, string field) => (T)target.GetType().GetField(field, All).GetValue(target);
+		/// <summary>
+		/// A field of the target's class or of a class it derives from.
+		/// </summary>
+		public static T Get<T>(object target, string field)
+		{
+			Type type = target.GetType();
+			while (type.GetField(field, All) == null)
+				type = type.BaseType;
+			return (T)type.GetField(field, All).GetValue(target);
+		}
 
 		/// <summary>
 		/// Once a visible form that matches is open, runs answer on it, once.
