@@ -469,7 +469,7 @@ namespace Form_DataEditor
             bool valid_flag = true;
             DataGridView dataGridView_Check = (DataGridView)sender;
             // The new-row placeholder and unchanged cells are never validated.
-            if ((e.RowIndex != dataGridView_Check.NewRowIndex) && dataGridView_Check.IsCurrentCellDirty)
+            if ((e.RowIndex != dataGridView_Check.NewRowIndex) && (e.FormattedValue.ToString() != dataGridView_Check[e.ColumnIndex, e.RowIndex].FormattedValue.ToString()))
             {
                 if (dataGridView_Check.Columns[e.ColumnIndex].Name == "Column_PartsName")
                 {

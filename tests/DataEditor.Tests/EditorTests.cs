@@ -86,6 +86,49 @@ namespace DataEditorTests
 			Ui.Click(editor, "button_AddParts_Click");
 		}
 
+		static DataGridView PartsGrid(DataEditor editor) => Ui.Get<DataGridView>(editor, "dataGridView_Parts");
+
+		/// <summary>
+		/// Types text into a cell of the parts grid as a user does and leaves the cell. Where a
+		/// message is expected, the message box is closed and its text returned.
+		/// </summary>
+		static string TypeInto(DataEditor editor, int row, int column, string text, bool message_expected)
+		{
+			DataGridView grid = PartsGrid(editor);
+			string message = null;
+			grid.CurrentCell = grid[column, row];
+			grid.BeginEdit(true);
+			grid.EditingControl.Text = text;
+			System.Windows.Forms.Timer answer = message_expected ? Ui.AnswerMessage(m => message = m) : null;
+			grid.EndEdit();
+			Application.DoEvents();
+			answer?.Dispose();
+			return message;
+		}
+
+		[Fact]
+		public void PartsGridRefusesABadNumberAndADuplicateNameAndTakesAValidEdit()
+		{
+			DataEditor editor = StartNew("SetG");
+			AddScene(editor);
+			SelectScene(editor, 0);
+			AddPart(editor, 0);
+			AddPart(editor, 0);
+			sParts second = Templates(editor)[0].parts_list[1];
+			int number = second.part_number;
+
+			Assert.Equal("数値を入力してください。", TypeInto(editor, 1, 3, "abc", true));
+			Assert.Equal(number, second.part_number);
+			Assert.Equal(number.ToString(), PartsGrid(editor)[3, 1].Value.ToString());
+
+			string first = Templates(editor)[0].parts_list[0].parts_name;
+			Assert.Equal("そのパーツ名は既に使用されています。", TypeInto(editor, 1, 2, first, true));
+			Assert.NotEqual(first, second.parts_name);
+
+			Assert.Null(TypeInto(editor, 1, 3, "42", false));
+			Assert.Equal(42, second.part_number);
+		}
+
 		[Fact]
 		public void ProgramStartsWithEditorDisabledAndDefaultSettings()
 		{

@@ -45,7 +45,7 @@ namespace DataEditorTests
 		/// <summary>
 		/// Once a visible form that matches is open, runs answer on it, once.
 		/// </summary>
-		public static void Answer(Func<Form, bool> match, Action<Form> answer)
+		public static Timer Answer(Func<Form, bool> match, Action<Form> answer)
 		{
 			Timer timer = new Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
@@ -58,6 +58,7 @@ namespace DataEditorTests
 				answer(form);
 			};
 			timer.Start();
+			return timer;
 		}
 
 		public static void Answer<T>(Action<T> answer) where T : Form => Answer(f => f is T, f => answer((T)f));
@@ -65,7 +66,7 @@ namespace DataEditorTests
 		/// <summary>
 		/// Closes the next message box and hands over its text.
 		/// </summary>
-		public static void AnswerMessage(Action<string> seen = null) => Answer(f => f.GetType().Name.Contains("MessageBox"), f =>
+		public static Timer AnswerMessage(Action<string> seen = null) => Answer(f => f.GetType().Name.Contains("MessageBox"), f =>
 		{
 			seen?.Invoke((string)f.GetType().GetField("msgbox_text", All).GetValue(f));
 			f.Close();
