@@ -129,6 +129,296 @@ namespace DataEditorTests
 			Assert.Equal(42, second.part_number);
 		}
 
+		/// <summary>
+		/// Selects only these rows of the parts grid, the first of them current.
+		/// </summary>
+		static void SelectRows(DataEditor editor, params int[] rows)
+		{
+			DataGridView grid = PartsGrid(editor);
+			grid.CurrentCell = grid[2, rows[0]];
+			grid.ClearSelection();
+			foreach (int row in rows)
+				grid.Rows[row].Selected = true;
+			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// Closes the next message box with its No button (its cancel button) and hands over its text.
+		/// </summary>
+		static void AnswerNo(Action<string> seen) => Ui.Answer(f => f.GetType().Name.Contains("MessageBox"), f =>
+		{
+			seen(Ui.Get<string>(f, "msgbox_text"));
+			f.CancelButton.PerformClick();
+		});
+
+		[Fact]
+		public void AssetSettingsStoreTheFieldsAndRefuseASlashInTheName()
+		{
+			DataEditor editor = StartNew("SetA");
+			string message = null;
+			string refused_name = null;
+			Ui.Answer<EditAssetInfo>(d =>
+			{
+				Assert.Equal("SetA", d.textBox_AssetName.Text);
+				d.textBox_AssetName.Text = "a/b";
+				Ui.AnswerMessage(m => message = m);
+				Ui.Click(d, "button_OK_Click");
+				refused_name = editor.GetAssetName();
+				d.textBox_AssetName.Text = "name";
+				d.textBox_AssetLabel.Text = "label";
+				d.textBox_AssetVersion.Text = "2.0.1";
+				d.textBox_AssetCreatorName.Text = "creator";
+				d.textBox_AssetDescription.Text = "description";
+				Ui.Click(d, "button_OK_Click");
+			});
+			Ui.Click(editor, "menu_AssetSetting_Click");
+			Assert.Equal("識別名に使用できない文字が含まれています。", message);
+			Assert.Equal("SetA", refused_name);
+			Assert.Equal(new[] { "name", "label", "2.0.1", "creator", "description" },
+				new[] { editor.GetAssetName(), editor.GetAssetLabel(), editor.GetAssetVersion(), editor.GetAssetCreatorName(), editor.GetAssetDescription() });
+		}
+
+		[Fact]
+		public void ScenesAreAddedDuplicatedDeletedRenamedAndTicked()
+		{
+			DataEditor editor = StartNew("SetC");
+			AddScene(editor);
+			AddScene(editor);
+			AddScene(editor);
+			// An empty scene goes at once, and "+" takes the first free name again.
+			SelectScene(editor, 1);
+			Ui.Click(editor, "button_DeleteTemplate_Click");
+			AddScene(editor);
+			Assert.Equal(new[] { "シーン1", "シーン3", "シーン2" }, Templates(editor).Select(t => t.template_name));
+
+			SelectScene(editor, 0);
+			AddPart(editor, 0);
+			AddPart(editor, 5);
+			sTemplate source = Templates(editor)[0];
+			editor.SetThumbnailPartsID(0, 0, source.parts_list[1].id);
+			Ui.Click(editor, "ctxTemplate_Duplicate_Click");
+			Assert.Equal(new[] { "シーン1", "シーン1(1)", "シーン3", "シーン2" }, Templates(editor).Select(t => t.template_name));
+			Assert.Equal(Templates(editor).Select(t => t.template_name), SceneList(editor).Items.Cast<ListViewItem>().Select(i => i.Text));
+			sTemplate copy = Templates(editor)[1];
+			Assert.Equal(source.parts_list.Select(p => p.parts_name + p.region_id), copy.parts_list.Select(p => p.parts_name + p.region_id));
+			Assert.Empty(copy.parts_list.Select(p => p.id).Intersect(source.parts_list.Select(p => p.id)));
+			Assert.Equal(copy.parts_list[1].id, copy.thumbnail_parts[0].id);
+
+			// A scene with parts is deleted only after a Yes.
+			string question = null;
+			AnswerNo(m => question = m);
+			Ui.Click(editor, "button_DeleteTemplate_Click");
+			Assert.Contains("シーンの削除を実行しますか", question);
+			Assert.Equal(4, Templates(editor).Count);
+
+			ListView list = SceneList(editor);
+			string message = null;
+			foreach (string refused in new[] { "", "シーン3" })
+			{
+				LabelEditEventArgs edit = new LabelEditEventArgs(0, refused);
+				Ui.AnswerMessage(m => message = m);
+				Ui.Call(editor, "listView_Template_AfterLabelEdit", list, edit);
+				Assert.True(edit.CancelEdit);
+				Assert.Equal(refused == "" ? "シーン名を入力してください。" : "同名のシーンが既に存在しています。", message);
+			}
+			Assert.Equal("シーン1", Templates(editor)[0].template_name);
+			Ui.Call(editor, "listView_Template_AfterLabelEdit", list, new LabelEditEventArgs(0, "顔"));
+			Assert.Equal("顔", Templates(editor)[0].template_name);
+
+			list.Items[2].Checked = false;
+			Assert.Equal(new[] { true, true, false, true }, Templates(editor).Select(t => t.enabled));
+		}
+
+		[Fact]
+		public void PartsAreAddedPerRegionEditedInTheGridAndDeleted()
+		{
+			DataEditor editor = StartNew("SetP");
+			AddScene(editor);
+			SelectScene(editor, 0);
+			AddPart(editor, 0);
+			AddPart(editor, 0);
+			AddPart(editor, 5);
+			List<sParts> parts = Templates(editor)[0].parts_list;
+			Assert.Equal(new[] { "身体1", "身体2" }, parts.Take(2).Select(p => p.parts_name));
+			Assert.Equal((uint)editor.GetRegionID(6), parts[2].region_id);
+			DataGridView grid = PartsGrid(editor);
+			Assert.Single(grid.Rows.Cast<DataGridViewRow>());
+			editor.listBox_Region.SelectedIndex = 0;
+			Assert.Equal(new[] { "身体1", "身体2" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()));
+
+			Assert.Null(TypeInto(editor, 1, 2, "腕", false));
+			Assert.Null(TypeInto(editor, 1, 7, "7", false));
+			Assert.Null(TypeInto(editor, 1, 8, "8", false));
+			grid[1, 1].Value = false;
+			grid[4, 1].Value = true;
+			grid[5, 1].Value = true;
+			grid[6, 1].Value = "2";
+			sParts edited = parts[1];
+			Assert.Equal(new object[] { "腕", 7, 8, false, 1, 1, 2 },
+				new object[] { edited.parts_name, edited.draw_priority1, edited.draw_priority2, edited.enabled, edited.scope, edited.move_type, edited.layer_num });
+
+			SelectRows(editor, 0);
+			Ui.Click(editor, "button_DeleteParts_Click");
+			Assert.Equal("腕", parts[0].parts_name);
+			Assert.Equal(new[] { "腕" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()));
+			Assert.Equal(2, parts.Count);
+		}
+
+		/// <summary>
+		/// A part's fields in the groups that the single pastes take: part number, layer count,
+		/// draw priorities, colour settings, image settings, and the rest.
+		/// </summary>
+		static string[] PasteGroups(sParts p) => new[]
+		{
+			p.part_number.ToString(),
+			p.layer_num.ToString(),
+			p.draw_priority1 + "," + p.draw_priority2,
+			string.Join(",", p.color_icon_type) + string.Join(",", p.color_icon_color1.Concat(p.color_icon_color2).Select(c => c.R + "/" + c.G + "/" + c.B)),
+			string.Join(",", p.image1_id) + ";" + string.Join(",", p.image2_id),
+			p.scope + "," + p.move_type + "," + p.enabled + "," + p.default_color_num,
+		};
+
+		[Fact]
+		public void PasteTakesAllFieldsAndEachSinglePasteOnlyItsOwn()
+		{
+			DataEditor editor = StartNew("SetV");
+			AddScene(editor);
+			SelectScene(editor, 0);
+			for (int i = 0; i < 7; i++)
+				AddPart(editor, 0);
+			editor.SetPartsPartNumber(0, 0, 5);
+			editor.SetPartsLayerNum(0, 0, 2);
+			editor.SetPartsDrawPriority1(0, 0, 11);
+			editor.SetPartsDrawPriority2(0, 0, 12);
+			editor.SetPartsColorIconType(0, 0, 3, 2);
+			editor.SetPartsColorIconColor1(0, 0, 3, new sColor(1, 2, 3));
+			editor.SetPartsColorIconColor2(0, 0, 31, new sColor(4, 5, 6));
+			editor.SetPartsImage1ID(0, 0, 3, 77);
+			editor.SetPartsImage2ID(0, 0, 31, 78);
+			editor.SetPartsScope(0, 0, 1);
+			editor.SetPartsMoveType(0, 0, 1);
+			editor.SetPartsDefaultColorNum(0, 0, 4);
+			editor.SetPartsEnabled(0, 0, false);
+			Ui.Call(editor, "RefreshPartsList", 0);
+			SelectRows(editor, 0);
+			Ui.Click(editor, "ctxParts_Copy_Click");
+
+			List<sParts> parts = Templates(editor)[0].parts_list;
+			string[] source = PasteGroups(parts[0]);
+			string[] pastes = { "ctxParts_PastePartNum_Click", "ctxParts_PasteLayerNum_Click", "ctxParts_PasteDP_Click", "ctxParts_PasteColorSettings_Click", "ctxParts_PasteImageSettings_Click", "ctxParts_Paste_Click" };
+			for (int k = 0; k < pastes.Length; k++)
+			{
+				sParts target = parts[k + 1];
+				string name = target.parts_name;
+				uint id = target.id;
+				string[] before = PasteGroups(target);
+				SelectRows(editor, k + 1);
+				Ui.Click(editor, pastes[k]);
+				string[] expected = before.Select((group, g) => g == k || pastes[k] == "ctxParts_Paste_Click" ? source[g] : group).ToArray();
+				Assert.Equal(expected, PasteGroups(target));
+				Assert.Equal(name + id, target.parts_name + target.id);
+			}
+			Assert.Equal("5", PartsGrid(editor)[3, 1].Value.ToString());
+		}
+
+		[Fact]
+		public void RandomPartNumbersAreUnusedInTheScene()
+		{
+			DataEditor editor = StartNew("SetR");
+			AddScene(editor);
+			SelectScene(editor, 0);
+			for (int i = 0; i < 3; i++)
+				AddPart(editor, 0);
+			SelectRows(editor, 0, 2);
+			Ui.Click(editor, "menu_RandomizePartNumber_Click");
+			List<sParts> parts = Templates(editor)[0].parts_list;
+			Assert.Equal(3, parts.Select(p => p.part_number).Distinct().Count());
+			Assert.Equal(0, parts[1].part_number);
+			foreach (int row in new[] { 0, 2 })
+				Assert.Equal(parts[row].part_number.ToString(), PartsGrid(editor)[3, row].Value.ToString());
+		}
+
+		/// <summary>
+		/// Writes a one-colour PNG into the set's Image folder and registers it on the 1600x1200
+		/// canvas.
+		/// </summary>
+		void AddImage(DataEditor editor, string name, Color color, int width, int height)
+		{
+			using (Bitmap bitmap = new Bitmap(width, height))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap))
+					g.Clear(color);
+				bitmap.Save(Path.Combine(editor.GetAssetDirectory(), "Image", name), ImageFormat.Png);
+			}
+			editor.AddImageData(name, 4, 0, 0, width, height);
+			Ui.Call(editor, "RefreshImageList");
+		}
+
+		[Fact]
+		public void TickingAnImageGivesItToTheSlotOfTheCurrentLayerAndPreviewsIt()
+		{
+			DataEditor editor = StartNew("SetM");
+			AddScene(editor);
+			SelectScene(editor, 0);
+			AddPart(editor, 0);
+			PartsGrid(editor)[6, 0].Value = "2";
+			AddImage(editor, "red.png", Color.Red, 1600, 1200);
+			AddImage(editor, "blue.png", Color.Blue, 1600, 1200);
+			SelectRows(editor, 0);
+			Ui.Click(editor, "pictureBox_C3_Click");
+			ListView images = Ui.Get<ListView>(editor, "listView_Image");
+			images.Items[1].Checked = true;
+			sParts part = Templates(editor)[0].parts_list[0];
+			Assert.Equal(editor.GetImageID(1), part.image1_id[2]);
+			Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)Ui.Get<PictureBox>(editor, "pictureBox_PartsPreview").Image).GetPixel(200, 150).ToArgb());
+
+			Ui.Get<NumericUpDown>(editor, "num_PartsLayerNum").Value = 2;
+			Assert.False(images.Items[1].Checked);
+			images.Items[0].Checked = true;
+			Assert.Equal(editor.GetImageID(0), part.image2_id[2]);
+			Assert.Equal(editor.GetImageID(1), part.image1_id[2]);
+			Assert.Equal(Color.Red.ToArgb(), ((Bitmap)Ui.Get<PictureBox>(editor, "pictureBox_PartsPreview").Image).GetPixel(200, 150).ToArgb());
+		}
+
+		[Fact]
+		public void ColorSettingsStoreOnOkNothingOnCancelAndTheEyedropperTakesThePixel()
+		{
+			DataEditor editor = StartNew("SetK");
+			AddScene(editor);
+			SelectScene(editor, 0);
+			AddPart(editor, 0);
+			AddImage(editor, "green.png", Color.FromArgb(10, 200, 30), 64, 64);
+			editor.SetPartsImage1ID(0, 0, 1, editor.GetImageID(0));
+			SelectRows(editor, 0);
+			Ui.Click(editor, "pictureBox_C2_Click");
+			Ui.Answer<ColorEditor>(d =>
+			{
+				Ui.Get<RadioButton>(d, "rb_Type3").Checked = true;
+				d.num_Color_R.Value = 40;
+				d.num_Color_G.Value = 50;
+				d.num_Color_B.Value = 60;
+				Ui.Click(d, "pictureBox_CS2_Click");
+				PictureBox preview = Ui.Get<PictureBox>(d, "pictureBox_ImagePreview");
+				Ui.Call(d, "pictureBox_ImagePreview_MouseMove", preview, new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
+				Ui.Call(d, "pictureBox_ImagePreview_Click", preview, EventArgs.Empty);
+				Ui.Click(d, "button_OK_Click");
+			});
+			Ui.Click(editor, "button_Color_Setting_Click");
+			sParts part = Templates(editor)[0].parts_list[0];
+			Assert.Equal(2, part.color_icon_type[1]);
+			Assert.Equal("40/50/60 10/200/30", $"{part.color_icon_color1[1].R}/{part.color_icon_color1[1].G}/{part.color_icon_color1[1].B} {part.color_icon_color2[1].R}/{part.color_icon_color2[1].G}/{part.color_icon_color2[1].B}");
+
+			Ui.Answer<ColorEditor>(d =>
+			{
+				Ui.Get<RadioButton>(d, "rb_Type1").Checked = true;
+				d.num_Color_R.Value = 99;
+				Ui.Get<Button>(d, "button_Cancel").PerformClick();
+			});
+			Ui.Click(editor, "button_Color_Setting_Click");
+			Assert.Equal(2, part.color_icon_type[1]);
+			Assert.Equal(40, part.color_icon_color1[1].R);
+		}
+
 		[Fact]
 		public void ProgramStartsWithEditorDisabledAndDefaultSettings()
 		{
@@ -257,7 +547,7 @@ namespace DataEditorTests
 		}
 
 		[Fact]
-		public void ImageManagerRegistersTrimsAndSavesTheImageList()
+		public void ImageManagerRegistersTrimsRefusesSortsDeletesAndSavesTheImageList()
 		{
 			DataEditor editor = StartNew("SetI");
 			editor.SetIMTrimFlag(1);
@@ -269,14 +559,35 @@ namespace DataEditorTests
 				bitmap.SetPixel(29, 49, Color.Blue);
 				bitmap.Save(source, ImageFormat.Png);
 			}
+			string korean = Path.Combine(root, "한.png");
+			string other = Path.Combine(root, "a.png");
+			File.Copy(source, korean);
+			File.Copy(source, other);
+			List<string> messages = new List<string>();
+			string[] sorted = null;
 			Ui.Answer<ImageEditor>(d =>
 			{
-				Ui.AnswerFile(source);
-				Ui.Click(d, "button_Register_Click");
+				foreach (string file in new[] { source, source, korean, other })
+				{
+					Ui.AnswerFile(file);
+					System.Windows.Forms.Timer answer = Ui.AnswerMessage(messages.Add);
+					Ui.Click(d, "button_Register_Click");
+					answer.Dispose();
+				}
+				ListView list = Ui.Get<ListView>(d, "listView_Image");
+				Ui.Call(d, "listView_Image_ColumnClick", list, new ColumnClickEventArgs(0));
+				sorted = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+				list.Items[0].Selected = true;
+				Ui.Click(d, "button_Delete_Click");
 				d.Close();
 			});
 			Ui.Click(editor, "menu_ImageManager_Click");
 
+			Assert.Equal(2, messages.Count);
+			Assert.Contains("同名のファイルが既に登録されています。", messages[0]);
+			Assert.Contains("ファイル名に使用できない文字が含まれています。", messages[1]);
+			Assert.Equal(new[] { "a.png", "part.png" }, sorted);
+			Assert.False(File.Exists(Path.Combine(root, "SetI", "Image", "a.png")));
 			Assert.Equal(1, editor.GetImageListSize());
 			Assert.Equal("part.png", editor.GetImagePath(0));
 			Assert.Equal(new[] { 10, 20, 20, 30 }, new[] { editor.GetImageX(0), editor.GetImageY(0), editor.GetImageWidth(0), editor.GetImageHeight(0) });

@@ -73,13 +73,28 @@ namespace DataEditorTests
 		});
 
 		/// <summary>
-		/// Types a path into the next file dialog and accepts it.
+		/// Types a path into the next file dialog and accepts it. Mono's dialog at times drops an
+		/// answer given while it is still starting, so the answer is given again until it closes.
 		/// </summary>
-		public static void AnswerFile(string path) => Answer(f => Controls(f).OfType<ComboBox>().Any() && f.AcceptButton != null, f =>
+		public static void AnswerFile(string path)
 		{
-			Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
-			f.AcceptButton.PerformClick();
-		});
+			Form dialog = null;
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				dialog = dialog ?? Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && Controls(f).OfType<ComboBox>().Any() && f.AcceptButton != null);
+				if (dialog == null)
+					return;
+				if (!dialog.Visible)
+				{
+					timer.Dispose();
+					return;
+				}
+				Controls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+				dialog.AcceptButton.PerformClick();
+			};
+			timer.Start();
+		}
 
 		public static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
 		{
