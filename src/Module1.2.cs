@@ -862,16 +862,13 @@ internal static unsafe void azz(char* _Left, char* _Right)
 *(ushort*)_Left = *(ushort*)_Right;
 }
 /// <summary>
-/// Opens the file read-only, lets GDI+ decode it from the stream, then closes the stream before
-/// returning the image. If opening or decoding throws, the stream is not closed here. Closing the
-/// stream that Image.FromStream read from can make later drawing or saving of that image fail for
-/// some formats, so callers should keep that in mind.
+/// Reads the file into memory, closing it again, and lets GDI+ decode it from a memory stream. The
+/// image keeps that stream, which GDI+ may read again when the image is drawn or saved.
 /// </summary>
 internal static global::System.Drawing.Image baa(string filename)
 {
-global::System.IO.FileStream stream =  new global::System.IO.FileStream(filename, global::System.IO.FileMode.Open, global::System.IO.FileAccess.Read);
+global::System.IO.MemoryStream stream =  new global::System.IO.MemoryStream(global::System.IO.File.ReadAllBytes(filename));
 global::System.Drawing.Image image = global::System.Drawing.Image.FromStream(stream);
-stream.Close();
 return image;
 }
 [global::System.Runtime.CompilerServices.SpecialName()]

@@ -854,18 +854,18 @@ internal partial class Module1
 
     internal static System.Drawing.Image LoadImage(string filename)
     {
-        // FileMode.Open requires that the file already exists, and it is opened read-only.
-        var fileStream = new System.IO.FileStream(path: filename, mode: System.IO.FileMode.Open, access: System.IO.FileAccess.Read);
+        // ReadAllBytes requires that the file already exists, opens it read-only and closes it
+        // again. The image keeps the memory stream, which GDI+ may read for as long as the image
+        // lives, so the stream is not closed here.
+        var fileStream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(filename));
         var returnImage = System.Drawing.Image.FromStream(stream: (System.IO.Stream)fileStream);
-        fileStream.Close();
         return returnImage;
     }
 
     internal static System.Drawing.Bitmap LoadBitmap(string filename)
     {
-        var fileStream = new System.IO.FileStream(path: filename, mode: System.IO.FileMode.Open, access: System.IO.FileAccess.Read);
+        var fileStream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(filename));
         System.Drawing.Bitmap returnImage = (System.Drawing.Bitmap)System.Drawing.Image.FromStream((System.IO.Stream)fileStream);
-        fileStream.Close();
         return returnImage;
     }
 

@@ -1081,25 +1081,22 @@ internal partial class Module1
 
     internal static Image brj(string filename)
     {
-        FileStream stream = new FileStream(filename, FileMode.Open, FileAccess.Read);
+        MemoryStream stream = new MemoryStream(File.ReadAllBytes(filename));
         Image image = Image.FromStream(stream);
-        stream.Close();
         return image;
     }
 
     internal static Image brk(string filename)
     {
-        FileStream stream = new FileStream(filename, FileMode.Open, FileAccess.Read);
+        MemoryStream stream = new MemoryStream(File.ReadAllBytes(filename));
         Image image = Image.FromStream(stream);
-        stream.Close();
         return image;
     }
 
     internal static Bitmap brl(string filename)
     {
-        FileStream stream = new FileStream(filename, FileMode.Open, FileAccess.Read);
+        MemoryStream stream = new MemoryStream(File.ReadAllBytes(filename));
         Bitmap bitmap = (Bitmap)Image.FromStream(stream);
-        stream.Close();
         return bitmap;
     }
 

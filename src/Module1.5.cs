@@ -333,10 +333,10 @@ internal partial class Module1
 
     internal static System.Drawing.Image ReadImageFile(System.String filename)
     {
-        // FileMode.Open throws FileNotFoundException when the file does not exist.
-        FileStream fs = new FileStream(filename, FileMode.Open, System.IO.FileAccess.Read);
+        // ReadAllBytes throws FileNotFoundException when the file does not exist. The image keeps
+        // the memory stream, which GDI+ may read for as long as the image lives.
+        MemoryStream fs = new MemoryStream(File.ReadAllBytes(filename));
         System.Drawing.Image image = System.Drawing.Image.FromStream(fs);
-        fs.Close();
 
         return image;
     }
@@ -347,9 +347,8 @@ internal partial class Module1
     /// </summary>
     internal static System.Drawing.Bitmap ReadBitmapFile(System.String filename)
     {
-        FileStream fs = new FileStream(filename, FileMode.Open, System.IO.FileAccess.Read);
+        MemoryStream fs = new MemoryStream(File.ReadAllBytes(filename));
         System.Drawing.Bitmap bitmap = (System.Drawing.Bitmap)System.Drawing.Image.FromStream(fs);
-        fs.Close();
 
         return bitmap;
     }

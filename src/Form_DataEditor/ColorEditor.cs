@@ -1056,6 +1056,7 @@ namespace Form_DataEditor
                 if (this.m_image_preview != null)
                 {
                     this.m_image_preview.Dispose();
+                    this.m_image_preview = null;
                 }
                 this.pictureBox_ImagePreview.Image = null;
                 this.pictureBox_ImagePreview.Width = 0x3200;
@@ -1350,8 +1351,9 @@ namespace Form_DataEditor
             int index = Convert.ToInt32(this.num_IconNum.Value);
             uint num2 = owner.GetPartsImage1ID(this.m_template_index, this.m_parts_index, index);
             // This uses the same image lookup as RefreshImagePreview. When no image is registered
-            // for the icon, the sample is skipped and the previous eyedropper values are kept.
-            if (owner.GetImageIndex(num2) >= 0)
+            // for the icon, or no preview is loaded, the sample is skipped and the previous
+            // eyedropper values are kept.
+            if (owner.GetImageIndex(num2) >= 0 && this.m_image_preview != null)
             {
                 int width = this.m_image_preview.Width;
                 int height = this.m_image_preview.Height;

@@ -474,8 +474,9 @@ namespace Form_DataEditor
 
                             // The trimmed rectangle spans the outermost opaque pixels, inclusive.
                             // If the opaque columns run from 10 to 49 and the rows from 5 to 24,
-                            // the result is X=10, Y=5, Width=40, Height=20.
-                            Rectangle new_rect = new Rectangle(imin, imax, jmin - imin + 1, jmax - imax + 1);
+                            // the result is X=10, Y=5, Width=40, Height=20. With no opaque pixel
+                            // there is nothing to trim to, and the whole image is kept.
+                            Rectangle new_rect = (imin <= jmin) ? new Rectangle(imin, imax, jmin - imin + 1, jmax - imax + 1) : rect;
                             x = new_rect.X;
                             y = new_rect.Y;
                             width = new_rect.Width;

@@ -389,6 +389,8 @@ namespace DataEditorTests
 			AddPart(editor, 0);
 			AddImage(editor, "green.png", Color.FromArgb(10, 200, 30), 64, 64);
 			editor.SetPartsImage1ID(0, 0, 1, editor.GetImageID(0));
+			editor.AddImageData("gone.png", 4, 0, 0, 64, 64);
+			editor.SetPartsImage1ID(0, 0, 2, editor.GetImageID(1));
 			SelectRows(editor, 0);
 			Ui.Click(editor, "pictureBox_C2_Click");
 			Ui.Answer<ColorEditor>(d =>
@@ -401,6 +403,10 @@ namespace DataEditorTests
 				PictureBox preview = Ui.Get<PictureBox>(d, "pictureBox_ImagePreview");
 				Ui.Call(d, "pictureBox_ImagePreview_MouseMove", preview, new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
 				Ui.Call(d, "pictureBox_ImagePreview_Click", preview, EventArgs.Empty);
+				// An icon with no image, then one whose image file is missing: nothing to sample.
+				Ui.Click(d, "pictureBox_C1_Click");
+				Ui.Click(d, "pictureBox_C3_Click");
+				Ui.Call(d, "pictureBox_ImagePreview_MouseMove", preview, new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
 				Ui.Click(d, "button_OK_Click");
 			});
 			Ui.Click(editor, "button_Color_Setting_Click");
@@ -563,11 +569,14 @@ namespace DataEditorTests
 			string other = Path.Combine(root, "a.png");
 			File.Copy(source, korean);
 			File.Copy(source, other);
+			string clear = Path.Combine(root, "clear.png");
+			using (Bitmap bitmap = new Bitmap(100, 80, PixelFormat.Format32bppArgb))
+				bitmap.Save(clear, ImageFormat.Png);
 			List<string> messages = new List<string>();
 			string[] sorted = null;
 			Ui.Answer<ImageEditor>(d =>
 			{
-				foreach (string file in new[] { source, source, korean, other })
+				foreach (string file in new[] { source, source, korean, other, clear })
 				{
 					Ui.AnswerFile(file);
 					System.Windows.Forms.Timer answer = Ui.AnswerMessage(messages.Add);
@@ -586,11 +595,13 @@ namespace DataEditorTests
 			Assert.Equal(2, messages.Count);
 			Assert.Contains("同名のファイルが既に登録されています。", messages[0]);
 			Assert.Contains("ファイル名に使用できない文字が含まれています。", messages[1]);
-			Assert.Equal(new[] { "a.png", "part.png" }, sorted);
+			Assert.Equal(new[] { "a.png", "clear.png", "part.png" }, sorted);
 			Assert.False(File.Exists(Path.Combine(root, "SetI", "Image", "a.png")));
-			Assert.Equal(1, editor.GetImageListSize());
-			Assert.Equal("part.png", editor.GetImagePath(0));
-			Assert.Equal(new[] { 10, 20, 20, 30 }, new[] { editor.GetImageX(0), editor.GetImageY(0), editor.GetImageWidth(0), editor.GetImageHeight(0) });
+			Assert.Equal(2, editor.GetImageListSize());
+			Assert.Equal("part.png", editor.GetImagePath(1));
+			// A fully transparent image has nothing to trim to and is kept whole.
+			Assert.Equal(new[] { 0, 0, 100, 80 }, new[] { editor.GetImageX(0), editor.GetImageY(0), editor.GetImageWidth(0), editor.GetImageHeight(0) });
+			Assert.Equal(new[] { 10, 20, 20, 30 }, new[] { editor.GetImageX(1), editor.GetImageY(1), editor.GetImageWidth(1), editor.GetImageHeight(1) });
 			string copy = Path.Combine(root, "SetI", "Image", "part.png");
 			using (Image image = Module1.LoadImage(copy))
 				Assert.Equal(new Size(20, 30), image.Size);
