@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// The editor's settings object: the image manager's last folder and trim flag, and the scene
-/// options. bvl loads it from the settings file beside the program, bvo saves it there.
+/// options. LoadSetting loads it from the settings file beside the program, SaveSetting saves it there.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 676)]
 internal unsafe struct CINISetting
@@ -42,7 +42,7 @@ internal partial class Module1
   /// Load: every field starts at its default (flags 0, no folder), then each known key found in
   /// the file overrides it. A missing file leaves the defaults.
   /// </summary>
-  internal static unsafe void bvl(CINISetting* _This)
+  internal static unsafe void LoadSetting(CINISetting* _This)
   {
     byte* bytes = (byte*) _This;
     for (int i = 0; i < sizeof(CINISetting); i++)
@@ -73,7 +73,7 @@ internal partial class Module1
   /// <summary>
   /// Save: writes every field, replacing the file.
   /// </summary>
-  internal static unsafe void bvo(CINISetting* _This)
+  internal static unsafe void SaveSetting(CINISetting* _This)
   {
     File.WriteAllLines(GetSettingPath(), new string[] {
       "im_last_directory = " + GetIMLastDirectory(_This),

@@ -240,7 +240,7 @@ namespace Form_DataEditor
 		/// Releases the designer component container if one was created; it is null when no
 		/// component needed it, so the check avoids a null dereference.
 		/// </summary>
-		private void cnz()
+		private void DisposeComponents()
 		{
 			if( components != null ){
 				components.Dispose();

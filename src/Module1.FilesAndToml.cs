@@ -984,8 +984,8 @@ internal partial class Module1
     }
 
     internal static unsafe void RunSettingSteps(CINISetting* _This) {
-      bvl(_This);
-      bvo(_This);
+      LoadSetting(_This);
+      SaveSetting(_This);
     }
 
     internal static unsafe std.jb* InitMap(std.jb* _This) {

@@ -30,7 +30,7 @@ namespace Form_DataEditor
 
             // 設定を読み込む
             pINISetting = (CINISetting*)Module1.@new((uint)sizeof(CINISetting));
-            Module1.bvl(pINISetting);
+            Module1.LoadSetting(pINISetting);
             m_im_last_directory = Module1.GetIMLastDirectory(pINISetting);
             m_im_trim_flag = pINISetting->m_im_trim_flag;
             m_sc_add_default_flag = pINISetting->m_sc_add_default_flag;

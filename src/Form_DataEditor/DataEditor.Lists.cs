@@ -797,7 +797,7 @@ namespace Form_DataEditor
         }
         private unsafe void DataEditor_FormClosed(object sender, FormClosedEventArgs e)
         {
-            Module1.bvo(pINISetting);
+            Module1.SaveSetting(pINISetting);
             Release();
         }
         private void listView_Template_SelectedIndexChanged(object sender, EventArgs e)

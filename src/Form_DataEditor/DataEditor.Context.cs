@@ -83,8 +83,8 @@ namespace Form_DataEditor
 			{
 				try
 				{
-					// base.Dispose still runs if cnz throws.
-					cnz();
+					// base.Dispose still runs if DisposeComponents throws.
+					DisposeComponents();
 				}
 				finally
 				{
