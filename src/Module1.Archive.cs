@@ -6,7 +6,7 @@ using std;
 
 internal partial class Module1
 {
-    internal static unsafe void bmj(std.og* self)
+    internal static unsafe void VectorTidy(std.og* self)
     {
         var num = (uint)*(int*)self;
         if (num != 0)
@@ -20,7 +20,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bml(std.og* self, DataIndex* _Ptr)
+    internal static unsafe bool VectorInside(std.og* self, DataIndex* _Ptr)
     {
         int num;
         if (!((uint)_Ptr >= (uint)*(int*)((byte*)self + 4)) && !((uint)*(int*)self > (uint)_Ptr))
@@ -34,11 +34,11 @@ internal partial class Module1
         return (byte)num != 0;
     }
 
-    internal static unsafe void bmm(std.og* self, DataIndex* _First, DataIndex* _Last)
+    internal static unsafe void VectorDestroyRange(std.og* self, DataIndex* _First, DataIndex* _Last)
     {
     }
 
-    internal static unsafe std.jg* bmp(std.cq* self, std.jg* result)
+    internal static unsafe std.jg* StringEnd(std.cq* self, std.jg* result)
     {
         char* ptr;
         if (8u <= (uint)*(int*)((byte*)self + 20))
@@ -53,7 +53,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.jg* bmq(std.cq* self, std.jg* result)
+    internal static unsafe std.jg* StringBegin(std.cq* self, std.jg* result)
     {
         char* ptr;
         if (8u <= (uint)*(int*)((byte*)self + 20))
@@ -68,7 +68,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.cq* bdf(std.cq* self, char* _Ptr)
+    internal static unsafe std.cq* StringAssign(std.cq* self, char* _Ptr)
     {
         char* ptr;
         uint num;
@@ -86,10 +86,10 @@ internal partial class Module1
             while (*(ushort*)ptr != 0);
             num = (uint)(int)(nint)((ulong)((long)ptr - (nint)_Ptr) >> 1);
         }
-        return bdf(self, _Ptr, num);
+        return StringAssign(self, _Ptr, num);
     }
 
-    internal static unsafe void bmr(std.cq* self, std.cq* _Right)
+    internal static unsafe void StringAssignRvalue(std.cq* self, std.cq* _Right)
     {
         if ((uint)*(int*)((byte*)_Right + 20) < 8u)
         {
@@ -112,54 +112,54 @@ internal partial class Module1
         bbw(_Right, false, 0u);
     }
 
-    internal static unsafe std.jg* bms(std.jg* self, char* _Parg, std._Container_base0* _Pstring)
+    internal static unsafe std.jg* StringIteratorInit(std.jg* self, char* _Parg, std._Container_base0* _Pstring)
     {
         *(uint*)self = (uint)_Parg;
         return self;
     }
 
-    internal static unsafe char* bmt(std.fa* self, char* _Val)
+    internal static unsafe char* CharAllocatorAddress(std.fa* self, char* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.oi* cra(std.oj* self)
+    internal static unsafe std.oi* VectorAllocGetBaseConst(std.oj* self)
     {
         return (std.oi*)self;
     }
 
-    internal static unsafe std.pl* bmu(std.oj* self)
+    internal static unsafe std.pl* VectorAllocGetAllocator(std.oj* self)
     {
         return (std.pl*)self;
     }
 
-    internal static unsafe void bmv(std.pe* _Al, std.pe* other)
+    internal static unsafe void CopyConstIteratorBase(std.pe* _Al, std.pe* other)
     {
     }
 
-    internal static unsafe std.pe* bmw(std.pe* _Al)
+    internal static unsafe std.pe* ConstIteratorIncrement(std.pe* _Al)
     {
         *(int*)_Al = *(int*)_Al + 544;
         return _Al;
     }
 
-    internal static unsafe DataIndex* bmx(std.pe* self)
+    internal static unsafe DataIndex* ConstIteratorDeref(std.pe* self)
     {
         return (DataIndex*)*(int*)self;
     }
 
-    internal static unsafe std.pe* bmb(std.pe* alValue, DataIndex* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.pe* ConstIteratorInit(std.pe* alValue, DataIndex* _Parg, std._Container_base0* _Pvector)
     {
         *(uint*)alValue = (uint)_Parg;
         return alValue;
     }
 
-    internal static unsafe void bmy(std.pl* self, DataIndex* _Ptr, uint _Count)
+    internal static unsafe void DataIndexAllocatorDeallocate(std.pl* self, DataIndex* _Ptr, uint _Count)
     {
         aiz(_Ptr, _Count, 544u);
     }
 
-    internal static unsafe uint bnb(std.og* _Vec, uint _Count)
+    internal static unsafe uint VectorCalculateGrowth(std.og* _Vec, uint _Count)
     {
         uint result;
         uint num;
@@ -187,59 +187,59 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint bnc(std.og* self)
+    internal static unsafe uint VectorMaxSize(std.og* self)
     {
         return 7895160u;
     }
 
-    internal static unsafe uint bnd(std.og* self)
+    internal static unsafe uint VectorUnusedCapacity(std.og* self)
     {
         return (uint)((*(int*)((byte*)self + 8) - *(int*)((byte*)self + 4)) / 544);
     }
 
-    internal static unsafe char* bne(char* _Val)
+    internal static unsafe char* CharAddressOf(char* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.jf* bnf(std.jf* self, char* _Parg, std._Container_base0* _Pstring)
+    internal static unsafe std.jf* StringConstIteratorInit(std.jf* self, char* _Parg, std._Container_base0* _Pstring)
     {
         *(uint*)self = (uint)_Parg;
         return self;
     }
 
-    internal static unsafe uint bng(std.pl* alSrc, std._Nil alIter)
+    internal static unsafe uint DataIndexAllocatorMaxSize(std.pl* alSrc, std._Nil alIter)
     {
         return 7895160u;
     }
 
-    internal static unsafe DataIndex* bnh(std.pl* alDest, uint _Count)
+    internal static unsafe DataIndex* DataIndexAllocatorAllocate(std.pl* alDest, uint _Count)
     {
         return (DataIndex*)aiy(_Count, 544u, true);
     }
 
-    internal static unsafe DataIndex** crb(std.oh* self)
+    internal static unsafe DataIndex** VectorValEndConst(std.oh* self)
     {
         return (DataIndex**)((byte*)self + 8);
     }
 
-    internal static unsafe std.pl* crc(std.oh* self)
+    internal static unsafe std.pl* VectorValGetPairConst(std.oh* self)
     {
         return (std.pl*)self;
     }
 
-    internal static unsafe uint bni(std.og* self)
+    internal static unsafe uint VectorCapacity(std.og* self)
     {
         return (uint)((*(int*)((byte*)self + 8) - *(int*)self) / 544);
     }
 
-    internal static unsafe void bnj(std.pn* self, DataIndex* _Ptr, uint _Count)
+    internal static unsafe void DataIndexAllocTraitsDeallocate(std.pn* self, DataIndex* _Ptr, uint _Count)
     {
         aiz(_Ptr, _Count, 544u);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bnk(std.cq* self, char* _Ptr)
+    internal static unsafe bool StringInside(std.cq* self, char* _Ptr)
     {
         if (_Ptr != null)
         {
@@ -272,64 +272,64 @@ internal partial class Module1
         return false;
     }
 
-    internal static unsafe std.pl* crd(std.oj* self)
+    internal static unsafe std.pl* VectorAllocGetAllocatorConst(std.oj* self)
     {
         return (std.pl*)self;
     }
 
-    internal static unsafe uint bnm(std.pn* _Al)
+    internal static unsafe uint DataIndexAllocTraitsMaxSize(std.pn* _Al)
     {
         return 7895160u;
     }
 
-    internal static unsafe DataIndex* bnn(std.pn* _Galloc, uint _Count)
+    internal static unsafe DataIndex* DataIndexAllocTraitsAllocate(std.pn* _Galloc, uint _Count)
     {
         return (DataIndex*)aiy(_Count, 544u, true);
     }
 
-    internal static unsafe uint bno(std.pn* self)
+    internal static unsafe uint DataIndexWrappedAllocatorMaxSize(std.pn* self)
     {
         return 7895160u;
     }
 
-    internal static unsafe DataIndex* bnq(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest)
+    internal static unsafe DataIndex* CopyDataIndexMemmove(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest)
     {
         var num = (uint)((byte*)_Last - (byte*)_First);
         memmove(_Dest, _First, num);
         return (DataIndex*)((byte*)_Dest + num);
     }
 
-    internal static unsafe DataIndex* bnr(DataIndex* _Val)
+    internal static unsafe DataIndex* DataIndexToAddress(DataIndex* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe DataIndex* bns(DataIndex* _Ptr)
+    internal static unsafe DataIndex* DataIndexUnfancy(DataIndex* _Ptr)
     {
         return _Ptr;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bnv(std.fa* _Left, std.fa* _Right)
+    internal static unsafe bool CharAllocatorNotEqual(std.fa* _Left, std.fa* _Right)
     {
         return false;
     }
 
-    internal static unsafe std.cq* bnx(std.cq* _Arg)
+    internal static unsafe std.cq* StringForward(std.cq* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe DataIndex* bny(DataIndex* _Val)
+    internal static unsafe DataIndex* DataIndexUnwrapped(DataIndex* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void bnz(std.fa* _Left, std.fa* _Right)
+    internal static unsafe void CharAllocatorPropagateOnSwap(std.fa* _Left, std.fa* _Right)
     {
     }
 
-    internal static unsafe std.oj* bob(std.oj* self, std._Zero_then_variadic_args_t tag)
+    internal static unsafe std.oj* VectorAllocInit(std.oj* self, std._Zero_then_variadic_args_t tag)
     {
         *(uint*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -337,28 +337,28 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void boc(DataIndex* _First, DataIndex* _Last, std.pl* _Al)
+    internal static unsafe void DestroyDataIndexRange(DataIndex* _First, DataIndex* _Last, std.pl* _Al)
     {
     }
 
-    internal static unsafe DataIndex* bod(std.og* self, DataIndex* _First, DataIndex* _Last, DataIndex* _Ptr)
+    internal static unsafe DataIndex* VectorMoveRange(std.og* self, DataIndex* _First, DataIndex* _Last, DataIndex* _Ptr)
     {
         var num = (uint)((byte*)_Last - (byte*)_First);
         memmove(_Ptr, _First, num);
         return (DataIndex*)((byte*)_Ptr + num);
     }
 
-    internal static unsafe char* boe(char* _Val)
+    internal static unsafe char* CharUnwrapped(char* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.fa* bhc(std.fa* _Other)
+    internal static unsafe std.fa* CharAllocatorPassThrough(std.fa* _Other)
     {
         return _Other;
     }
 
-    internal static unsafe std.oi* bof(std.oi* self)
+    internal static unsafe std.oi* VectorBaseInit(std.oi* self)
     {
         *(uint*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -366,12 +366,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.pl* bog(std.pl* self)
+    internal static unsafe std.pl* DataIndexAllocatorSelf(std.pl* self)
     {
         return self;
     }
 
-    internal static unsafe std.cq* bnl(std.cq* self, char* _Ptr)
+    internal static unsafe std.cq* StringAppend(std.cq* self, char* _Ptr)
     {
         char* ptr;
         uint num;
@@ -389,156 +389,156 @@ internal partial class Module1
             while (*(ushort*)ptr != 0);
             num = (uint)(int)(nint)((ulong)((long)ptr - (nint)_Ptr) >> 1);
         }
-        return bnl(self, _Ptr, num);
+        return StringAppend(self, _Ptr, num);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool boi(std.jf* self, std.jf* _Right)
+    internal static unsafe bool StringConstIteratorEquals(std.jf* self, std.jf* _Right)
     {
         return (byte)((*(uint*)self == *(uint*)_Right) ? 1u : 0u) != 0;
     }
 
-    internal static unsafe int boj(std.jf* self, std.jf* _Right)
+    internal static unsafe int StringConstIteratorDifference(std.jf* self, std.jf* _Right)
     {
         return (*(int*)self - *(int*)_Right) >> 1;
     }
 
-    internal static unsafe int bok(std.jg* self, std.jf* _Right)
+    internal static unsafe int StringIteratorDifference(std.jg* self, std.jf* _Right)
     {
         return (*(int*)self - *(int*)_Right) >> 1;
     }
 
-    internal static unsafe char* bol(std.jg* self)
+    internal static unsafe char* StringIteratorDeref(std.jg* self)
     {
         return (char*)*(int*)self;
     }
 
-    internal static unsafe std.pn* bom(std.pn* _Alnode)
+    internal static unsafe std.pn* DataIndexNodeAllocator(std.pn* _Alnode)
     {
         return _Alnode;
     }
 
-    internal static unsafe std.ew* auo(std.ew* _Al)
+    internal static unsafe std.ew* CharAllocatorReference(std.ew* _Al)
     {
         return _Al;
     }
 
-    internal static unsafe void bon(std.jf* self, std.jf* other)
+    internal static unsafe void CopyStringConstIteratorBase(std.jf* self, std.jf* other)
     {
     }
 
-    internal static unsafe char* boo(std.jf* self)
+    internal static unsafe char* StringConstIteratorDeref(std.jf* self)
     {
         return (char*)*(int*)self;
     }
 
-    internal static unsafe std.cq* bop(std.cq* _Arg)
+    internal static unsafe std.cq* StringMove(std.cq* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std._Really_trivial_ptr_iterator_tag* boq(std._Really_trivial_ptr_iterator_tag* self, DataIndex** first, DataIndex** last)
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* DataIndexPtrIteratorCategory(std._Really_trivial_ptr_iterator_tag* self, DataIndex** first, DataIndex** last)
     {
         return self;
     }
 
-    internal static unsafe DataIndex* bor(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std._Trivially_copyable_ptr_iterator_tag tag)
+    internal static unsafe DataIndex* CopyDataIndexMemmove(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std._Trivially_copyable_ptr_iterator_tag tag)
     {
         var num = (uint)((byte*)_Last - (byte*)_First);
         memmove(_Dest, _First, num);
         return (DataIndex*)((byte*)_Dest + num);
     }
 
-    internal static unsafe DataIndex* bos(DataIndex* _Arg)
+    internal static unsafe DataIndex* DataIndexForward(DataIndex* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe DataIndex* bou(DataIndex* _Arg)
+    internal static unsafe DataIndex* DataIndexMove(DataIndex* _Arg)
     {
         return _Arg;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bow(std.fa* _Left, std.fa* _Right)
+    internal static unsafe bool CharAllocatorEqual(std.fa* _Left, std.fa* _Right)
     {
         return true;
     }
 
-    internal static unsafe void bnz(std.fa* _Left, std.fa* _Right, std.av tag)
+    internal static unsafe void CharAllocatorPropagateOnSwap(std.fa* _Left, std.fa* _Right, std.av tag)
     {
     }
 
-    internal static unsafe void box(DataIndex* _First, DataIndex* _Last, std.pl* _Al, std.av tag)
+    internal static unsafe void DestroyDataIndexRange(DataIndex* _First, DataIndex* _Last, std.pl* _Al, std.av tag)
     {
     }
 
-    internal static unsafe DataIndex* boy(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.pl* _Al)
+    internal static unsafe DataIndex* UninitializedMoveDataIndex(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.pl* _Al)
     {
         var num = (uint)((byte*)_Last - (byte*)_First);
         memmove(_Dest, _First, num);
         return (DataIndex*)((byte*)_Dest + num);
     }
 
-    internal static unsafe std.fa* boz(std.fa* self, std.fa* _Right)
+    internal static unsafe std.fa* CharAllocatorAssign(std.fa* self, std.fa* _Right)
     {
         return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bpa(std.ew* _Left, std.ew* _Right)
+    internal static unsafe bool CharAllocatorEqual(std.ew* _Left, std.ew* _Right)
     {
         return true;
     }
 
-    internal static unsafe DataIndex* bpb(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest)
+    internal static unsafe DataIndex* MoveDataIndexMemmove(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest)
     {
         var num = (uint)((byte*)_Last - (byte*)_First);
         memmove(_Dest, _First, num);
         return (DataIndex*)((byte*)_Dest + num);
     }
 
-    internal static unsafe DataIndex* bpe(DataIndex* _Src)
+    internal static unsafe DataIndex* DataIndexMoveSource(DataIndex* _Src)
     {
         return _Src;
     }
 
-    internal static unsafe DataIndex* bpf(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.pl* _Al)
+    internal static unsafe DataIndex* UninitializedCopyDataIndex(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.pl* _Al)
     {
         var num = (uint)((byte*)_Last - (byte*)_First);
         memmove(_Dest, _First, num);
         return (DataIndex*)((byte*)_Dest + num);
     }
 
-    internal static unsafe DataIndex** bpg(DataIndex** _Dest, DataIndex* _Src)
+    internal static unsafe DataIndex** StoreDataIndexPointer(DataIndex** _Dest, DataIndex* _Src)
     {
         *(uint*)_Dest = (uint)_Src;
         return _Dest;
     }
 
-    internal static unsafe DataIndex* bph(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.pl* _Al, std._Really_trivial_ptr_iterator_tag iteratorTag, std.av moveTag)
+    internal static unsafe DataIndex* UninitializedMoveDataIndex(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.pl* _Al, std._Really_trivial_ptr_iterator_tag iteratorTag, std.av moveTag)
     {
         var num = (uint)((byte*)_Last - (byte*)_First);
         memmove(_Dest, _First, num);
         return (DataIndex*)((byte*)_Dest + num);
     }
 
-    internal static unsafe tagDARC_HEAD* bpi(DXArchive* self)
+    internal static unsafe tagDARC_HEAD* ArchiveHead(DXArchive* self)
     {
         return (tagDARC_HEAD*)((byte*)self + 68);
     }
 
-    internal static unsafe byte* bpj(DXArchive* self)
+    internal static unsafe byte* ArchiveKey(DXArchive* self)
     {
         return (byte*)self + 56;
     }
 
-    internal static unsafe _iobuf* bpk(DXArchive* self)
+    internal static unsafe _iobuf* ArchiveFilePointer(DXArchive* self)
     {
         return (_iobuf*)*(int*)self;
     }
 
-    internal static unsafe int bpl(sbyte* Buf)
+    internal static unsafe int IsLeadByte(sbyte* Buf)
     {
         byte ch = (byte)*Buf;
         int result;
@@ -553,7 +553,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int bpm(sbyte* Src, sbyte* FilePath, sbyte* DirPath)
+    internal static unsafe int SplitFileNameAndDirPath(sbyte* Src, sbyte* FilePath, sbyte* DirPath)
     {
         int i = 0;
         int last = -1;
@@ -561,7 +561,7 @@ internal partial class Module1
         {
             do
             {
-                if (bpl(Src + i) == 0)
+                if (IsLeadByte(Src + i) == 0)
                 {
                     sbyte ch = Src[i];
                     if (ch == '\\' || ch == '/' || ch == 0 || ch == ':')
@@ -603,12 +603,12 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe tagDARC_DIRECTORY* bpo(DXArchive* self)
+    internal static unsafe tagDARC_DIRECTORY* ArchiveCurrentDirectory(DXArchive* self)
     {
         return (tagDARC_DIRECTORY*)*(int*)((byte*)self + 20);
     }
 
-    internal static unsafe DXArchive.DATE_RESULT bpp(tagDARC_FILETIME* date1, tagDARC_FILETIME* date2)
+    internal static unsafe DXArchive.DATE_RESULT CompareFileDate(tagDARC_FILETIME* date1, tagDARC_FILETIME* date2)
     {
         ulong time1 = *(ulong*)((byte*)date1 + 16);
         ulong time2 = *(ulong*)((byte*)date2 + 16);
@@ -623,7 +623,7 @@ internal partial class Module1
         return DXArchive.DATE_RESULT.DATE_RESULT_RIGHTNEW;
     }
 
-    internal static unsafe int bpq(sbyte* Str1, sbyte* Str2)
+    internal static unsafe int CompareFileNames(sbyte* Str1, sbyte* Str2)
     {
         while (*Str1 != 0)
         {
@@ -631,7 +631,7 @@ internal partial class Module1
             {
                 return 1;
             }
-            if (bpl(Str1) == 0)
+            if (IsLeadByte(Str1) == 0)
             {
                 int ch1;
                 int ch2;
@@ -671,12 +671,12 @@ internal partial class Module1
         return *Str2 == 0 ? 0 : 1;
     }
 
-    internal static unsafe sbyte* bpt(byte* FileNameTable)
+    internal static unsafe sbyte* GetOriginalFileName(byte* FileNameTable)
     {
         return (sbyte*)(FileNameTable + *(ushort*)FileNameTable * 4 + 4);
     }
 
-    internal static unsafe void bpu(void* Data, long Size, _iobuf* fp)
+    internal static unsafe void WriteLarge(void* Data, long Size, _iobuf* fp)
     {
         long done = 0L;
         if (0L < Size)
@@ -699,7 +699,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bpv(void* Buffer, long Size, _iobuf* fp)
+    internal static unsafe void ReadLarge(void* Buffer, long Size, _iobuf* fp)
     {
         long done = 0L;
         if (0L < Size)
@@ -722,7 +722,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bpw(void* Data, long Size)
+    internal static unsafe void InvertBits(void* Data, long Size)
     {
         uint* words = (uint*)Data;
         long wordCount = Size / 4L;
@@ -742,20 +742,20 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bpx(void* Data, long Size, _iobuf* fp)
+    internal static unsafe void WriteInverted(void* Data, long Size, _iobuf* fp)
     {
-        bpw(Data, Size);
-        bpu(Data, Size, fp);
-        bpw(Data, Size);
+        InvertBits(Data, Size);
+        WriteLarge(Data, Size, fp);
+        InvertBits(Data, Size);
     }
 
-    internal static unsafe void bpy(void* Data, long Size, _iobuf* fp)
+    internal static unsafe void ReadInverted(void* Data, long Size, _iobuf* fp)
     {
-        bpv(Data, Size, fp);
-        bpw(Data, Size);
+        ReadLarge(Data, Size, fp);
+        InvertBits(Data, Size);
     }
 
-    internal static unsafe void bqa(void* Data, long Size, long Position, byte* Key)
+    internal static unsafe void XorWithKey(void* Data, long Size, long Position, byte* Key)
     {
         byte* bytes = (byte*)Data;
         long keyIndex = Position % 12L;
@@ -770,7 +770,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bqb(void* Data, long Size, _iobuf* fp, byte* Key, long Position)
+    internal static unsafe void WriteWithKey(void* Data, long Size, _iobuf* fp, byte* Key, long Position)
     {
         long position;
         if (Position == -1L)
@@ -781,12 +781,12 @@ internal partial class Module1
         {
             position = Position;
         }
-        bqa(Data, Size, position, Key);
-        bpu(Data, Size, fp);
-        bqa(Data, Size, position, Key);
+        XorWithKey(Data, Size, position, Key);
+        WriteLarge(Data, Size, fp);
+        XorWithKey(Data, Size, position, Key);
     }
 
-    internal static unsafe void bqc(void* Data, long Size, _iobuf* fp, byte* Key, long Position)
+    internal static unsafe void ReadWithKey(void* Data, long Size, _iobuf* fp, byte* Key, long Position)
     {
         long position;
         if (Position == -1L)
@@ -797,19 +797,19 @@ internal partial class Module1
         {
             position = Position;
         }
-        bpv(Data, Size, fp);
-        bqa(Data, Size, position, Key);
+        ReadLarge(Data, Size, fp);
+        XorWithKey(Data, Size, position, Key);
     }
 
-    internal static unsafe int bqi(sbyte* OutputFileName, sbyte* FolderPath, [MarshalAs(UnmanagedType.U1)] bool Press, sbyte* KeyString)
+    internal static unsafe int EncodeArchiveFolder(sbyte* OutputFileName, sbyte* FolderPath, [MarshalAs(UnmanagedType.U1)] bool Press, sbyte* KeyString)
     {
-        int fileCount = bqf(FolderPath, null);
+        int fileCount = ListFolderFiles(FolderPath, null);
         if (fileCount < 0)
         {
             return -1;
         }
         sbyte* names = (sbyte*)malloc((uint)(fileCount * (256 + sizeof(sbyte*))));
-        bqf(FolderPath, names);
+        ListFolderFiles(FolderPath, names);
         sbyte** list = (sbyte**)(names + fileCount * 256);
         sbyte* name = names;
         for (int i = 0; i < fileCount; i++)
@@ -817,12 +817,12 @@ internal partial class Module1
             list[i] = name;
             name += 256;
         }
-        int result = bqj(OutputFileName, list, fileCount, Press, KeyString);
+        int result = EncodeArchive(OutputFileName, list, fileCount, Press, KeyString);
         free(names);
         return result;
     }
 
-    internal static unsafe DXArchive* bql(DXArchive* self, sbyte* ArchivePath)
+    internal static unsafe DXArchive* ArchiveConstruct(DXArchive* self, sbyte* ArchivePath)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -833,16 +833,16 @@ internal partial class Module1
         *(int*)((byte*)self + 24) = 0;
         if (ArchivePath != null)
         {
-            bqq(self, ArchivePath, null);
+            OpenArchive(self, ArchivePath, null);
         }
         return self;
     }
 
-    internal static unsafe void bqm(DXArchive* self)
+    internal static unsafe void ArchiveDestroy(DXArchive* self)
     {
         if (*(int*)self != 0)
         {
-            bqr(self);
+            CloseArchive(self);
             uint fp = (uint)*(int*)self;
             if (fp != 0u)
             {
@@ -867,7 +867,7 @@ internal partial class Module1
         *(int*)((byte*)self + 20) = 0;
     }
 
-    internal static unsafe int bqn(DXArchive* self, tagDARC_DIRECTORY* Dir)
+    internal static unsafe int XorDirectoryWithKey(DXArchive* self, tagDARC_DIRECTORY* Dir)
     {
         if (*((byte*)self + 40) == 0)
         {
@@ -886,7 +886,7 @@ internal partial class Module1
             {
                 if ((*(long*)(field - 32) & 16L) != 0L)
                 {
-                    bqn(self, (tagDARC_DIRECTORY*)((int)*(long*)field + *(int*)((byte*)self + 12)));
+                    XorDirectoryWithKey(self, (tagDARC_DIRECTORY*)((int)*(long*)field + *(int*)((byte*)self + 12)));
                 }
                 else
                 {
@@ -897,11 +897,11 @@ internal partial class Module1
                         long pressSize = *(long*)(field + 16);
                         if (pressSize != -1L)
                         {
-                            bqa(data, pressSize, dataSize, (byte*)self + 56);
+                            XorWithKey(data, pressSize, dataSize, (byte*)self + 56);
                         }
                         else
                         {
-                            bqa(data, dataSize, dataSize, (byte*)self + 56);
+                            XorWithKey(data, dataSize, dataSize, (byte*)self + 56);
                         }
                     }
                 }
@@ -913,7 +913,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int bqr(DXArchive* self)
+    internal static unsafe int CloseArchive(DXArchive* self)
     {
         uint handle = (uint)*(int*)self;
         if (handle == 0u)
@@ -924,8 +924,8 @@ internal partial class Module1
         {
             if (*((byte*)self + 41) == 1)
             {
-                bqn(self, (tagDARC_DIRECTORY*)*(int*)((byte*)self + 12));
-                bqa((void*)*(int*)((byte*)self + 4), (uint)*(int*)((byte*)self + 72), 0L, (byte*)self + 56);
+                XorDirectoryWithKey(self, (tagDARC_DIRECTORY*)*(int*)((byte*)self + 12));
+                XorWithKey((void*)*(int*)((byte*)self + 4), (uint)*(int*)((byte*)self + 72), 0L, (byte*)self + 56);
             }
             else
             {
@@ -946,17 +946,17 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int bqt(DXArchive* self, sbyte* DirPath)
+    internal static unsafe int ArchiveChangeDirectory(DXArchive* self, sbyte* DirPath)
     {
-        return bqu(self, DirPath, true, null);
+        return ArchiveChangeDirectoryBase(self, DirPath, true, null);
     }
 
-    internal static unsafe long bqx(DXArchive* self, sbyte* FilePath)
+    internal static unsafe long GetArchiveFileSize(DXArchive* self, sbyte* FilePath)
     {
-        return bqw(self, FilePath, null, 0ul);
+        return ArchiveLoadFileToMemory(self, FilePath, null, 0ul);
     }
 
-    internal static unsafe void* bqy(DXArchive* self)
+    internal static unsafe void* ArchiveMemoryImage(DXArchive* self)
     {
         if (*((byte*)self + 40) == 0)
         {
@@ -965,9 +965,9 @@ internal partial class Module1
         return (void*)*(int*)self;
     }
 
-    internal static unsafe int bpn(DXArchive* self, sbyte* FilePath, ulong* PositionP, ulong* SizeP)
+    internal static unsafe int ArchiveGetFileInfo(DXArchive* self, sbyte* FilePath, ulong* PositionP, ulong* SizeP)
     {
-        tagDARC_FILEHEAD* fileHead = bpn(self, FilePath);
+        tagDARC_FILEHEAD* fileHead = ArchiveGetFileHead(self, FilePath);
         if (fileHead == null)
         {
             return -1;
@@ -983,9 +983,9 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe void* bqz(DXArchive* self, sbyte* FilePath)
+    internal static unsafe void* ArchiveLoadFileToCache(DXArchive* self, sbyte* FilePath)
     {
-        long size = bqw(self, FilePath, null, 0ul);
+        long size = ArchiveLoadFileToMemory(self, FilePath, null, 0ul);
         if (size < 0L)
         {
             return null;
@@ -1007,11 +1007,11 @@ internal partial class Module1
             }
             *(long*)((byte*)self + 32) = size;
         }
-        bqw(self, FilePath, (void*)*(int*)((byte*)self + 24), (ulong)size);
+        ArchiveLoadFileToMemory(self, FilePath, (void*)*(int*)((byte*)self + 24), (ulong)size);
         return (void*)*(int*)((byte*)self + 24);
     }
 
-    internal static unsafe int bra(DXArchive* self)
+    internal static unsafe int ArchiveClearCache(DXArchive* self)
     {
         uint buffer = (uint)*(int*)((byte*)self + 24);
         if (buffer != 0u)
@@ -1023,13 +1023,13 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe DXArchiveFile* brb(DXArchive* self, sbyte* FilePath)
+    internal static unsafe DXArchiveFile* ArchiveOpenFile(DXArchive* self, sbyte* FilePath)
     {
         if (*((byte*)self + 40) == 1)
         {
             return null;
         }
-        tagDARC_FILEHEAD* fileHead = bpn(self, FilePath);
+        tagDARC_FILEHEAD* fileHead = ArchiveGetFileHead(self, FilePath);
         if (fileHead == null)
         {
             return null;
@@ -1041,7 +1041,7 @@ internal partial class Module1
         {
             if (file != null)
             {
-                result = brc(file, fileHead, self);
+                result = ArchiveFileInit(file, fileHead, self);
             }
             else
             {
@@ -1059,7 +1059,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void brd(DXArchiveFile* self)
+    internal static unsafe void ArchiveFileDestroy(DXArchiveFile* self)
     {
         uint data = (uint)*(int*)((byte*)self + 8);
         if (data != 0u)
@@ -1069,31 +1069,31 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe long brg(DXArchiveFile* self)
+    internal static unsafe long ArchiveFilePosition(DXArchiveFile* self)
     {
         return *(long*)((byte*)self + 16);
     }
 
-    internal static unsafe long brh(DXArchiveFile* self)
+    internal static unsafe long ArchiveFileEof(DXArchiveFile* self)
     {
         return *(int*)((byte*)self + 12);
     }
 
-    internal static Image brj(string filename)
+    internal static Image LoadImageFile(string filename)
     {
         MemoryStream stream = new MemoryStream(File.ReadAllBytes(filename));
         Image image = Image.FromStream(stream);
         return image;
     }
 
-    internal static Image brk(string filename)
+    internal static Image OpenImageFile(string filename)
     {
         MemoryStream stream = new MemoryStream(File.ReadAllBytes(filename));
         Image image = Image.FromStream(stream);
         return image;
     }
 
-    internal static Bitmap brl(string filename)
+    internal static Bitmap LoadBitmapFile(string filename)
     {
         MemoryStream stream = new MemoryStream(File.ReadAllBytes(filename));
         Bitmap bitmap = (Bitmap)Image.FromStream(stream);
@@ -1104,14 +1104,14 @@ internal partial class Module1
     /// <param name="_Ch"></param>
     internal static unsafe sbyte* strchr(sbyte* _String, int _Ch)
     {
-        return cre(_String, _Ch);
+        return FindChar(_String, _Ch);
     }
 
     /// <param name="_String"></param>
     /// <param name="_Ch"></param>
     internal static unsafe sbyte* strrchr(sbyte* _String, int _Ch)
     {
-        return crf(_String, _Ch);
+        return FindLastChar(_String, _Ch);
     }
 
     internal static unsafe int ReleaseFileInfo(tagFILE_INFO* FileInfo)

@@ -192,13 +192,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// ExNameBuf is taken to hold 256 bytes. When crf returns null it is set to empty. Always
+    /// ExNameBuf is taken to hold 256 bytes. When FindLastChar returns null it is set to empty. Always
     /// returns 0.
     /// </summary>
     internal static unsafe int GetExName(System.SByte* Path,
                                          System.SByte* ExNameBuf)
     {
-        System.SByte* ptr = crf(Path, 46);
+        System.SByte* ptr = FindLastChar(Path, 46);
         if (ptr == null)
         {
             *ExNameBuf = 0;

@@ -1230,7 +1230,7 @@ internal partial class Module1
 
     internal static unsafe void CDataIndexDestroy(CDataIndex* self)
     {
-        Module1.bmj((std.og*)((byte*)self + 4));
+        Module1.VectorTidy((std.og*)((byte*)self + 4));
     }
 
     /// <summary>
@@ -1278,7 +1278,7 @@ internal partial class Module1
 
     internal static unsafe void VectorDestroy(std.og* self)
     {
-        Module1.bmj(self);
+        Module1.VectorTidy(self);
     }
 
     internal static unsafe std.og* VectorInit(std.og* self)
@@ -1292,11 +1292,11 @@ internal partial class Module1
     internal static unsafe std.cq* StringAssign(std.cq* self, std.cq* _Right)
     {
         // The self-assignment guard matters because self goes to bbw before _Right is read. If
-        // both were the same object, bmr would read from a string that bbw has already handled.
+        // both were the same object, StringAssignRvalue would read from a string that bbw has already handled.
         if (self != _Right)
         {
             Module1.bbw(self, true, 0U);
-            Module1.bmr(self, _Right);
+            Module1.StringAssignRvalue(self, _Right);
         }
         return self;
     }

@@ -249,7 +249,7 @@ internal static unsafe uint aun(std.bt* self)
 return 4294967294;
 }
 [global::System.Runtime.CompilerServices.SpecialName()]
-internal static unsafe std.ew* auo(std.ew* self, std.ew* other)
+internal static unsafe std.ew* CharAllocatorAssign(std.ew* self, std.ew* other)
 {
 return self;
 }
@@ -865,7 +865,7 @@ internal static unsafe void azz(char* _Left, char* _Right)
 /// Reads the file into memory, closing it again, and lets GDI+ decode it from a memory stream. The
 /// image keeps that stream, which GDI+ may read again when the image is drawn or saved.
 /// </summary>
-internal static global::System.Drawing.Image baa(string filename)
+internal static global::System.Drawing.Image OpenImage(string filename)
 {
 global::System.IO.MemoryStream stream =  new global::System.IO.MemoryStream(global::System.IO.File.ReadAllBytes(filename));
 global::System.Drawing.Image image = global::System.Drawing.Image.FromStream(stream);

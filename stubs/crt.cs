@@ -157,7 +157,7 @@ internal partial class Module1
 
   internal static int isalnum(int _C) => _C >= 0 && _C < 128 && char.IsLetterOrDigit((char) _C) ? 1 : 0;
 
-  internal static unsafe sbyte* cre(sbyte* _String, int _Ch)
+  internal static unsafe sbyte* FindChar(sbyte* _String, int _Ch)
   {
     for (; ; _String++)
     {
@@ -168,7 +168,7 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe sbyte* crf(sbyte* _String, int _Ch)
+  internal static unsafe sbyte* FindLastChar(sbyte* _String, int _Ch)
   {
     sbyte* last = null;
     for (; ; _String++)

@@ -1,11 +1,11 @@
 // Replacement for the DXArchive members that the native module (src/Module1*.cs) calls.
-// Writing side, working: bqf lists a folder and bqj packs the listed files, with the module's
-// own bpu (write) and bqb (keyed write), into one archive of this form:
+// Writing side, working: ListFolderFiles lists a folder and EncodeArchive packs the listed files, with the module's
+// own WriteLarge (write) and WriteWithKey (keyed write), into one archive of this form:
 //   int32 file count; then for each file: int32 name length, the name (Shift_JIS, its path
 //   inside the folder, '\' between folders), int64 size, the bytes.
-// The bytes are keyed through bqa with a 12-byte key made from the key string, at their offset
+// The bytes are keyed through XorWithKey with a 12-byte key made from the key string, at their offset
 // in the archive, when the key string is not empty; they are stored as they are (no compression).
-// Reading side (bpn with a path only, bqq, bqu, bqw, brc): a plain stand-in that opens nothing
+// Reading side (ArchiveGetFileHead, OpenArchive, ArchiveChangeDirectoryBase, ArchiveLoadFileToMemory, ArchiveFileInit): a plain stand-in that opens nothing
 // and finds nothing.
 using System;
 using System.IO;
@@ -22,7 +22,7 @@ internal partial class Module1
   /// FileBuffer and returns the count; with a null buffer only counts. -1 when the folder cannot
   /// be read or a path does not fit.
   /// </summary>
-  internal static unsafe int bqf(sbyte* DirPath, sbyte* FileBuffer)
+  internal static unsafe int ListFolderFiles(sbyte* DirPath, sbyte* FileBuffer)
   {
     string[] entries;
     try
@@ -59,7 +59,7 @@ internal partial class Module1
       Key[i] = (byte) KeyString[i % length];
   }
 
-  internal static unsafe int bqj(sbyte* OutputFileName, sbyte** FileOrDirectoryPath, int FileNum, bool Press, sbyte* KeyString)
+  internal static unsafe int EncodeArchive(sbyte* OutputFileName, sbyte** FileOrDirectoryPath, int FileNum, bool Press, sbyte* KeyString)
   {
     byte* key = stackalloc byte[12];
     bool keyed = KeyString != null && *KeyString != 0;
@@ -81,23 +81,23 @@ internal partial class Module1
     try
     {
       int count = files.Count;
-      bpu(&count, 4L, fp);
+      WriteLarge(&count, 4L, fp);
       foreach (string[] file in files)
       {
         byte[] name = Ansi.GetBytes(file[1]);
         byte[] data = File.ReadAllBytes(file[0]);
         int nameLength = name.Length;
         long size = data.Length;
-        bpu(&nameLength, 4L, fp);
+        WriteLarge(&nameLength, 4L, fp);
         fixed (byte* p = name)
-          bpu(p, nameLength, fp);
-        bpu(&size, 8L, fp);
+          WriteLarge(p, nameLength, fp);
+        WriteLarge(&size, 8L, fp);
         fixed (byte* p = data)
         {
           if (keyed)
-            bqb(p, size, fp, key, -1L);
+            WriteWithKey(p, size, fp, key, -1L);
           else
-            bpu(p, size, fp);
+            WriteLarge(p, size, fp);
         }
       }
     }
@@ -128,15 +128,15 @@ internal partial class Module1
       AddArchiveEntry(files, entry, name + "\\" + Path.GetFileName(entry));
   }
 
-  internal static unsafe tagDARC_FILEHEAD* bpn(DXArchive* self, sbyte* FilePath) => null;
+  internal static unsafe tagDARC_FILEHEAD* ArchiveGetFileHead(DXArchive* self, sbyte* FilePath) => null;
 
-  internal static unsafe int bqq(DXArchive* self, sbyte* ArchivePath, sbyte* KeyString) => -1;
+  internal static unsafe int OpenArchive(DXArchive* self, sbyte* ArchivePath, sbyte* KeyString) => -1;
 
-  internal static unsafe int bqu(DXArchive* self, sbyte* DirPath, bool ErrorIsDirectoryReset, void* LastSearchData) => -1;
+  internal static unsafe int ArchiveChangeDirectoryBase(DXArchive* self, sbyte* DirPath, bool ErrorIsDirectoryReset, void* LastSearchData) => -1;
 
-  internal static unsafe long bqw(DXArchive* self, sbyte* FilePath, void* Buffer, ulong BufferLength) => -1L;
+  internal static unsafe long ArchiveLoadFileToMemory(DXArchive* self, sbyte* FilePath, void* Buffer, ulong BufferLength) => -1L;
 
-  internal static unsafe DXArchiveFile* brc(DXArchiveFile* self, tagDARC_FILEHEAD* FileHead, DXArchive* Archive)
+  internal static unsafe DXArchiveFile* ArchiveFileInit(DXArchiveFile* self, tagDARC_FILEHEAD* FileHead, DXArchive* Archive)
   {
     for (int i = 0; i < 24; i++)
       ((byte*) self)[i] = 0;

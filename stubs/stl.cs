@@ -137,13 +137,13 @@ internal partial class Module1
     *(byte*) _Right = 0;
   }
 
-  internal static unsafe std.cq* bdf(std.cq* self, char* _Ptr, uint _Count)
+  internal static unsafe std.cq* StringAssign(std.cq* self, char* _Ptr, uint _Count)
   {
     StringStore(self, Bytes(_Ptr, _Count, 2), 2);
     return self;
   }
 
-  internal static unsafe std.cq* bnl(std.cq* self, char* _Ptr, uint _Count)
+  internal static unsafe std.cq* StringAppend(std.cq* self, char* _Ptr, uint _Count)
   {
     StringStore(self, Join(StringBytes(self, 2), Bytes(_Ptr, _Count, 2)), 2);
     return self;

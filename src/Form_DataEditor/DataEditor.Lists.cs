@@ -694,7 +694,7 @@ namespace Form_DataEditor
                         m_canvas_parts.Dispose();
                     }
 
-                    Image image = Module1.baa(image_path);
+                    Image image = Module1.OpenImage(image_path);
                     
                     Graphics g;
 

@@ -225,14 +225,14 @@ namespace Form_DataEditor
             menu_Save_Click(sender, e);
 
             string output_path = m_root_dir + m_asset_name + ".dxa";
-            // bqi reads its paths and key in the archive's own encoding
+            // EncodeArchiveFolder reads its paths and key in the archive's own encoding
             Encoding ansi = Module1.Ansi;
             int result;
             fixed (byte* output = ansi.GetBytes(output_path + "\0"))
             fixed (byte* folder = ansi.GetBytes(m_asset_dir + "\0"))
             fixed (byte* key = ansi.GetBytes(m_asset_key_code + "\0"))
             {
-                result = Module1.bqi((sbyte*)output, (sbyte*)folder, true, (sbyte*)key);
+                result = Module1.EncodeArchiveFolder((sbyte*)output, (sbyte*)folder, true, (sbyte*)key);
             }
 
             if (result < 0)

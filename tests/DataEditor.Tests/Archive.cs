@@ -6,7 +6,7 @@ namespace DataEditorTests
 {
 	/// <summary>
 	/// Reads an exported archive back: each file's name, its bytes as stored, and its bytes keyed
-	/// back through the module's bqa.
+	/// back through the module's XorWithKey.
 	/// </summary>
 	static class Archive
 	{
@@ -31,7 +31,7 @@ namespace DataEditorTests
 					stored[name] = (byte[])data.Clone();
 					fixed (byte* d = data)
 					fixed (byte* k = key)
-						Module1.bqa(d, size, position, k);
+						Module1.XorWithKey(d, size, position, k);
 					files[name] = data;
 				}
 			}

@@ -656,7 +656,7 @@ namespace DataEditorTests
 				fixed (byte* o = output)
 				fixed (byte* f = folder)
 				fixed (byte* k = key)
-					Assert.True(Module1.bqi((sbyte*)o, (sbyte*)f, true, (sbyte*)k) < 0);
+					Assert.True(Module1.EncodeArchiveFolder((sbyte*)o, (sbyte*)f, true, (sbyte*)k) < 0);
 			}
 			Assert.False(File.Exists(Path.Combine(root, "out.dxa")));
 		}
