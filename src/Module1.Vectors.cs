@@ -7,49 +7,49 @@ internal static unsafe void* memmove(void* p0, void* p1, uint p2)
 global::System.Buffer.MemoryCopy(p1, p0, p2, p2);
 return p0;
 }
-internal static unsafe std.aw* ata(std.aw* self, tParts* _Parg, std._Container_base0* _Pvector)
+internal static unsafe std.aw* ConstructPartsConstIterator(std.aw* self, tParts* _Parg, std._Container_base0* _Pvector)
 {
 *(int*)self = (int)_Parg;
 return self;
 }
 /// <summary>
-/// This is the element limit for 1328-byte parts records, the same value that atf checks growth
+/// This is the element limit for 1328-byte parts records, the same value that PartsGrowTo checks growth
 /// against.
 /// </summary>
-internal static unsafe uint atb(std.ee* self, std._Nil nil)
+internal static unsafe uint PartsAllocatorMaxSize(std.ee* self, std._Nil nil)
 {
 return 3234162;
 }
 /// <summary>
 /// Frees parts storage, passing the element count and the 1328-byte size to aiz.
 /// </summary>
-internal static unsafe void atc(std.ee* self, tParts* _Ptr, uint _Count)
+internal static unsafe void DeallocateParts(std.ee* self, tParts* _Ptr, uint _Count)
 {
 aiz((void*)_Ptr, _Count, 1328);
 }
 /// <summary>
 /// Allocates room for _Count parts records of 1328 bytes each.
 /// </summary>
-internal static unsafe tParts* atd(std.ee* self, uint _Count)
+internal static unsafe tParts* AllocateParts(std.ee* self, uint _Count)
 {
 return (tParts*)aiy(_Count, 1328, true);
 }
 /// <summary>
 /// The end-of-storage pointer is at offset 8.
 /// </summary>
-internal static unsafe tParts** coz(std.ec* self)
+internal static unsafe tParts** PartsStorageEndConst(std.ec* self)
 {
 return (tParts**)((int)self + 8);
 }
-internal static unsafe std.ed* cpc(std.ec* self)
+internal static unsafe std.ed* PartsStorageWrappedAllocatorConst(std.ec* self)
 {
 return (std.ed*)self;
 }
-internal static unsafe std.ee* cpd(std.ec* self)
+internal static unsafe std.ee* PartsStorageAllocatorConst(std.ec* self)
 {
 return (std.ee*)self;
 }
-internal static unsafe void ate(std.ec* self)
+internal static unsafe void DestroyPartsStorage(std.ec* self)
 {
 }
 /// <summary>
@@ -58,7 +58,7 @@ internal static unsafe void ate(std.ec* self)
 /// 15, and a request for 20 gives 20. If adding half would go past 3234162 elements, the grown
 /// value is 0, so the requested count is used instead.
 /// </summary>
-internal static unsafe uint atf(std.co* self, uint _Count)
+internal static unsafe uint PartsGrowTo(std.co* self, uint _Count)
 {
 uint result, grown;
 // The capacity is the distance from the start pointer at offset 0 to the end-of-storage pointer at
@@ -78,65 +78,65 @@ chosen = _Count;
 }result = chosen;
 return result;
 }
-internal static unsafe void atg(std.co* self, tParts* _First, tParts* _Last)
+internal static unsafe void DestroyPartsRange(std.co* self, tParts* _First, tParts* _Last)
 {
 }
 /// <summary>
 /// Returns the unused capacity: the end-of-storage pointer minus the last pointer, divided by 1328.
 /// </summary>
-internal static unsafe uint ath(std.co* self)
+internal static unsafe uint PartsUnusedCapacity(std.co* self)
 {
 return (uint)((*(int*)((int)self + 8) - *(int*)((int)self + 4)) / 1328);
 }
-internal static unsafe std.eh* ati(std.dr* self)
+internal static unsafe std.eh* StringDataAllocator(std.dr* self)
 {
 return (std.eh*)self;
 }
-internal static unsafe std.eh* cpn(std.dr* self)
+internal static unsafe std.eh* StringDataAllocatorConst(std.dr* self)
 {
 return (std.eh*)self;
 }
-internal static unsafe sbyte* atj(std.et* self)
+internal static unsafe sbyte* StringConstIteratorDeref(std.et* self)
 {
 return (sbyte*)*(int*)self;
 }
-internal static unsafe std.eg* atk(std.eg* self, sbyte* _Parg, std._Container_base0* _Pstring)
+internal static unsafe std.eg* StringIteratorInit(std.eg* self, sbyte* _Parg, std._Container_base0* _Pstring)
 {
 *(int*)self = (int)_Parg;
 return self;
 }
-internal static unsafe std.ev* atm(std.ev* self, std.ev* _Al)
+internal static unsafe std.ev* ByteAllocTraitsCopy(std.ev* self, std.ev* _Al)
 {
 return self;
 }
-internal static unsafe void atn(std.eh* self, sbyte* _Ptr, uint _Count)
+internal static unsafe void ByteAllocatorDeallocate(std.eh* self, sbyte* _Ptr, uint _Count)
 {
 aiz((void*)_Ptr, _Count, 1);
 }
-internal static unsafe sbyte* ato(std.eh* self, sbyte* _Val)
+internal static unsafe sbyte* ByteAllocatorAddress(std.eh* self, sbyte* _Val)
 {
 return _Val;
 }
 /// <summary>
 /// The capacity field is at offset 20 and the size field at offset 16.
 /// </summary>
-internal static unsafe uint* atp(std.dq* self)
+internal static unsafe uint* StringReservedField(std.dq* self)
 {
 return (uint*)((int)self + 20);
 }
-internal static unsafe uint* cpe(std.dq* self)
+internal static unsafe uint* StringSizeFieldConst(std.dq* self)
 {
 return (uint*)((int)self + 16);
 }
-internal static unsafe std.ds._Bxty* atq(std.dq* self)
+internal static unsafe std.ds._Bxty* StringValueBuffer(std.dq* self)
 {
 return (std.ds._Bxty*)self;
 }
-internal static unsafe std.ds* atr(std.dq* self)
+internal static unsafe std.ds* StringValueStorage(std.dq* self)
 {
 return (std.ds*)self;
 }
-internal static unsafe std.ds* cpq(std.dq* self)
+internal static unsafe std.ds* StringValueStorageConst(std.dq* self)
 {
 return (std.ds*)self;
 }
@@ -145,7 +145,7 @@ return (std.ds*)self;
 /// size 10, offset 7 and a request of 5 give 3. If _Off is larger than the size, the unsigned
 /// subtraction wraps around.
 /// </summary>
-internal static unsafe uint atx(std.bt* self, uint _Off, uint _Size)
+internal static unsafe uint StringClampSuffixSize(std.bt* self, uint _Off, uint _Size)
 {
 uint remaining = (uint)(*(int*)((int)self + 16)) - _Off;
 uint count;
@@ -154,89 +154,89 @@ if (_Size > remaining){count = remaining;
 count = _Size;
 }return count;
 }
-internal static unsafe sbyte* aty(sbyte* _Val)
+internal static unsafe sbyte* ByteAddressOf(sbyte* _Val)
 {
 return _Val;
 }
-internal static unsafe std.ep* atz(std.eo* self)
+internal static unsafe std.ep* ImagePairWrappedAllocator(std.eo* self)
 {
 return (std.ep*)self;
 }
-internal static unsafe std.ep* cpr(std.eo* self)
+internal static unsafe std.ep* ImagePairWrappedAllocatorConst(std.eo* self)
 {
 return (std.ep*)self;
 }
-internal static unsafe std.dw* cph(std.eo* self)
+internal static unsafe std.dw* ImageAllocatorFromWrapConst(std.eo* self)
 {
 return (std.dw*)self;
 }
 /// <summary>
 /// The element limit for 540-byte image records.
 /// </summary>
-internal static unsafe uint aua(std.fd* _Al)
+internal static unsafe uint ImageAllocTraitsMaxSize(std.fd* _Al)
 {
 return 7953643;
 }
-internal static unsafe tImage* aub(std.fd* self, uint _Count)
+internal static unsafe tImage* ImageAllocTraitsAllocate(std.fd* self, uint _Count)
 {
 return (tImage*)aiy(_Count, 540, true);
 }
-internal static unsafe void auc(std.fd* self, tImage* _Ptr, uint _Count)
+internal static unsafe void ImageAllocTraitsDeallocate(std.fd* self, tImage* _Ptr, uint _Count)
 {
 aiz((void*)_Ptr, _Count, 540);
 }
-internal static unsafe std.dz* cpj(std.eq* self)
+internal static unsafe std.dz* TemplateWrappedAllocatorFromPairConst(std.eq* self)
 {
 return (std.dz*)self;
 }
-internal static unsafe std.ea* cpk(std.eq* self)
+internal static unsafe std.ea* TemplateAllocatorFromPairConst(std.eq* self)
 {
 return (std.ea*)self;
 }
 /// <summary>
 /// The element limit for 1044-byte template records.
 /// </summary>
-internal static unsafe uint aud(std.ff* _Al)
+internal static unsafe uint TemplateAllocTraitsMaxSize(std.ff* _Al)
 {
 return 4113953;
 }
-internal static unsafe tTemplate* aue(std.ff* self, uint _Count)
+internal static unsafe tTemplate* TemplateAllocTraitsAllocate(std.ff* self, uint _Count)
 {
 return (tTemplate*)aiy(_Count, 1044, true);
 }
-internal static unsafe void auf(std.ff* self, tTemplate* _Ptr, uint _Count)
+internal static unsafe void TemplateAllocTraitsDeallocate(std.ff* self, tTemplate* _Ptr, uint _Count)
 {
 aiz((void*)_Ptr, _Count, 1044);
 }
-internal static unsafe std.ed* cpl(std.es* self)
+internal static unsafe std.ed* PartsWrappedAllocatorFromPairConst(std.es* self)
 {
 return (std.ed*)self;
 }
-internal static unsafe std.ee* cpm(std.es* self)
+internal static unsafe std.ee* PartsAllocatorFromPairConst(std.es* self)
 {
 return (std.ee*)self;
 }
-internal static unsafe uint aug(std.fh* _Al)
+internal static unsafe uint PartsAllocTraitsMaxSize(std.fh* _Al)
 {
 return 3234162;
 }
-internal static unsafe tParts* auh(std.fh* self, uint _Count)
+internal static unsafe tParts* PartsAllocTraitsAllocate(std.fh* self, uint _Count)
 {
 return (tParts*)aiy(_Count, 1328, true);
 }
-internal static unsafe void aui(std.fh* self, tParts* _Ptr, uint _Count)
+internal static unsafe void PartsAllocTraitsDeallocate(std.fh* self, tParts* _Ptr, uint _Count)
 {
 aiz((void*)_Ptr, _Count, 1328);
 }
-internal static unsafe std.ds* auj(std.dr* self)
+internal static unsafe std.ds* StringDataStorage(std.dr* self)
 {
 return (std.ds*)self;
 }
-internal static unsafe std.ds* cps(std.dr* self)
+internal static unsafe std.ds* StringDataStorageConst(std.dr* self)
 {
 return (std.ds*)self;
 }
-internal static unsafe std.et* auk(std.et* self, sbyte* _Parg, std._Container_base0* _Pstring)
+internal static unsafe std.et* StringConstIteratorInit(std.et* self, sbyte* _Parg, std._Container_base0* _Pstring)
 {
 *(int*)self = (int)_Parg;
 return self;
@@ -244,7 +244,7 @@ return self;
 /// <summary>
 /// The largest string size, kept one below the all-ones value.
 /// </summary>
-internal static unsafe uint aun(std.bt* self)
+internal static unsafe uint StringMaxSize(std.bt* self)
 {
 return 4294967294;
 }
@@ -253,105 +253,105 @@ internal static unsafe std.ew* CharAllocatorAssign(std.ew* self, std.ew* other)
 {
 return self;
 }
-internal static unsafe void aup(std.ev* self, sbyte* _Ptr, uint _Count)
+internal static unsafe void ByteAllocTraitsDeallocate(std.ev* self, sbyte* _Ptr, uint _Count)
 {
 aiz((void*)_Ptr, _Count, 1);
 }
 [global::System.Runtime.CompilerServices.SpecialName()]
-internal static unsafe std.ev* auq(std.ev* self, std.ev* other)
+internal static unsafe std.ev* AssignByteAllocTraits(std.ev* self, std.ev* other)
 {
 return self;
 }
-internal static unsafe uint aur(std.fd* self)
+internal static unsafe uint ImageAllocTraitsMaxSizeConst(std.fd* self)
 {
 return 7953643;
 }
-internal static unsafe uint aus(std.ff* self)
+internal static unsafe uint TemplateAllocTraitsMaxSizeConst(std.ff* self)
 {
 return 4113953;
 }
-internal static unsafe uint aut(std.fh* self)
+internal static unsafe uint PartsAllocTraitsMaxSizeConst(std.fh* self)
 {
 return 3234162;
 }
-internal static unsafe uint auu(std.eh* self, std._Nil nil)
+internal static unsafe uint ByteAllocatorMaxSize(std.eh* self, std._Nil nil)
 {
 return 0xffffffff;
 }
-internal static unsafe sbyte* auv(std.eh* self, uint _Count)
+internal static unsafe sbyte* ByteAllocatorAllocate(std.eh* self, uint _Count)
 {
 return (sbyte*)aiy(_Count, 1, true);
 }
-internal static unsafe uint auw(std.ev* _Al)
+internal static unsafe uint ByteAllocTraitsMaxSize(std.ev* _Al)
 {
 return 0xffffffff;
 }
-internal static unsafe sbyte* aux(std.ev* self, uint _Count)
+internal static unsafe sbyte* ByteAllocTraitsAllocate(std.ev* self, uint _Count)
 {
 return (sbyte*)aiy(_Count, 1, true);
 }
-internal static unsafe uint auy(std.ev* self)
+internal static unsafe uint ByteAllocTraitsMaxSizeConst(std.ev* self)
 {
 return 0xffffffff;
 }
-internal static void auz()
+internal static void DoNothing()
 {
 }
-internal static unsafe sbyte* ava(void* p)
+internal static unsafe sbyte* ToBytePointer(void* p)
 {
 return (sbyte*)p;
 }
-internal static unsafe tImage* avb(tImage* _Val)
+internal static unsafe tImage* ImageAddressOf(tImage* _Val)
 {
 return _Val;
 }
-internal static unsafe tImage* avc(tImage* _Ptr)
+internal static unsafe tImage* ImageUnfancy(tImage* _Ptr)
 {
 return _Ptr;
 }
-internal static unsafe tTemplate* avf(tTemplate* _Val)
+internal static unsafe tTemplate* TemplateAddressOf(tTemplate* _Val)
 {
 return _Val;
 }
-internal static unsafe tTemplate* avg(tTemplate* _Ptr)
+internal static unsafe tTemplate* TemplateUnfancy(tTemplate* _Ptr)
 {
 return _Ptr;
 }
 /// <summary>
-/// Constructs a template copy at _Ptr from source through akg, and does nothing when _Ptr is null.
+/// Constructs a template copy at _Ptr from source through CopyConstructTemplate, and does nothing when _Ptr is null.
 /// </summary>
-internal static unsafe void avh(std.ea* self, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateAllocatorConstruct(std.ea* self, tTemplate* _Ptr, tTemplate* source)
 {
-if (_Ptr != null){akg(_Ptr, source);
+if (_Ptr != null){CopyConstructTemplate(_Ptr, source);
 }}
-internal static unsafe void avi(std.ea* self, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateAllocatorConstructCopy(std.ea* self, tTemplate* _Ptr, tTemplate* source)
 {
-if (_Ptr != null){akg(_Ptr, source);
+if (_Ptr != null){CopyConstructTemplate(_Ptr, source);
 }}
-internal static unsafe tParts* avj(tParts* _Val)
+internal static unsafe tParts* PartsAddressOf(tParts* _Val)
 {
 return _Val;
 }
-internal static unsafe tParts* avk(tParts* _Ptr)
+internal static unsafe tParts* PartsUnfancy(tParts* _Ptr)
 {
 return _Ptr;
 }
-internal static unsafe std.eh* avn(std.eh* _Arg)
+internal static unsafe std.eh* ByteAllocatorForward(std.eh* _Arg)
 {
 return _Arg;
 }
-internal static unsafe tParts* avq(tParts* _Val)
+internal static unsafe tParts* PartsToAddress(tParts* _Val)
 {
 return _Val;
 }
-internal static unsafe tTemplate* avr(tTemplate* _Val)
+internal static unsafe tTemplate* TemplateToAddress(tTemplate* _Val)
 {
 return _Val;
 }
 /// <summary>
 /// Sets all three pointers to zero, so a new container starts empty with no storage to free.
 /// </summary>
-internal static unsafe std.eo* avs(std.eo* self, std._Zero_then_variadic_args_t tag)
+internal static unsafe std.eo* ImagePairInit(std.eo* self, std._Zero_then_variadic_args_t tag)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
@@ -363,13 +363,13 @@ return self;
 /// overlap. It returns the pointer just past the last copied byte, for example 3 images give _Ptr +
 /// 1620. This is only correct for element types without owned resources.
 /// </summary>
-internal static unsafe tImage* avt(std.cj* self, tImage* _First, tImage* _Last, tImage* _Ptr)
+internal static unsafe tImage* ImageVectorMoveRange(std.cj* self, tImage* _First, tImage* _Last, tImage* _Ptr)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Ptr, (void*)_First, byteCount);
 return (tImage*)((int)byteCount + (int)_Ptr);
 }
-internal static unsafe std.eq* avu(std.eq* self, std._Zero_then_variadic_args_t tag)
+internal static unsafe std.eq* TemplatePairInit(std.eq* self, std._Zero_then_variadic_args_t tag)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
@@ -380,11 +380,11 @@ return self;
 /// Templates go through axj rather than a raw memmove, because every template holds a list at
 /// offset 1032.
 /// </summary>
-internal static unsafe tTemplate* avv(std.cm* self, tTemplate* _First, tTemplate* _Last, tTemplate* _Ptr)
+internal static unsafe tTemplate* TemplateVectorMoveRange(std.cm* self, tTemplate* _First, tTemplate* _Last, tTemplate* _Ptr)
 {
 return axj(_First, _Last, _Ptr, (std.ea*)self);
 }
-internal static unsafe std.es* avw(std.es* self, std._Zero_then_variadic_args_t tag)
+internal static unsafe std.es* PartsPairInit(std.es* self, std._Zero_then_variadic_args_t tag)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
@@ -395,32 +395,32 @@ return self;
 /// This is the same raw overlapping copy for 1328-byte parts records; it returns the destination
 /// end.
 /// </summary>
-internal static unsafe tParts* avx(std.co* self, tParts* _First, tParts* _Last, tParts* _Ptr)
+internal static unsafe tParts* PartsVectorMoveRange(std.co* self, tParts* _First, tParts* _Last, tParts* _Ptr)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Ptr, (void*)_First, byteCount);
 return (tParts*)((int)byteCount + (int)_Ptr);
 }
-internal static unsafe std.eh* avy(std.eh* self, std.ev* _Right)
+internal static unsafe std.eh* ByteAllocatorConvert(std.eh* self, std.ev* _Right)
 {
 return self;
 }
-internal static unsafe sbyte** awa(sbyte** _Val)
+internal static unsafe sbyte** BytePointerAddress(sbyte** _Val)
 {
 return _Val;
 }
-internal static unsafe void awb(std.eh* self, sbyte** _Ptr)
+internal static unsafe void ByteAllocatorDestroy(std.eh* self, sbyte** _Ptr)
 {
 }
-internal static unsafe sbyte* awc(sbyte* _Ptr)
+internal static unsafe sbyte* ByteUnfancy(sbyte* _Ptr)
 {
 return _Ptr;
 }
-internal static unsafe void awd(std.eh* self, sbyte** _Ptr, sbyte** source)
+internal static unsafe void ByteAllocatorConstruct(std.eh* self, sbyte** _Ptr, sbyte** source)
 {
 if (_Ptr != null){*(int*)_Ptr = *(int*)source;
 }}
-internal static unsafe void awe(tImage* _First, tImage* _Last, std.dw* _Al)
+internal static unsafe void DestroyImageRange(tImage* _First, tImage* _Last, std.dw* _Al)
 {
 }
 /// <summary>
@@ -428,7 +428,7 @@ internal static unsafe void awe(tImage* _First, tImage* _Last, std.dw* _Al)
 /// range is visited. Image and parts ranges have no such step, which is why their counterparts are
 /// empty. An empty range does nothing.
 /// </summary>
-internal static unsafe void awf(tTemplate* _First, tTemplate* _Last, std.ea* _Al)
+internal static unsafe void DestroyTemplateRange(tTemplate* _First, tTemplate* _Last, std.ea* _Al)
 {
 tTemplate* current = _First;
 if (_First != _Last){do {
@@ -436,313 +436,313 @@ aqu((std.co*)((int)current + 1032));
 current = (tTemplate*)((int)current + 1044);
 } while (current != _Last);
 }}
-internal static unsafe void awg(tParts* _First, tParts* _Last, std.ee* _Al)
+internal static unsafe void DestroyPartsRange(tParts* _First, tParts* _Last, std.ee* _Al)
 {
 }
-internal static unsafe sbyte* awh(sbyte* _Val)
+internal static unsafe sbyte* ByteToAddress(sbyte* _Val)
 {
 return _Val;
 }
-internal static unsafe std.ep* awi(std.ep* self)
+internal static unsafe std.ep* ConstructImageWrappedAllocator(std.ep* self)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
 *(int*)((int)self + 8) = 0;
 return self;
 }
-internal static unsafe std.dw* awj(std.dw* self)
+internal static unsafe std.dw* ConstructImageAllocator(std.dw* self)
 {
 return self;
 }
-internal static unsafe std.dz* awk(std.dz* self)
+internal static unsafe std.dz* ConstructTemplateWrappedAllocator(std.dz* self)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
 *(int*)((int)self + 8) = 0;
 return self;
 }
-internal static unsafe std.ea* awl(std.ea* self)
+internal static unsafe std.ea* ConstructTemplateAllocator(std.ea* self)
 {
 return self;
 }
-internal static unsafe std.ed* awm(std.ed* self)
+internal static unsafe std.ed* ConstructPartsWrappedAllocator(std.ed* self)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
 *(int*)((int)self + 8) = 0;
 return self;
 }
-internal static unsafe std.ee* awn(std.ee* self)
+internal static unsafe std.ee* ConstructPartsAllocator(std.ee* self)
 {
 return self;
 }
-internal static unsafe std.eh* awp(std.eh* self)
+internal static unsafe std.eh* ConstructByteAllocator(std.eh* self)
 {
 return self;
 }
-internal static unsafe std.fd* awq(std.fd* self)
+internal static unsafe std.fd* ConstructImageAllocTraits(std.fd* self)
 {
 return self;
 }
-internal static unsafe std.ff* awr(std.ff* self)
+internal static unsafe std.ff* ConstructTemplateAllocTraits(std.ff* self)
 {
 return self;
 }
-internal static unsafe std.fh* aws(std.fh* self)
+internal static unsafe std.fh* ConstructPartsAllocTraits(std.fh* self)
 {
 return self;
 }
-internal static unsafe std.ds._Bxty* awt(std.ds._Bxty* self)
+internal static unsafe std.ds._Bxty* ConstructStringBuffer(std.ds._Bxty* self)
 {
 return self;
 }
-internal static unsafe std.ev* auq(std.ev* self)
+internal static unsafe std.ev* ConstructByteAllocTraits(std.ev* self)
 {
 return self;
 }
-internal static unsafe tImage* awu(tImage* _Arg)
+internal static unsafe tImage* ImageForward(tImage* _Arg)
 {
 return _Arg;
 }
-internal static unsafe tImage* aww(tImage* _Arg)
+internal static unsafe tImage* ImageMove(tImage* _Arg)
 {
 return _Arg;
 }
-internal static unsafe tTemplate* awy(tTemplate* _Arg)
+internal static unsafe tTemplate* TemplateForward(tTemplate* _Arg)
 {
 return _Arg;
 }
-internal static unsafe void awz(std.ff* _Al, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateAllocTraitsConstruct(std.ff* _Al, tTemplate* _Ptr, tTemplate* source)
 {
-if (_Ptr != null){akg(_Ptr, source);
+if (_Ptr != null){CopyConstructTemplate(_Ptr, source);
 }}
-internal static unsafe tTemplate* axa(tTemplate* _Arg)
+internal static unsafe tTemplate* TemplateMove(tTemplate* _Arg)
 {
 return _Arg;
 }
-internal static unsafe void axb(std.ff* _Al, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateAllocTraitsConstructCopy(std.ff* _Al, tTemplate* _Ptr, tTemplate* source)
 {
-if (_Ptr != null){akg(_Ptr, source);
+if (_Ptr != null){CopyConstructTemplate(_Ptr, source);
 }}
-internal static unsafe tParts* axc(tParts* _Arg)
+internal static unsafe tParts* PartsForward(tParts* _Arg)
 {
 return _Arg;
 }
-internal static unsafe tParts* axe(tParts* _Arg)
+internal static unsafe tParts* PartsMove(tParts* _Arg)
 {
 return _Arg;
 }
-internal static unsafe std.eh* axg(std.eh* _Arg)
+internal static unsafe std.eh* ByteAllocatorMove(std.eh* _Arg)
 {
 return _Arg;
 }
-internal static unsafe tImage* axi(tImage* _First, tImage* _Last, tImage* _Dest, std.dw* _Al)
+internal static unsafe tImage* UninitializedMoveImages(tImage* _First, tImage* _Last, tImage* _Dest, std.dw* _Al)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tImage*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe tParts* axk(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al)
+internal static unsafe tParts* UninitializedMoveParts(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tParts*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe std.ev* axl(std.ev* _Arg)
+internal static unsafe std.ev* ByteAllocTraitsForward(std.ev* _Arg)
 {
 return _Arg;
 }
-internal static unsafe void axm(std.ev* _Al, sbyte** _Ptr)
+internal static unsafe void ByteAllocTraitsDestroy(std.ev* _Al, sbyte** _Ptr)
 {
 }
-internal static unsafe sbyte** axn(sbyte** _Arg)
+internal static unsafe sbyte** BytePointerRefMove(sbyte** _Arg)
 {
 return _Arg;
 }
-internal static unsafe void axo(std.ev* _Al, sbyte** _Ptr, sbyte** source)
+internal static unsafe void ByteAllocTraitsConstruct(std.ev* _Al, sbyte** _Ptr, sbyte** source)
 {
 if (_Ptr != null){*(int*)_Ptr = *(int*)source;
 }}
-internal static unsafe void axp(tImage* _First, tImage* _Last, std.dw* _Al, std.av tag)
+internal static unsafe void DestroyImageRange(tImage* _First, tImage* _Last, std.dw* _Al, std.av tag)
 {
 }
 /// <summary>
-/// This is the same per-element release as awf, except that it advances the _First parameter
+/// This is the same per-element release as DestroyTemplateRange, except that it advances the _First parameter
 /// itself.
 /// </summary>
-internal static unsafe void axq(tTemplate* _First, tTemplate* _Last, std.ea* _Al, std.au tag)
+internal static unsafe void DestroyTemplateRange(tTemplate* _First, tTemplate* _Last, std.ea* _Al, std.au tag)
 {
 if (_First != _Last){do {
 aqu((std.co*)((int)_First + 1032));
 _First = (tTemplate*)((int)_First + 1044);
 } while (_First != _Last);
 }}
-internal static unsafe void axr(tParts* _First, tParts* _Last, std.ee* _Al, std.av tag)
+internal static unsafe void DestroyPartsRange(tParts* _First, tParts* _Last, std.ee* _Al, std.av tag)
 {
 }
-internal static unsafe std.eh* awp(std.eh* self, std.eh* _Right)
+internal static unsafe std.eh* ConstructByteAllocator(std.eh* self, std.eh* _Right)
 {
 return self;
 }
-internal static unsafe void axu(std.ff* self, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateWrappedConstruct(std.ff* self, tTemplate* _Ptr, tTemplate* source)
 {
-if (_Ptr != null){akg(_Ptr, source);
+if (_Ptr != null){CopyConstructTemplate(_Ptr, source);
 }}
-internal static unsafe void axv(std.ff* self, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateWrappedConstructCopy(std.ff* self, tTemplate* _Ptr, tTemplate* source)
 {
-if (_Ptr != null){akg(_Ptr, source);
+if (_Ptr != null){CopyConstructTemplate(_Ptr, source);
 }}
-internal static unsafe tImage* axy(tImage* _Src)
+internal static unsafe tImage* ImageMoveSource(tImage* _Src)
 {
 return _Src;
 }
-internal static unsafe tImage* axz(tImage* _First, tImage* _Last, tImage* _Dest, std.dw* _Al)
+internal static unsafe tImage* UninitializedCopyImages(tImage* _First, tImage* _Last, tImage* _Dest, std.dw* _Al)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tImage*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe tImage** aya(tImage** _Dest, tImage* _Src)
+internal static unsafe tImage** StoreImagePointer(tImage** _Dest, tImage* _Src)
 {
 *(int*)_Dest = (int)_Src;
 return _Dest;
 }
-internal static unsafe tTemplate* ayb(tTemplate* _Src)
+internal static unsafe tTemplate* TemplateMoveSource(tTemplate* _Src)
 {
 return _Src;
 }
-internal static unsafe tTemplate** ayd(tTemplate** _Dest, tTemplate* _Src)
+internal static unsafe tTemplate** StoreTemplatePointer(tTemplate** _Dest, tTemplate* _Src)
 {
 *(int*)_Dest = (int)_Src;
 return _Dest;
 }
-internal static unsafe tParts* aye(tParts* _Src)
+internal static unsafe tParts* PartsMoveSource(tParts* _Src)
 {
 return _Src;
 }
-internal static unsafe tParts* ayf(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al)
+internal static unsafe tParts* UninitializedCopyParts(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tParts*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe tParts** ayg(tParts** _Dest, tParts* _Src)
+internal static unsafe tParts** StorePartsPointer(tParts** _Dest, tParts* _Src)
 {
 *(int*)_Dest = (int)_Src;
 return _Dest;
 }
-internal static unsafe void ayh(std.ev* self, sbyte** _Ptr)
+internal static unsafe void ByteWrappedDestroy(std.ev* self, sbyte** _Ptr)
 {
 }
-internal static unsafe void ayi(std.ev* self, sbyte** _Ptr, sbyte** source)
+internal static unsafe void ByteWrappedConstruct(std.ev* self, sbyte** _Ptr, sbyte** source)
 {
 if (_Ptr != null){*(int*)_Ptr = *(int*)source;
 }}
-internal static unsafe void ayj(std.ea* self, tTemplate* _Ptr)
+internal static unsafe void TemplateAllocatorDestroy(std.ea* self, tTemplate* _Ptr)
 {
 aqu((std.co*)((int)_Ptr + 1032));
 }
-internal static unsafe std.ee* ayk(std.ee* self, std.ee* result, std._Nil nil)
+internal static unsafe std.ee* PartsAllocatorSelectOnCopy(std.ee* self, std.ee* result, std._Nil nil)
 {
 return result;
 }
-internal static unsafe std.aw* anx(std.co* self, std.aw* result)
+internal static unsafe std.aw* PartsVectorConstEnd(std.co* self, std.aw* result)
 {
 *(int*)result = *(int*)((int)self + 4);
 return result;
 }
-internal static unsafe std.aw* any(std.co* self, std.aw* result)
+internal static unsafe std.aw* PartsVectorConstBegin(std.co* self, std.aw* result)
 {
 *(int*)result = *(int*)self;
 return result;
 }
-internal static unsafe std.fh* aym(std.fh* self, std.fh* _Al)
+internal static unsafe std.fh* ConstructPartsAllocTraits(std.fh* self, std.fh* _Al)
 {
 return self;
 }
 [global::System.Runtime.CompilerServices.SpecialName()]
-internal static unsafe std.fh* aws(std.fh* self, std.fh* other)
+internal static unsafe std.fh* AssignPartsAllocTraits(std.fh* self, std.fh* other)
 {
 return self;
 }
-internal static unsafe std._Really_trivial_ptr_iterator_tag* ayn(std._Really_trivial_ptr_iterator_tag* self, tImage** first, tImage** last)
+internal static unsafe std._Really_trivial_ptr_iterator_tag* ImagePtrIteratorCategory(std._Really_trivial_ptr_iterator_tag* self, tImage** first, tImage** last)
 {
 return self;
 }
-internal static unsafe tImage* ayo(tImage* _First, tImage* _Last, tImage* _Dest, std.dw* _Al, std._Really_trivial_ptr_iterator_tag category, std.av tag)
+internal static unsafe tImage* UninitializedMoveImages(tImage* _First, tImage* _Last, tImage* _Dest, std.dw* _Al, std._Really_trivial_ptr_iterator_tag category, std.av tag)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tImage*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe std._Any_tag* ayp(std._Any_tag* self, std.av* tag)
+internal static unsafe std._Any_tag* AnyTagFromTrueType(std._Any_tag* self, std.av* tag)
 {
 return self;
 }
-internal static unsafe std._Really_trivial_ptr_iterator_tag* ays(std._Really_trivial_ptr_iterator_tag* self, tParts** first, tParts** last)
+internal static unsafe std._Really_trivial_ptr_iterator_tag* PartsPtrIteratorCategory(std._Really_trivial_ptr_iterator_tag* self, tParts** first, tParts** last)
 {
 return self;
 }
-internal static unsafe tParts* ayt(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al, std._Really_trivial_ptr_iterator_tag category, std.av tag)
+internal static unsafe tParts* UninitializedMoveParts(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al, std._Really_trivial_ptr_iterator_tag category, std.av tag)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tParts*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe void ayu(std.ff* _Al, tTemplate* _Ptr)
+internal static unsafe void TemplateAllocTraitsDestroy(std.ff* _Al, tTemplate* _Ptr)
 {
 aqu((std.co*)((int)_Ptr + 1032));
 }
-internal static unsafe std.ec* ayv(std.ec* self, std.ee* _Al)
+internal static unsafe std.ec* ConstructPartsStorage(std.ec* self, std.ee* _Al)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
 *(int*)((int)self + 8) = 0;
 return self;
 }
-internal static unsafe std.ee* ayx(std.ee* self, std.fh* _Right)
+internal static unsafe std.ee* PartsAllocatorConvert(std.ee* self, std.fh* _Right)
 {
 return self;
 }
-internal static unsafe tTemplate* ayy(tTemplate* _Arg)
+internal static unsafe tTemplate* TemplateForwardArgument(tTemplate* _Arg)
 {
 return _Arg;
 }
-internal static unsafe tImage* ayz(tImage* _First, tImage* _Last, tImage* _Dest)
+internal static unsafe tImage* CopyImagesMemmove(tImage* _First, tImage* _Last, tImage* _Dest)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tImage*)((int)byteCount + (int)_Dest);
 }
 /// <summary>
-/// Same as avh, but builds the template through cpt instead of akg.
+/// Same as TemplateAllocatorConstruct, but builds the template through MoveConstructTemplate instead of CopyConstructTemplate.
 /// </summary>
-internal static unsafe void aza(std.ea* self, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateAllocatorConstructMove(std.ea* self, tTemplate* _Ptr, tTemplate* source)
 {
-if (_Ptr != null){cpt(_Ptr, source);
+if (_Ptr != null){MoveConstructTemplate(_Ptr, source);
 }}
-internal static unsafe tParts* azb(tParts* _First, tParts* _Last, tParts* _Dest)
+internal static unsafe tParts* CopyPartsMemmove(tParts* _First, tParts* _Last, tParts* _Dest)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tParts*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe void azc(std.ff* self, tTemplate* _Ptr)
+internal static unsafe void TemplateWrappedDestroy(std.ff* self, tTemplate* _Ptr)
 {
 aqu((std.co*)((int)_Ptr + 1032));
 }
-internal static unsafe std.ee* azd(std.ee* _Arg)
+internal static unsafe std.ee* PartsAllocatorForward(std.ee* _Arg)
 {
 return _Arg;
 }
-internal static unsafe std.es* aze(std.es* self, std._One_then_variadic_args_t tag, std.ee* _Val1)
+internal static unsafe std.es* PartsPairInit(std.es* self, std._One_then_variadic_args_t tag, std.ee* _Val1)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
 *(int*)((int)self + 8) = 0;
 return self;
 }
-internal static unsafe std.fh* azg(std.fh* _Arg)
+internal static unsafe std.fh* PartsAllocTraitsForward(std.fh* _Arg)
 {
 return _Arg;
 }
@@ -751,47 +751,47 @@ return _Arg;
 /// freed only when bit 0 of flags is set, so the same routine can serve both in-place destruction
 /// and destruction followed by freeing.
 /// </summary>
-internal static unsafe void* azh(tTemplate* self, uint flags)
+internal static unsafe void* DeleteTemplate(tTemplate* self, uint flags)
 {
 aqu((std.co*)((int)self + 1032));
 if ((flags & 1) != 0){delete((void*)self, 1044);
 }return (void*)self;
 }
-internal static unsafe std.ee* awn(std.ee* self, std.ee* _Right)
+internal static unsafe std.ee* ConstructPartsAllocator(std.ee* self, std.ee* _Right)
 {
 return self;
 }
-internal static unsafe tTemplate* azi(tTemplate* _Arg)
+internal static unsafe tTemplate* TemplateMoveArgument(tTemplate* _Arg)
 {
 return _Arg;
 }
-internal static unsafe void azj(std.ff* _Al, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateAllocTraitsConstructMove(std.ff* _Al, tTemplate* _Ptr, tTemplate* source)
 {
-if (_Ptr != null){cpt(_Ptr, source);
+if (_Ptr != null){MoveConstructTemplate(_Ptr, source);
 }}
-internal static unsafe tParts* azl(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al)
+internal static unsafe tParts* UninitializedMovePartsUnchecked(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tParts*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe std.ee* azm(std.ee* _Arg)
+internal static unsafe std.ee* PartsAllocatorMove(std.ee* _Arg)
 {
 return _Arg;
 }
-internal static unsafe tParts* azn(std.aw* self)
+internal static unsafe tParts* PartsConstIteratorArrow(std.aw* self)
 {
 return (tParts*)*(int*)self;
 }
-internal static unsafe void azo(std.ff* self, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateWrappedConstructMove(std.ff* self, tTemplate* _Ptr, tTemplate* source)
 {
-if (_Ptr != null){cpt(_Ptr, source);
+if (_Ptr != null){MoveConstructTemplate(_Ptr, source);
 }}
-internal static unsafe std._Really_trivial_ptr_iterator_tag* azp(std._Really_trivial_ptr_iterator_tag* self, tParts** first, tParts** last)
+internal static unsafe std._Really_trivial_ptr_iterator_tag* PartsPtrIteratorCategoryConst(std._Really_trivial_ptr_iterator_tag* self, tParts** first, tParts** last)
 {
 return self;
 }
-internal static unsafe tParts* azq(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al, std._Really_trivial_ptr_iterator_tag category, std.av tag)
+internal static unsafe tParts* UninitializedCopyParts(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al, std._Really_trivial_ptr_iterator_tag category, std.av tag)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
@@ -802,7 +802,7 @@ return (tParts*)((int)byteCount + (int)_Dest);
 /// the storage, and releasing _Right cannot free it a second time. Any storage self held before is
 /// overwritten without being freed, so self must be empty first.
 /// </summary>
-internal static unsafe std.co* cpu(std.co* self, std.co* _Right)
+internal static unsafe std.co* ConstructPartsVectorMove(std.co* self, std.co* _Right)
 {
 *(int*)self = *(int*)_Right;
 *(int*)((int)self + 4) = *(int*)((int)_Right + 4);
@@ -813,10 +813,10 @@ internal static unsafe std.co* cpu(std.co* self, std.co* _Right)
 return self;
 }
 /// <summary>
-/// This does the same ownership transfer as cpu: self takes the three pointers and _Right is left
+/// This does the same ownership transfer as ConstructPartsVectorMove: self takes the three pointers and _Right is left
 /// empty.
 /// </summary>
-internal static unsafe void azr(std.co* self, std.co* _Right, std.av tag)
+internal static unsafe void TakePartsVectorContents(std.co* self, std.co* _Right, std.av tag)
 {
 *(int*)self = *(int*)_Right;
 *(int*)((int)self + 4) = *(int*)((int)_Right + 4);
@@ -825,16 +825,16 @@ internal static unsafe void azr(std.co* self, std.co* _Right, std.av tag)
 *(int*)((int)_Right + 4) = 0;
 *(int*)((int)_Right + 8) = 0;
 }
-internal static unsafe void azs(std.ec* self, std.ec* _Right)
+internal static unsafe void SwapPartsStorageIterators(std.ec* self, std.ec* _Right)
 {
 }
-internal static unsafe tParts* azt(tParts* _First, tParts* _Last, tParts* _Dest)
+internal static unsafe tParts* MovePartsMemmove(tParts* _First, tParts* _Last, tParts* _Dest)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tParts*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe std.co* azu(std.co* _Arg)
+internal static unsafe std.co* PartsVectorMove(std.co* _Arg)
 {
 return _Arg;
 }
@@ -849,7 +849,7 @@ return (char*)memmove((void*)_S1, (void*)_S2, _N << 1);
 /// A zero count returns _First1 without calling memmove. Otherwise the character count is doubled
 /// to bytes, because each char takes two bytes.
 /// </summary>
-internal static unsafe char* azy(char* _First1, char* _First2, uint _Count)
+internal static unsafe char* MoveChars(char* _First1, char* _First2, uint _Count)
 {
 char* result;
 if (_Count == 0){result = _First1;
@@ -857,7 +857,7 @@ if (_Count == 0){result = _First1;
 result = (char*)memmove((void*)_First1, (void*)_First2, _Count << 1);
 }return result;
 }
-internal static unsafe void azz(char* _Left, char* _Right)
+internal static unsafe void AssignChar(char* _Left, char* _Right)
 {
 *(ushort*)_Left = *(ushort*)_Right;
 }
@@ -879,7 +879,7 @@ return self;
 /// <summary>
 /// Destroys a 16-byte toml.Value and frees its memory only when bit 0 of flags is set.
 /// </summary>
-internal static unsafe void* bad(toml.Value* self, uint flags)
+internal static unsafe void* DeleteValue(toml.Value* self, uint flags)
 {
 bae(self);
 if ((flags & 1) != 0){delete((void*)self, 16);
@@ -888,28 +888,28 @@ if ((flags & 1) != 0){delete((void*)self, 16);
 /// <summary>
 /// Destroys the value list and frees its 12-byte header only when bit 0 of flags is set.
 /// </summary>
-internal static unsafe void* bag(std.ka* self, uint flags)
+internal static unsafe void* DeleteValueVector(std.ka* self, uint flags)
 {
-bbs(self);
+TidyValueVector(self);
 if ((flags & 1) != 0){delete((void*)self, 12);
 }return (void*)self;
 }
 [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-internal static unsafe bool baj(std.jc* self, std.jc* _Right)
+internal static unsafe bool MapIteratorNotEqual(std.jc* self, std.jc* _Right)
 {
 // Compares iterators by their stored node pointer only.
 return (byte)(*(int*)self != *(int*)_Right ? 1 : 0) != 0;
 }
 [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-internal static unsafe bool bak(std.jc* self, std.jc* _Right)
+internal static unsafe bool MapIteratorEquals(std.jc* self, std.jc* _Right)
 {
 return (byte)(*(int*)self == *(int*)_Right ? 1 : 0) != 0;
 }
-internal static unsafe uint bal(std.jh* self)
+internal static unsafe uint TreeSize(std.jh* self)
 {
 return (uint)(*(int*)((int)self + 4));
 }
-internal static unsafe std.jb* bam(std.jh* self, std.jb* result)
+internal static unsafe std.jb* TreeGetHead(std.jh* self, std.jb* result)
 {
 *(int*)result = *(int*)self;
 return result;
@@ -917,116 +917,116 @@ return result;
 /// <summary>
 /// The count of 16-byte toml.Values is the last pointer minus the first, shifted right by 4.
 /// </summary>
-internal static unsafe uint baq(std.ka* self)
+internal static unsafe uint ValueVectorSize(std.ka* self)
 {
 return (uint)(*(int*)((int)self + 4) - *(int*)self >> 4);
 }
-internal static unsafe std.jd* bar(std.ka* self, std.jd* result)
+internal static unsafe std.jd* ValueVectorEnd(std.ka* self, std.jd* result)
 {
 *(int*)result = *(int*)((int)self + 4);
 return result;
 }
-internal static unsafe std.jd* bas(std.ka* self, std.jd* result)
+internal static unsafe std.jd* ValueVectorBegin(std.ka* self, std.jd* result)
 {
 *(int*)result = *(int*)self;
 return result;
 }
-internal static unsafe void bat(std.ka* self)
+internal static unsafe void DestroyValueVector(std.ka* self)
 {
-bbs(self);
+TidyValueVector(self);
 }
-internal static unsafe void baw(std.el* self)
-{
-}
-internal static unsafe void bax(std.em* self)
+internal static unsafe void DestroyStringAlloc(std.el* self)
 {
 }
-internal static unsafe void bay(std.en* self)
+internal static unsafe void DestroyStringAlloc(std.em* self)
 {
 }
-internal static unsafe std.lg* baz(std.jl* self)
+internal static unsafe void DestroyWideStringStorage(std.en* self)
+{
+}
+internal static unsafe std.lg* TreeConstIteratorNode(std.jl* self)
 {
 return (std.lg*)*(int*)self;
 }
-internal static unsafe std.jb* bba(std.jb* self, std.lg* _Pnode, std.lh* _Plist)
+internal static unsafe std.jb* TreeUncheckedIteratorInit(std.jb* self, std.lg* _Pnode, std.lh* _Plist)
 {
 *(int*)self = (int)_Pnode;
 return self;
 }
-internal static unsafe std.jc* bbb(std.jc* self)
+internal static unsafe std.jc* TreeIteratorIncrement(std.jc* self)
 {
 bby((std.jl*)self);
 return self;
 }
-internal static unsafe std.li* bbc(std.li* self, std.li* result, std._Nil nil)
+internal static unsafe std.li* NodeAllocatorSelectOnCopy(std.li* self, std.li* result, std._Nil nil)
 {
 return result;
 }
-internal static unsafe uint* bbd(std.lj* self)
+internal static unsafe uint* TreeCompAllocSizeField(std.lj* self)
 {
 return (uint*)((int)self + 4);
 }
-internal static unsafe std.lg** bbe(std.lj* self)
+internal static unsafe std.lg** TreeCompAllocHeadConst(std.lj* self)
 {
 return (std.lg**)self;
 }
-internal static unsafe std.lh* bbf(std.lj* self)
+internal static unsafe std.lh* TreeCompAllocValConst(std.lj* self)
 {
 return (std.lh*)self;
 }
-internal static unsafe std.li* bbg(std.lj* self)
+internal static unsafe std.li* TreeCompAllocGetAllocatorConst(std.lj* self)
 {
 return (std.li*)self;
 }
 /// <summary>
 /// Frees a single 56-byte node through the pointer stored at offset 0.
 /// </summary>
-internal static unsafe void bbh(std.lj* self)
+internal static unsafe void TreeFreeHead(std.lj* self)
 {
 aiz((void*)(*(int*)self), 1, 56);
 }
-internal static unsafe std.lg** bbj(std.jh* self)
+internal static unsafe std.lg** TreeHeadNode(std.jh* self)
 {
 return (std.lg**)*(int*)self;
 }
-internal static unsafe std.jd* bbl(std.jd* self, toml.Value* _Parg, std._Container_base0* _Pvector)
+internal static unsafe std.jd* ValueConstIteratorInit(std.jd* self, toml.Value* _Parg, std._Container_base0* _Pvector)
 {
 *(int*)self = (int)_Parg;
 return self;
 }
-internal static unsafe std.ln* bbm(std.ln* self, std.ln* result, std._Nil nil)
+internal static unsafe std.ln* ValueAllocatorSelectOnCopy(std.ln* self, std.ln* result, std._Nil nil)
 {
 return result;
 }
-internal static unsafe toml.Value** bbn(std.lp* self)
+internal static unsafe toml.Value** VectorAllocEnd(std.lp* self)
 {
 return (toml.Value**)((int)self + 8);
 }
-internal static unsafe toml.Value** bbo(std.lp* self)
+internal static unsafe toml.Value** VectorAllocLast(std.lp* self)
 {
 return (toml.Value**)((int)self + 4);
 }
-internal static unsafe toml.Value** cqd(std.lp* self)
+internal static unsafe toml.Value** VectorAllocLastConst(std.lp* self)
 {
 return (toml.Value**)((int)self + 4);
 }
-internal static unsafe toml.Value** bbp(std.lp* self)
+internal static unsafe toml.Value** VectorAllocFirst(std.lp* self)
 {
 return (toml.Value**)self;
 }
-internal static unsafe toml.Value** cqe(std.lp* self)
+internal static unsafe toml.Value** VectorAllocFirstConst(std.lp* self)
 {
 return (toml.Value**)self;
 }
-internal static unsafe std.lq* bbq(std.lp* self)
+internal static unsafe std.lq* VectorAllocGetValConst(std.lp* self)
 {
 return (std.lq*)self;
 }
-internal static unsafe std.ln* bbr(std.lp* self)
+internal static unsafe std.ln* VectorAllocGetAllocator(std.lp* self)
 {
 return (std.ln*)self;
 }
-internal static unsafe std.ln* cqg(std.lp* self)
+internal static unsafe std.ln* VectorAllocGetAllocatorConst(std.lp* self)
 {
 return (std.ln*)self;
 }
@@ -1037,7 +1037,7 @@ return (std.ln*)self;
 /// are then set to zero, so a second call does nothing; a null first pointer skips the whole
 /// release.
 /// </summary>
-internal static unsafe void bbs(std.ka* self)
+internal static unsafe void TidyValueVector(std.ka* self)
 {
 uint first = (uint)(*(int*)self);
 if (first != 0){toml.Value* last = (toml.Value*)(*(int*)((int)self + 4));
@@ -1054,18 +1054,18 @@ aiz((void*)first, (uint)((int)((uint)(*(int*)((int)self + 8)) - first) >> 4), 16
 *(int*)((int)self + 4) = 0;
 *(int*)((int)self + 8) = 0;
 }}
-internal static unsafe void bbu(std.en._Bxty* self)
+internal static unsafe void DestroyWideStringBuffer(std.en._Bxty* self)
 {
 }
-internal static unsafe std.lu* bbz(std.lt* self)
-{
-return (std.lu*)self;
-}
-internal static unsafe std.lu* cqj(std.lt* self)
+internal static unsafe std.lu* CompPairGetTreePair(std.lt* self)
 {
 return (std.lu*)self;
 }
-internal static unsafe std.lh* bca(std.lu* self)
+internal static unsafe std.lu* CompPairGetTreePairConst(std.lt* self)
+{
+return (std.lu*)self;
+}
+internal static unsafe std.lh* TreePairGetValConst(std.lu* self)
 {
 return (std.lh*)self;
 }}

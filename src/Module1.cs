@@ -308,7 +308,7 @@ internal partial class Module1
       try
       {
         if (pObj != null)
-          akg(pObj, p);
+          CopyConstructTemplate(pObj, p);
         constructed = true;
       }
       finally
@@ -329,7 +329,7 @@ internal partial class Module1
       try
       {
         if (pObj != null)
-          akg(pObj, _Val);
+          CopyConstructTemplate(pObj, _Val);
         constructed = true;
       }
       finally

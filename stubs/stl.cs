@@ -151,7 +151,7 @@ internal partial class Module1
 
   // ---- vector<tTemplate> (1044-byte records, vector<tParts> of 1328-byte records at +1032)
 
-  internal static unsafe tTemplate* akg(tTemplate* self, tTemplate* _Right)
+  internal static unsafe tTemplate* CopyConstructTemplate(tTemplate* self, tTemplate* _Right)
   {
     memmove(self, _Right, 1032U);
     int* parts = (int*) ((byte*) self + 1032);
@@ -165,10 +165,10 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe tTemplate* cpt(tTemplate* self, tTemplate* _Right)
+  internal static unsafe tTemplate* MoveConstructTemplate(tTemplate* self, tTemplate* _Right)
   {
     memmove(self, _Right, 1032U);
-    cpu((std.co*) ((byte*) self + 1032), (std.co*) ((byte*) _Right + 1032));
+    ConstructPartsVectorMove((std.co*) ((byte*) self + 1032), (std.co*) ((byte*) _Right + 1032));
     return self;
   }
 
@@ -176,7 +176,7 @@ internal partial class Module1
   {
     for (; _First != _Last; _First = (tTemplate*) ((byte*) _First + 1044))
     {
-      cpt(_Dest, _First);
+      MoveConstructTemplate(_Dest, _First);
       _Dest = (tTemplate*) ((byte*) _Dest + 1044);
     }
     return _Dest;
@@ -193,7 +193,7 @@ internal partial class Module1
     uint size = (uint) (slots[1] - slots[0]) / 1044U;
     uint capacity = TemplateGrowTo(self, size + _Count);
     tTemplate* storage = AllocateTemplates((std.ea*) self, capacity);
-    avv(self, (tTemplate*) slots[0], (tTemplate*) slots[1], storage);
+    TemplateVectorMoveRange(self, (tTemplate*) slots[0], (tTemplate*) slots[1], storage);
     if (slots[0] != 0)
     {
       DestroyTemplateRange(self, (tTemplate*) slots[0], (tTemplate*) slots[1]);
@@ -217,7 +217,7 @@ internal partial class Module1
     byte* storage = (byte*) AllocateBlock(grown, 16U, true);
     for (uint i = 0; i < size; i++)
       MoveConstructValue((toml.Value*) (storage + i * 16U), (toml.Value*) (slots[0] + (int) (i * 16U)));
-    bbs(_This);
+    TidyValueVector(_This);
     slots[0] = (int) storage;
     slots[1] = (int) storage + (int) (size * 16U);
     slots[2] = (int) storage + (int) (grown * 16U);

@@ -24,7 +24,7 @@ internal partial class Module1
         delete(p, 8U);
         break;
       case 6:
-        bag((std.ka*) p, 1U);
+        DeleteValueVector((std.ka*) p, 1U);
         break;
       case 7:
         EraseTree((byte*) *(int*) p, (byte*) *(int*) p);
