@@ -12,7 +12,7 @@ internal partial class Module1
         if (num != 0)
         {
             var count = (uint)((*(int*)((byte*)self + 8) - (int)num) / 544);
-            aiz((void*)num, count, 544u);
+            DeallocateBlock((void*)num, count, 544u);
             *(int*)self = 0;
             *(int*)((byte*)self + 4) = 0;
             *(int*)((byte*)self + 8) = 0;
@@ -109,7 +109,7 @@ internal partial class Module1
         }
         *(int*)((byte*)self + 16) = *(int*)((byte*)_Right + 16);
         *(int*)((byte*)self + 20) = *(int*)((byte*)_Right + 20);
-        bbw(_Right, false, 0u);
+        StringTidy(_Right, false, 0u);
     }
 
     internal static unsafe std.jg* StringIteratorInit(std.jg* self, char* _Parg, std._Container_base0* _Pstring)
@@ -156,7 +156,7 @@ internal partial class Module1
 
     internal static unsafe void DataIndexAllocatorDeallocate(std.pl* self, DataIndex* _Ptr, uint _Count)
     {
-        aiz(_Ptr, _Count, 544u);
+        DeallocateBlock(_Ptr, _Count, 544u);
     }
 
     internal static unsafe uint VectorCalculateGrowth(std.og* _Vec, uint _Count)
@@ -215,7 +215,7 @@ internal partial class Module1
 
     internal static unsafe DataIndex* DataIndexAllocatorAllocate(std.pl* alDest, uint _Count)
     {
-        return (DataIndex*)aiy(_Count, 544u, true);
+        return (DataIndex*)AllocateBlock(_Count, 544u, true);
     }
 
     internal static unsafe DataIndex** VectorValEndConst(std.oh* self)
@@ -235,7 +235,7 @@ internal partial class Module1
 
     internal static unsafe void DataIndexAllocTraitsDeallocate(std.pn* self, DataIndex* _Ptr, uint _Count)
     {
-        aiz(_Ptr, _Count, 544u);
+        DeallocateBlock(_Ptr, _Count, 544u);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -284,7 +284,7 @@ internal partial class Module1
 
     internal static unsafe DataIndex* DataIndexAllocTraitsAllocate(std.pn* _Galloc, uint _Count)
     {
-        return (DataIndex*)aiy(_Count, 544u, true);
+        return (DataIndex*)AllocateBlock(_Count, 544u, true);
     }
 
     internal static unsafe uint DataIndexWrappedAllocatorMaxSize(std.pn* self)

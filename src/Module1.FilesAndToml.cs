@@ -445,17 +445,17 @@ internal partial class Module1
     }
 
     internal static unsafe std.ios_base* SetFixed(std.ios_base* _Iosbase) {
-      cmz(_Iosbase, 8192, 12288);
+      SetFlags(_Iosbase, 8192, 12288);
       return _Iosbase;
     }
 
     internal static unsafe std.ios_base* SetHex(std.ios_base* _Iosbase) {
-      cmz(_Iosbase, 2048, 3584);
+      SetFlags(_Iosbase, 2048, 3584);
       return _Iosbase;
     }
 
     internal static unsafe std.ios_base* SetShowPoint(std.ios_base* _Iosbase) {
-      cmz(_Iosbase, 16);
+      SetFlags(_Iosbase, 16);
       return _Iosbase;
     }
 
@@ -506,8 +506,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The tag is set to 4 before allocating. If aod throws, the finally releases the 24-byte block
-    /// and the exception propagates. constructed is set only after aod returns, so a built string
+    /// The tag is set to 4 before allocating. If ConstructString throws, the finally releases the 24-byte block
+    /// and the exception propagates. constructed is set only after ConstructString returns, so a built string
     /// is never released here. A null block leaves a null payload.
     /// </summary>
     internal static unsafe toml.Value* InitValue(toml.Value* _This,
@@ -517,7 +517,7 @@ internal partial class Module1
       std.bt* mem = (std.bt*)@new(24U);
       bool constructed = false;
       try {
-        p = mem == null ? null : aod(mem, v);
+        p = mem == null ? null : ConstructString(mem, v);
         constructed = true;
       }
       finally {
@@ -551,7 +551,7 @@ internal partial class Module1
       bool constructed = false;
       try {
         if (mem != null) {
-          bxp((std.jh*)mem, (std.jh*)v);
+          TreeMoveConstruct((std.jh*)mem, (std.jh*)v);
           p = mem;
         }
         else {
@@ -579,7 +579,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
     internal static unsafe bool HasKey(toml.Value* _This,
                                        std.bt* key) {
-      return bun(_This, (std.bt*)key) != null;
+      return FindValue(_This, (std.bt*)key) != null;
     }
 
     internal static unsafe Int64 TimeGm(tm* timeptr)
@@ -632,8 +632,8 @@ internal partial class Module1
 
     internal static unsafe void DestroyStream(std.kc* _This) {
       std.kc* p = (std.kc*)((System.IntPtr)_This + 104);
-      bwy(p);
-      clt((std.dk*)p);
+      DestroyFileStream(p);
+      DestroyIos((std.dk*)p);
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
@@ -641,12 +641,12 @@ internal partial class Module1
       // Returns true with nothing taken when the first byte is not 239. Otherwise that byte is
       // taken, and the next two must be 187 and 191 (0xEF 0xBB 0xBF, the UTF-8 byte-order mark). A
       // partial mark returns false, and the bytes already taken stay taken.
-      if (cnd(*(((System.Int32*)_This))) != 239)
+      if (StreamPeek(*(((System.Int32*)_This))) != 239)
         return true;
-      cne(*(((System.Int32*)_This)));
-      if (cne(*(((System.Int32*)_This))) != 187)
+      StreamGet(*(((System.Int32*)_This)));
+      if (StreamGet(*(((System.Int32*)_This))) != 187)
         return false;
-      return cne(*(((System.Int32*)_This))) == 191;
+      return StreamGet(*(((System.Int32*)_This))) == 191;
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
@@ -654,7 +654,7 @@ internal partial class Module1
                                          System.SByte* c) {
       // A result of -1 means no character is available. c is then left unchanged and false is
       // returned.
-      System.Int32 ch = cnd(*(((System.Int32*)_This)));
+      System.Int32 ch = StreamPeek(*(((System.Int32*)_This)));
       if (ch == -1)
         return false;
       *((System.SByte*)c) = (System.SByte)ch;
@@ -664,14 +664,14 @@ internal partial class Module1
     internal static unsafe void NextChar(toml.@internal.Lexer* _This) {
       // The line counter at offset 4 starts at 1 and rises by one for each character 10 ('\n')
       // taken.
-      if (cne(*(((System.Int32*)_This))) == 10)
+      if (StreamGet(*(((System.Int32*)_This))) == 10)
         (*(((System.Int32*)((System.IntPtr)_This + 4))))++;
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
     internal static unsafe bool ConsumeChar(toml.@internal.Lexer* _This,
                                             System.SByte c) {
-      System.Int32 ch = cnd(*(((System.Int32*)_This)));
+      System.Int32 ch = StreamPeek(*(((System.Int32*)_This)));
       System.SByte ch2;
       if (ch != -1)
         ch2 = (System.SByte)ch;
@@ -679,24 +679,24 @@ internal partial class Module1
         return false;
       if (ch2 != c)
         return false;
-      if (cne(*(((System.Int32*)_This))) == 10)
+      if (StreamGet(*(((System.Int32*)_This))) == 10)
         (*(((System.Int32*)((System.IntPtr)_This + 4))))++;
       return true;
     }
 
     /// <summary>
     /// Stops in front of '\n' without taking it, so the line end stays for the caller. It also
-    /// stops when cnd gives -1.
+    /// stops when StreamPeek gives -1.
     /// </summary>
     internal static unsafe void SkipLine(toml.@internal.Lexer* _This) {
       while (true) {
-        System.Int32 ch = cnd(*(((System.Int32*)_This)));
+        System.Int32 ch = StreamPeek(*(((System.Int32*)_This)));
         if (ch == -1)
           break;
         System.SByte ch2 = (System.SByte)ch;
         if (ch2 == 10)
           break;
-        if (cne(*(((System.Int32*)_This))) == 10)
+        if (StreamGet(*(((System.Int32*)_This))) == 10)
           (*(((System.Int32*)((System.IntPtr)_This + 4))))++;
       }
     }
@@ -767,12 +767,12 @@ internal partial class Module1
 
     internal static unsafe toml.Value* MoveAssignValue(toml.Value* _This,
                                                        toml.Value* v) {
-      // The same-object check must stay first. With _This == v, bae would act on the source before
+      // The same-object check must stay first. With _This == v, DestroyValue would act on the source before
       // it is read, and the closing reset of v would leave the value empty.
       if (_This == v)
         return _This;
-      // bae runs on the old contents of _This before the tag and payload from v overwrite them.
-      bae(_This);
+      // DestroyValue runs on the old contents of _This before the tag and payload from v overwrite them.
+      DestroyValue(_This);
       *(((System.Int32*)_This)) = *(((System.Int32*)v));
       switch (*(((System.Int32*)_This)))
       {
@@ -838,7 +838,7 @@ internal partial class Module1
                                        toml.Value* v) {
       // The stored value is an Int64 and the cast keeps only its low 32 bits: 4294967297 (2^32 +
       // 1) comes back as 1.
-      bzy(v);
+      AssureIntType(v);
       return (Int32)(*((Int64*)((System.IntPtr)v + 8)));
     }
 
@@ -850,7 +850,7 @@ internal partial class Module1
 
     internal static unsafe Double AsDouble(toml.Value.jv* _This,
                                            toml.Value* v) {
-      bzz(v);
+      AssureDoubleType(v);
       return *(((Double*)((System.IntPtr)v + 8)));
     }
 
@@ -862,7 +862,7 @@ internal partial class Module1
 
     internal static unsafe std.bt* AsString(toml.Value.jw* _This,
                                             toml.Value* v) {
-      caa(v);
+      AssureStringType(v);
       return (std.bt*)(*(((System.Int32*)((System.IntPtr)v + 8)))) ;
     }
 
@@ -874,7 +874,7 @@ internal partial class Module1
 
     internal static unsafe std.ka* AsArray(toml.Value.jy* _This,
                                            toml.Value* v) {
-      cab(v);
+      AssureArrayType(v);
       return (std.ka*)(*(((System.Int32*)((System.IntPtr)v + 8)))) ;
     }
 
@@ -893,28 +893,28 @@ internal partial class Module1
 
     internal static unsafe void DestroyStream(std.kd* _This) {
       std.kd* p = (std.kd*)((System.IntPtr)_This + 96);
-      bxa(p);
-      clt((std.dk*)p);
+      DestroyStringStream(p);
+      DestroyIos((std.dk*)p);
     }
 
     internal static unsafe toml.Value* SetChild(toml.Value* _This,
                                                 std.bt* key,
                                                 toml.Value* v) {
-      toml.Value* p = bus(_This, (std.bt*)key);
-      btt(p, v);
+      toml.Value* p = EnsureValue(_This, (std.bt*)key);
+      AssignValue(p, v);
       return p;
     }
 
     internal static unsafe toml.Value* FindAt(toml.Value* _This,
                                               uint index) {
-      return bun(_This, index);
+      return FindValue(_This, index);
     }
 
     internal static unsafe void SkipNewLines(toml.@internal.Parser* _This) {
       // Skips every type-2 token at parser offset 8, the same token GetParserToken returns.
       if (*(((System.Int32*)((System.IntPtr)_This + 8)))==2)
         do {
-          bsr(_This);
+          NextKey(_This);
         }
         while (*(((System.Int32*)((System.IntPtr)_This + 8)))==2);
     }
@@ -922,13 +922,13 @@ internal partial class Module1
     internal static unsafe void SkipNewLinesValue(toml.@internal.Parser* _This) {
       if (*(((System.Int32*)((System.IntPtr)_This + 8)))==2)
         do {
-          bss(_This);
+          NextValue(_This);
         }
         while (*(((System.Int32*)((System.IntPtr)_This + 8)))==2);
     }
 
     /// <summary>
-    /// ConsumeToken and ConsumeTokenValue differ only in advancing with bsr or with bss. Both take
+    /// ConsumeToken and ConsumeTokenValue differ only in advancing with NextKey or with NextValue. Both take
     /// nothing when the current type is not ty.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
@@ -936,7 +936,7 @@ internal partial class Module1
                                              toml.@internal.TokenType ty) {
       if (*(((System.Int32*)((System.IntPtr)_This + 8)))!=(int)ty)
         return false;
-      bsr(_This);
+      NextKey(_This);
       return true;
     }
 
@@ -945,12 +945,12 @@ internal partial class Module1
                                                   toml.@internal.TokenType ty) {
       if (*(((System.Int32*)((System.IntPtr)_This + 8)))!=(int)ty)
         return false;
-      bss(_This);
+      NextValue(_This);
       return true;
     }
 
     /// <summary>
-    /// Token types 1 and 2 both end a line and are taken with bsr. Any other type returns false and
+    /// Token types 1 and 2 both end a line and are taken with NextKey. Any other type returns false and
     /// takes nothing.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
@@ -960,12 +960,12 @@ internal partial class Module1
       {
         case 2:
           {
-            bsr(_This);
+            NextKey(_This);
             return true;
           }
         case 1:
           {
-            bsr(_This);
+            NextKey(_This);
             return true;
           }
         default:
@@ -989,7 +989,7 @@ internal partial class Module1
     }
 
     internal static unsafe std.jb* InitMap(std.jb* _This) {
-      bby((std.jl*)_This);
+      TreeConstIteratorIncrement((std.jl*)_This);
       return _This;
     }
 
@@ -1021,18 +1021,18 @@ internal partial class Module1
 
     internal static unsafe std.kb* MoveConstructTable(std.kb* _This,
                                                       std.kb* _Right) {
-      bxp((std.jh*)_This, (std.jh*)_Right);
+      TreeMoveConstruct((std.jh*)_This, (std.jh*)_Right);
       return _This;
     }
 
     /// <summary>
-    /// Both fields are zeroed before ber is called, so ber sees an empty object. Its result is then
+    /// Both fields are zeroed before TreeBuyHeadNode is called, so TreeBuyHeadNode sees an empty object. Its result is then
     /// stored as the first field.
     /// </summary>
     internal static unsafe std.kb* InitTable(std.kb* _This) {
       *(((System.Int32*)_This)) = 0;
       *(((System.Int32*)((System.IntPtr)_This + 4))) = 0;
-      *(((System.Int32*)_This)) = (System.Int32)ber((std.lj*)_This);
+      *(((System.Int32*)_This)) = (System.Int32)TreeBuyHeadNode((std.lj*)_This);
       return _This;
     }
 
@@ -1058,15 +1058,15 @@ internal partial class Module1
                                               toml.Value* _Val) {
       uint v2 = (uint)(*(((System.Int32*)((System.IntPtr)_This + 4))));
       // When _Val lies in [begin, end) it is an element of this same array. Its index is taken
-      // before bxw runs, and the source is found again from the current begin afterwards, so it is
-      // still reached if bxw moves the storage.
+      // before ReserveValues runs, and the source is found again from the current begin afterwards, so it is
+      // still reached if ReserveValues moves the storage.
       if ((uint)_Val < v2 && (uint)(*(((System.Int32*)_This))) <= (uint)_Val)
       {
         // The index comes from the byte distance at 16 bytes per element: begin 0x1000 and _Val
         // 0x1030 give 0x30 >> 4 = 3.
         uint idx = (uint)((int)_Val - *(((System.Int32*)_This)) >> 4);
         if ((int)v2 == (*(((System.Int32*)((System.IntPtr)_This + 8))))) {
-          bxw(_This, 1U);
+          ReserveValues(_This, 1U);
         }
         toml.Value* v3 = (toml.Value*)(*(((System.Int32*)((System.IntPtr)_This + 4))));
         if (v3 != null)
@@ -1076,7 +1076,7 @@ internal partial class Module1
       else
       {
         if ((int)v2 == (*(((System.Int32*)((System.IntPtr)_This + 8))))) {
-          bxw(_This, 1U);
+          ReserveValues(_This, 1U);
         }
         toml.Value* v4 = (toml.Value*)(*(((System.Int32*)((System.IntPtr)_This + 4))));
         if (v4 != null)
@@ -1179,19 +1179,19 @@ internal partial class Module1
             ++cp;
           n = (uint)(int)(cp - _Ptr);
         }
-      return arm(_This, _Ptr, (uint)n);
+      return StringAppend(_This, _Ptr, (uint)n);
     }
 
     internal static unsafe std.bt* StringAppend(std.bt* _This,
                                                 std.bt* _Right) {
       // The count 4294967295 (from -1) is the largest possible, so no limit is put on the count
       // taken from _Right.
-      return arm(_This, _Right, 0U, unchecked((uint)((System.Int32)(-1))));
+      return StringAppend(_This, _Right, 0U, unchecked((uint)((System.Int32)(-1))));
     }
 
     internal static unsafe std.bt* StringAddAssign(std.bt* _This,
                                                    System.SByte _Ch) {
-      return arm(_This, 1U, _Ch);
+      return StringAppend(_This, 1U, _Ch);
     }
 
     internal static unsafe std.bt* StringAddAssign(std.bt* _This,
@@ -1204,52 +1204,52 @@ internal partial class Module1
             ++cp;
           n = (uint)(int)(cp - _Ptr);
         }
-      return arm(_This, _Ptr, (uint)n);
+      return StringAppend(_This, _Ptr, (uint)n);
     }
 
     internal static unsafe std.bt* StringAddAssign(std.bt* _This,
                                                    std.bt* _Right) {
-      return arm(_This, (std.bt*)_Right, 0U, unchecked((uint)((System.Int32)(-1))));
+      return StringAppend(_This, (std.bt*)_Right, 0U, unchecked((uint)((System.Int32)(-1))));
     }
 
     internal static unsafe std.bt* StringAssign(std.bt* _This,
                                                 std.bt* _Right) {
       if (_This != _Right)
-        arl(_This, (std.bt*)_Right, 0U, unchecked((uint)((int)(-1))));
+        StringAssign(_This, (std.bt*)_Right, 0U, unchecked((uint)((int)(-1))));
       return _This;
     }
 
     /// <summary>
-    /// A self-move is a no-op. Without the check, arh would reach _Right too, since it is the same
+    /// A self-move is a no-op. Without the check, StringTidy would reach _Right too, since it is the same
     /// object.
     /// </summary>
     internal static unsafe std.bt* StringMoveAssign(std.bt* _This,
                                                     std.bt* _Right) {
       if (_This != _Right)
       {
-        arh(_This, true, 0U);
-        byj(_This, _Right);
+        StringTidy(_This, true, 0U);
+        StringAssignRvalue(_This, _Right);
       }
       return _This;
     }
 
     internal static unsafe System.Int32 Underflow(std.ky* _This) {
-      if (cme((std.df*)_This) == null)
+      if (StreamGetNext((std.df*)_This) == null)
         return -1;
       // A byte is returned as an unsigned value 0–255, so 0xFF reads as 255 and stays distinct
       // from the -1 result.
-      if (cme((std.df*)_This) < cmc((std.df*)_This))
-        return (System.Int32)((byte)(*cme((std.df*)_This)));
+      if (StreamGetNext((std.df*)_This) < StreamGetEnd((std.df*)_This))
+        return (System.Int32)((byte)(*StreamGetNext((std.df*)_This)));
       // Bit 4 of the flags at offset 60 blocks this path. When it is set, only bytes already below
-      // cmc are returned.
-      if ((((*(((System.Int32*)((System.IntPtr)_This + 60))))&4)) == 0 && cmd((std.df*)_This) != null && (cmd((std.df*)_This) > cme((std.df*)_This) || (uint)(*(((System.Int32*)((System.IntPtr)_This + 56)))) > (uint)cme((std.df*)_This)))
+      // StreamGetEnd are returned.
+      if ((((*(((System.Int32*)((System.IntPtr)_This + 60))))&4)) == 0 && StreamPutNext((std.df*)_This) != null && (StreamPutNext((std.df*)_This) > StreamGetNext((std.df*)_This) || (uint)(*(((System.Int32*)((System.IntPtr)_This + 56)))) > (uint)StreamGetNext((std.df*)_This)))
       {
-        // The Int32 at offset 56 is raised to cmd when it is lower, so it is never below cmd when
-        // passed to cml.
-        if ((uint)(*(((System.Int32*)((System.IntPtr)_This + 56)))) < (uint)cmd((std.df*)_This))
-          *(((System.Int32*)((System.IntPtr)_This + 56))) = (System.Int32)(cmd((std.df*)_This));
-        cml((std.df*)_This, cmf((std.df*)_This), cme((std.df*)_This), (System.SByte*)(*(((System.Int32*)((System.IntPtr)_This + 56)))));
-        return (System.Int32)((byte)(*cme((std.df*)_This)));
+        // The Int32 at offset 56 is raised to StreamPutNext when it is lower, so it is never below StreamPutNext when
+        // passed to StreamSetGet.
+        if ((uint)(*(((System.Int32*)((System.IntPtr)_This + 56)))) < (uint)StreamPutNext((std.df*)_This))
+          *(((System.Int32*)((System.IntPtr)_This + 56))) = (System.Int32)(StreamPutNext((std.df*)_This));
+        StreamSetGet((std.df*)_This, StreamGetFirst((std.df*)_This), StreamGetNext((std.df*)_This), (System.SByte*)(*(((System.Int32*)((System.IntPtr)_This + 56)))));
+        return (System.Int32)((byte)(*StreamGetNext((std.df*)_This)));
       }
       return -1;
     }

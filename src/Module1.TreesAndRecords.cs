@@ -49,7 +49,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void TreeFreeNode(std.lj* self, std.lg* _Pnode)
     {
-        Module1.aiz((void*)_Pnode, 1U, 56U);
+        Module1.DeallocateBlock((void*)_Pnode, 1U, 56U);
     }
 
     internal static unsafe std.ke* TreeNodeMyval(std.lg* _Pnode)
@@ -89,12 +89,12 @@ internal partial class Module1
 
     internal static unsafe void ValueAllocatorDeallocate(std.ln* self, toml.Value* _Ptr, uint _Count)
     {
-        Module1.aiz((void*)_Ptr, _Count, 16U);
+        Module1.DeallocateBlock((void*)_Ptr, _Count, 16U);
     }
 
     internal static unsafe toml.Value* ValueAllocatorAllocate(std.ln* self, uint _Count)
     {
-        return (toml.Value*)Module1.aiy(_Count, 16U, true);
+        return (toml.Value*)Module1.AllocateBlock(_Count, 16U, true);
     }
 
     internal static unsafe std.lq* VectorAllocGetVal(std.lp* self)
@@ -107,7 +107,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Steps through the range in 16-byte elements, calling bae on each. An empty range (_First ==
+    /// Steps through the range in 16-byte elements, calling DestroyValue on each. An empty range (_First ==
     /// _Last) makes no calls. _Last must be reachable from _First by whole 16-byte steps, or the
     /// loop never stops.
     /// </summary>
@@ -118,7 +118,7 @@ internal partial class Module1
         {
             do
             {
-                Module1.bae(current);
+                Module1.DestroyValue(current);
                 current = (toml.Value*)((byte*)current + 16);
             }
             while (current != _Last);
@@ -134,7 +134,7 @@ internal partial class Module1
 
     internal static unsafe void CharAllocatorDeallocate(std.fa* self, char* _Ptr, uint _Count)
     {
-        Module1.aiz((void*)_Ptr, _Count, 2U);
+        Module1.DeallocateBlock((void*)_Ptr, _Count, 2U);
     }
 
     internal static unsafe std.fa* CharAllocatorSelectOnCopy(std.fa* self, std.fa* result, std._Nil nil)
@@ -243,7 +243,7 @@ internal partial class Module1
 
     internal static unsafe void NodeAllocatorDeallocate(std.li* self, std.lg* _Ptr, uint _Count)
     {
-        Module1.aiz((void*)_Ptr, _Count, 56U);
+        Module1.DeallocateBlock((void*)_Ptr, _Count, 56U);
     }
 
     internal static unsafe std.lw* NodeAllocatorAssign(std.lw* self, std.lw* other)
@@ -266,7 +266,7 @@ internal partial class Module1
 
     internal static unsafe void TreeCompAllocInitHead(std.lj* self)
     {
-        *(std.lg**)self = Module1.ber(self);
+        *(std.lg**)self = Module1.TreeBuyHeadNode(self);
     }
 
     internal static unsafe std.lg** TreeNodeRightRef(std.lg* _Pnode)
@@ -315,12 +315,12 @@ internal partial class Module1
 
     internal static unsafe toml.Value* ValueAllocatorAllocate(std.lz* self, uint _Count)
     {
-        return (toml.Value*)Module1.aiy(_Count, 16U, true);
+        return (toml.Value*)Module1.AllocateBlock(_Count, 16U, true);
     }
 
     internal static unsafe void ValueAllocatorDeallocate(std.lz* self, toml.Value* _Ptr, uint _Count)
     {
-        Module1.aiz((void*)_Ptr, _Count, 16U);
+        Module1.DeallocateBlock((void*)_Ptr, _Count, 16U);
     }
 
     internal static unsafe std.lz* ValueAllocatorAssign(std.lz* self, std.lz* other)
@@ -383,7 +383,7 @@ internal partial class Module1
 
     internal static unsafe void CharAllocatorDeallocate(std.ew* self, char* _Ptr, uint _Count)
     {
-        Module1.aiz((void*)_Ptr, _Count, 2U);
+        Module1.DeallocateBlock((void*)_Ptr, _Count, 2U);
     }
 
     internal static unsafe std.lk* CompPairGetComparator(std.lt* self)
@@ -398,7 +398,7 @@ internal partial class Module1
 
     internal static unsafe void NodeAllocatorDeallocate(std.lw* self, std.lg* _Ptr, uint _Count)
     {
-        Module1.aiz((void*)_Ptr, _Count, 56U);
+        Module1.DeallocateBlock((void*)_Ptr, _Count, 56U);
     }
 
     internal static unsafe uint ValueAllocTraitsMaxSize(std.lz* _Al)
@@ -416,12 +416,12 @@ internal partial class Module1
 
     internal static unsafe char* CharAllocatorAllocate(std.fa* self, uint _Count)
     {
-        return (char*)Module1.aiy(_Count, 2U, true);
+        return (char*)Module1.AllocateBlock(_Count, 2U, true);
     }
 
     internal static unsafe std.lg* NodeAllocatorAllocate(std.li* self, uint _Count)
     {
-        return (std.lg*)Module1.aiy(_Count, 56U, true);
+        return (std.lg*)Module1.AllocateBlock(_Count, 56U, true);
     }
 
     internal static unsafe uint ValueAllocatorMaxSize(std.lz* self)
@@ -436,12 +436,12 @@ internal partial class Module1
 
     internal static unsafe char* CharAllocatorAllocate(std.ew* self, uint _Count)
     {
-        return (char*)Module1.aiy(_Count, 2U, true);
+        return (char*)Module1.AllocateBlock(_Count, 2U, true);
     }
 
     internal static unsafe std.lg* NodeAllocatorAllocate(std.lw* self, uint _Count)
     {
-        return (std.lg*)Module1.aiy(_Count, 56U, true);
+        return (std.lg*)Module1.AllocateBlock(_Count, 56U, true);
     }
 
     internal static unsafe uint CharAllocatorMaxSize(std.ew* self)
@@ -461,7 +461,7 @@ internal partial class Module1
     {
         if (_Ptr != null)
         {
-            Module1.bac(_Ptr, source);
+            Module1.CopyConstructValue(_Ptr, source);
         }
     }
 
@@ -480,7 +480,7 @@ internal partial class Module1
 
     internal static unsafe toml.Value* VectorUninitializedCopy(std.ka* self, std.jd _First, std.jd _Last, toml.Value* _Ptr)
     {
-        return Module1.bgj(_First, _Last, _Ptr, (std.ln*)self);
+        return Module1.UninitializedCopyValues(_First, _Last, _Ptr, (std.ln*)self);
     }
 
     internal static unsafe std.ke* PairForward(std.ke* _Val)
@@ -499,14 +499,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The head pointer and count are zeroed before the head node is obtained from ber, so the
+    /// The head pointer and count are zeroed before the head node is obtained from TreeBuyHeadNode, so the
     /// object is never left with stale fields.
     /// </summary>
     internal static unsafe std.lj* TreeCompAllocInit(std.lj* self, std.lk* _Parg, std.li* _Al)
     {
         *(int*)self = 0;
         *((int*)self + 1) = 0;
-        *(std.lg**)self = Module1.ber(self);
+        *(std.lg**)self = Module1.TreeBuyHeadNode(self);
         return self;
     }
 
@@ -552,7 +552,7 @@ internal partial class Module1
         {
             do
             {
-                Module1.bae(value);
+                Module1.DestroyValue(value);
                 value = (toml.Value*)((byte*)value + 16);
             }
             while (value != _Last);
@@ -615,7 +615,7 @@ internal partial class Module1
     {
         if (_Ptr != null)
         {
-            Module1.bac(_Ptr, source);
+            Module1.CopyConstructValue(_Ptr, source);
         }
     }
 
@@ -678,7 +678,7 @@ internal partial class Module1
         {
             do
             {
-                Module1.bae(_First);
+                Module1.DestroyValue(_First);
                 _First = (toml.Value*)((byte*)_First + 16);
             }
             while (_First != _Last);
@@ -737,7 +737,7 @@ internal partial class Module1
     {
         if (_Ptr != null)
         {
-            Module1.bac(_Ptr, source);
+            Module1.CopyConstructValue(_Ptr, source);
         }
     }
 
@@ -774,7 +774,7 @@ internal partial class Module1
 
     internal static unsafe void ValueAllocatorDestroy(std.ln* self, toml.Value* _Ptr)
     {
-        Module1.bae(_Ptr);
+        Module1.DestroyValue(_Ptr);
     }
 
     internal static unsafe void CharPointerConstruct(std.ew* self, char** _Ptr, char** source)
@@ -805,17 +805,17 @@ internal partial class Module1
 
     internal static unsafe std.lg* TreeCopyOrMoveNode(std.jh* self, std.ke* _Val, std.jh._Copy_tag _, std.au __3)
     {
-        return Module1.bic((std.lj*)self, _Val);
+        return Module1.TreeBuyNode((std.lj*)self, _Val);
     }
 
     internal static unsafe void ValueAllocTraitsDestroy(std.lz* _Al, toml.Value* _Ptr)
     {
-        Module1.bae(_Ptr);
+        Module1.DestroyValue(_Ptr);
     }
 
     internal static unsafe void TreeFreeHeadNode(std.lj* self, std.lg* _Pnode)
     {
-        Module1.aiz((void*)_Pnode, 1U, 56U);
+        Module1.DeallocateBlock((void*)_Pnode, 1U, 56U);
     }
 
     internal static unsafe std.ke* PairMove(std.ke* _Arg)
@@ -825,14 +825,14 @@ internal partial class Module1
 
     internal static unsafe void ValueAllocatorDestroy(std.lz* self, toml.Value* _Ptr)
     {
-        Module1.bae(_Ptr);
+        Module1.DestroyValue(_Ptr);
     }
 
     internal static unsafe void PairConstruct(std.li* self, std.ke* _Ptr, std.ke* source)
     {
         if (_Ptr != null)
         {
-            Module1.bii(_Ptr, source);
+            Module1.ConstructPairCopy(_Ptr, source);
         }
     }
 
@@ -840,7 +840,7 @@ internal partial class Module1
     {
         if (_Ptr != null)
         {
-            Module1.bii(_Ptr, source);
+            Module1.ConstructPairCopy(_Ptr, source);
         }
     }
 
@@ -848,7 +848,7 @@ internal partial class Module1
     {
         if (_Ptr != null)
         {
-            Module1.bii(_Ptr, source);
+            Module1.ConstructPairCopy(_Ptr, source);
         }
     }
 
@@ -1291,11 +1291,11 @@ internal partial class Module1
 
     internal static unsafe std.cq* StringAssign(std.cq* self, std.cq* _Right)
     {
-        // The self-assignment guard matters because self goes to bbw before _Right is read. If
-        // both were the same object, StringAssignRvalue would read from a string that bbw has already handled.
+        // The self-assignment guard matters because self goes to StringTidy before _Right is read. If
+        // both were the same object, StringAssignRvalue would read from a string that StringTidy has already handled.
         if (self != _Right)
         {
-            Module1.bbw(self, true, 0U);
+            Module1.StringTidy(self, true, 0U);
             Module1.StringAssignRvalue(self, _Right);
         }
         return self;
@@ -1305,7 +1305,7 @@ internal partial class Module1
     {
         char* obj = default;
         // Same capacity test as StringEos: capacity 8 or more means the text is behind a pointer,
-        // otherwise it is stored inline. Passing the wrong one would hand aog the pointer bytes as
+        // otherwise it is stored inline. Passing the wrong one would hand FileBufferOpen the pointer bytes as
         // the path.
         if (8U <= *((uint*)_Str + 5))
         {
@@ -1315,7 +1315,7 @@ internal partial class Module1
         {
             obj = (char*)_Str;
         }
-        Module1.aog(self, obj, _Mode, _Prot);
+        Module1.FileBufferOpen(self, obj, _Mode, _Prot);
     }
 
     internal static unsafe DataIndex* DataIndexAddressOf(DataIndex* _Val)

@@ -21,18 +21,18 @@ internal static unsafe uint PartsAllocatorMaxSize(std.ee* self, std._Nil nil)
 return 3234162;
 }
 /// <summary>
-/// Frees parts storage, passing the element count and the 1328-byte size to aiz.
+/// Frees parts storage, passing the element count and the 1328-byte size to DeallocateBlock.
 /// </summary>
 internal static unsafe void DeallocateParts(std.ee* self, tParts* _Ptr, uint _Count)
 {
-aiz((void*)_Ptr, _Count, 1328);
+DeallocateBlock((void*)_Ptr, _Count, 1328);
 }
 /// <summary>
 /// Allocates room for _Count parts records of 1328 bytes each.
 /// </summary>
 internal static unsafe tParts* AllocateParts(std.ee* self, uint _Count)
 {
-return (tParts*)aiy(_Count, 1328, true);
+return (tParts*)AllocateBlock(_Count, 1328, true);
 }
 /// <summary>
 /// The end-of-storage pointer is at offset 8.
@@ -111,7 +111,7 @@ return self;
 }
 internal static unsafe void ByteAllocatorDeallocate(std.eh* self, sbyte* _Ptr, uint _Count)
 {
-aiz((void*)_Ptr, _Count, 1);
+DeallocateBlock((void*)_Ptr, _Count, 1);
 }
 internal static unsafe sbyte* ByteAllocatorAddress(std.eh* self, sbyte* _Val)
 {
@@ -179,11 +179,11 @@ return 7953643;
 }
 internal static unsafe tImage* ImageAllocTraitsAllocate(std.fd* self, uint _Count)
 {
-return (tImage*)aiy(_Count, 540, true);
+return (tImage*)AllocateBlock(_Count, 540, true);
 }
 internal static unsafe void ImageAllocTraitsDeallocate(std.fd* self, tImage* _Ptr, uint _Count)
 {
-aiz((void*)_Ptr, _Count, 540);
+DeallocateBlock((void*)_Ptr, _Count, 540);
 }
 internal static unsafe std.dz* TemplateWrappedAllocatorFromPairConst(std.eq* self)
 {
@@ -202,11 +202,11 @@ return 4113953;
 }
 internal static unsafe tTemplate* TemplateAllocTraitsAllocate(std.ff* self, uint _Count)
 {
-return (tTemplate*)aiy(_Count, 1044, true);
+return (tTemplate*)AllocateBlock(_Count, 1044, true);
 }
 internal static unsafe void TemplateAllocTraitsDeallocate(std.ff* self, tTemplate* _Ptr, uint _Count)
 {
-aiz((void*)_Ptr, _Count, 1044);
+DeallocateBlock((void*)_Ptr, _Count, 1044);
 }
 internal static unsafe std.ed* PartsWrappedAllocatorFromPairConst(std.es* self)
 {
@@ -222,11 +222,11 @@ return 3234162;
 }
 internal static unsafe tParts* PartsAllocTraitsAllocate(std.fh* self, uint _Count)
 {
-return (tParts*)aiy(_Count, 1328, true);
+return (tParts*)AllocateBlock(_Count, 1328, true);
 }
 internal static unsafe void PartsAllocTraitsDeallocate(std.fh* self, tParts* _Ptr, uint _Count)
 {
-aiz((void*)_Ptr, _Count, 1328);
+DeallocateBlock((void*)_Ptr, _Count, 1328);
 }
 internal static unsafe std.ds* StringDataStorage(std.dr* self)
 {
@@ -255,7 +255,7 @@ return self;
 }
 internal static unsafe void ByteAllocTraitsDeallocate(std.ev* self, sbyte* _Ptr, uint _Count)
 {
-aiz((void*)_Ptr, _Count, 1);
+DeallocateBlock((void*)_Ptr, _Count, 1);
 }
 [global::System.Runtime.CompilerServices.SpecialName()]
 internal static unsafe std.ev* AssignByteAllocTraits(std.ev* self, std.ev* other)
@@ -280,7 +280,7 @@ return 0xffffffff;
 }
 internal static unsafe sbyte* ByteAllocatorAllocate(std.eh* self, uint _Count)
 {
-return (sbyte*)aiy(_Count, 1, true);
+return (sbyte*)AllocateBlock(_Count, 1, true);
 }
 internal static unsafe uint ByteAllocTraitsMaxSize(std.ev* _Al)
 {
@@ -288,7 +288,7 @@ return 0xffffffff;
 }
 internal static unsafe sbyte* ByteAllocTraitsAllocate(std.ev* self, uint _Count)
 {
-return (sbyte*)aiy(_Count, 1, true);
+return (sbyte*)AllocateBlock(_Count, 1, true);
 }
 internal static unsafe uint ByteAllocTraitsMaxSizeConst(std.ev* self)
 {
@@ -377,12 +377,12 @@ internal static unsafe std.eq* TemplatePairInit(std.eq* self, std._Zero_then_var
 return self;
 }
 /// <summary>
-/// Templates go through axj rather than a raw memmove, because every template holds a list at
+/// Templates go through UninitializedMoveTemplates rather than a raw memmove, because every template holds a list at
 /// offset 1032.
 /// </summary>
 internal static unsafe tTemplate* TemplateVectorMoveRange(std.cm* self, tTemplate* _First, tTemplate* _Last, tTemplate* _Ptr)
 {
-return axj(_First, _Last, _Ptr, (std.ea*)self);
+return UninitializedMoveTemplates(_First, _Last, _Ptr, (std.ea*)self);
 }
 internal static unsafe std.es* PartsPairInit(std.es* self, std._Zero_then_variadic_args_t tag)
 {
@@ -432,7 +432,7 @@ internal static unsafe void DestroyTemplateRange(tTemplate* _First, tTemplate* _
 {
 tTemplate* current = _First;
 if (_First != _Last){do {
-aqu((std.co*)((int)current + 1032));
+DestroyPartsVector((std.co*)((int)current + 1032));
 current = (tTemplate*)((int)current + 1044);
 } while (current != _Last);
 }}
@@ -573,7 +573,7 @@ internal static unsafe void DestroyImageRange(tImage* _First, tImage* _Last, std
 internal static unsafe void DestroyTemplateRange(tTemplate* _First, tTemplate* _Last, std.ea* _Al, std.au tag)
 {
 if (_First != _Last){do {
-aqu((std.co*)((int)_First + 1032));
+DestroyPartsVector((std.co*)((int)_First + 1032));
 _First = (tTemplate*)((int)_First + 1044);
 } while (_First != _Last);
 }}
@@ -640,7 +640,7 @@ if (_Ptr != null){*(int*)_Ptr = *(int*)source;
 }}
 internal static unsafe void TemplateAllocatorDestroy(std.ea* self, tTemplate* _Ptr)
 {
-aqu((std.co*)((int)_Ptr + 1032));
+DestroyPartsVector((std.co*)((int)_Ptr + 1032));
 }
 internal static unsafe std.ee* PartsAllocatorSelectOnCopy(std.ee* self, std.ee* result, std._Nil nil)
 {
@@ -691,7 +691,7 @@ return (tParts*)((int)byteCount + (int)_Dest);
 }
 internal static unsafe void TemplateAllocTraitsDestroy(std.ff* _Al, tTemplate* _Ptr)
 {
-aqu((std.co*)((int)_Ptr + 1032));
+DestroyPartsVector((std.co*)((int)_Ptr + 1032));
 }
 internal static unsafe std.ec* ConstructPartsStorage(std.ec* self, std.ee* _Al)
 {
@@ -729,7 +729,7 @@ return (tParts*)((int)byteCount + (int)_Dest);
 }
 internal static unsafe void TemplateWrappedDestroy(std.ff* self, tTemplate* _Ptr)
 {
-aqu((std.co*)((int)_Ptr + 1032));
+DestroyPartsVector((std.co*)((int)_Ptr + 1032));
 }
 internal static unsafe std.ee* PartsAllocatorForward(std.ee* _Arg)
 {
@@ -753,7 +753,7 @@ return _Arg;
 /// </summary>
 internal static unsafe void* DeleteTemplate(tTemplate* self, uint flags)
 {
-aqu((std.co*)((int)self + 1032));
+DestroyPartsVector((std.co*)((int)self + 1032));
 if ((flags & 1) != 0){delete((void*)self, 1044);
 }return (void*)self;
 }
@@ -872,7 +872,7 @@ global::System.Drawing.Image image = global::System.Drawing.Image.FromStream(str
 return image;
 }
 [global::System.Runtime.CompilerServices.SpecialName()]
-internal static unsafe std.jq* bab(std.jq* self, std.jq* other)
+internal static unsafe std.jq* AssignEmptyTag(std.jq* self, std.jq* other)
 {
 return self;
 }
@@ -881,7 +881,7 @@ return self;
 /// </summary>
 internal static unsafe void* DeleteValue(toml.Value* self, uint flags)
 {
-bae(self);
+DestroyValue(self);
 if ((flags & 1) != 0){delete((void*)self, 16);
 }return (void*)self;
 }
@@ -955,7 +955,7 @@ return self;
 }
 internal static unsafe std.jc* TreeIteratorIncrement(std.jc* self)
 {
-bby((std.jl*)self);
+TreeConstIteratorIncrement((std.jl*)self);
 return self;
 }
 internal static unsafe std.li* NodeAllocatorSelectOnCopy(std.li* self, std.li* result, std._Nil nil)
@@ -983,7 +983,7 @@ return (std.li*)self;
 /// </summary>
 internal static unsafe void TreeFreeHead(std.lj* self)
 {
-aiz((void*)(*(int*)self), 1, 56);
+DeallocateBlock((void*)(*(int*)self), 1, 56);
 }
 internal static unsafe std.lg** TreeHeadNode(std.jh* self)
 {
@@ -1031,7 +1031,7 @@ internal static unsafe std.ln* VectorAllocGetAllocatorConst(std.lp* self)
 return (std.ln*)self;
 }
 /// <summary>
-/// Runs bae on every 16-byte toml.Value between the first and last pointers, then frees the whole
+/// Runs DestroyValue on every 16-byte toml.Value between the first and last pointers, then frees the whole
 /// block with its element count. The count comes from the end-of-storage pointer at offset 8, not
 /// from the last pointer, because the block was allocated for the full capacity. All three pointers
 /// are then set to zero, so a second call does nothing; a null first pointer skips the whole
@@ -1043,13 +1043,13 @@ uint first = (uint)(*(int*)self);
 if (first != 0){toml.Value* last = (toml.Value*)(*(int*)((int)self + 4));
 toml.Value* current = (toml.Value*)first;
 if (current != last){do {
-bae(current);
+DestroyValue(current);
 current = (toml.Value*)((int)current + 16);
 } while (current != last);
 }first = (uint)(*(int*)self);
 // The first pointer is read again here because the loop above moved the local copy. The byte span
 // shifted right by 4 gives the element count for 16-byte values.
-aiz((void*)first, (uint)((int)((uint)(*(int*)((int)self + 8)) - first) >> 4), 16);
+DeallocateBlock((void*)first, (uint)((int)((uint)(*(int*)((int)self + 8)) - first) >> 4), 16);
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
 *(int*)((int)self + 8) = 0;

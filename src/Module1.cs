@@ -71,7 +71,7 @@ internal partial class Module1
       return (void*) null;
     // Rejects a count whose byte total would overflow 32 bits before multiplying.
     if (uint.MaxValue / _Sz < _Count)
-      cms();
+      ThrowBadAlloc();
     uint num1 = _Count * _Sz;
     if (_Try_aligned_allocation && 4096U <= num1)
     {
@@ -79,7 +79,7 @@ internal partial class Module1
       // Adding the 35 padding bytes can wrap a size near the 32-bit limit; a wrapped sum is
       // smaller than the original.
       if (num2 <= num1)
-        cms();
+        ThrowBadAlloc();
       uint num3 = (uint) @new(num2);
       if (num3 == 0U)
         _invalid_parameter_noinfo_noreturn();
@@ -156,15 +156,15 @@ internal partial class Module1
   internal static unsafe void DestroyStreamA(std.ch* self)
   {
     std.ch* stream = (std.ch*) ((IntPtr) self + 104);
-    aof(stream);
-    clt((std.dk*) stream);
+    DestroyOutputFileStream(stream);
+    DestroyIos((std.dk*) stream);
   }
 
   internal static unsafe void DestroyStreamB(std.ci* self)
   {
     std.ci* stream = (std.ci*) ((IntPtr) self + 112);
-    aoj(stream);
-    clt((std.dk*) stream);
+    DestroyInputFileStream(stream);
+    DestroyIos((std.dk*) stream);
   }
 
   internal static unsafe tTemplate* ConstructTemplate(tTemplate* self)
@@ -300,7 +300,7 @@ internal partial class Module1
       int index = ((int) _Val - *(int*) self) / 1044;
       // Grows only when the used end has reached the capacity end.
       if (num1 == *(int*) ((IntPtr) self + 8))
-        aqe(self, 1U);
+        ReserveTemplates(self, 1U);
       tTemplate* pObj = (tTemplate*) *(int*) ((IntPtr) self + 4);
       // Recomputes the source address from the saved index against the possibly new storage start.
       tTemplate* p = (tTemplate*) (index * 1044 + *(int*) self);
@@ -323,7 +323,7 @@ internal partial class Module1
     else
     {
       if (num1 == *(int*) ((IntPtr) self + 8))
-        aqe(self, 1U);
+        ReserveTemplates(self, 1U);
       tTemplate* pObj = (tTemplate*) *(int*) ((IntPtr) self + 4);
       bool constructed = false;
       try
@@ -400,17 +400,17 @@ internal partial class Module1
 
   internal static unsafe void InitConversionFromLocale(std.de* self, std.locale* _Loc)
   {
-    std.cs* _Newpcvt = avp(_Loc);
+    std.cs* _Newpcvt = UseCodecvtFacet(_Loc);
     // When the facet needs no conversion, none is stored at offset 56, so byte I/O takes the
     // direct path.
-    if (clm((std.codecvt_base*) _Newpcvt))
+    if (CodecvtAlwaysNoconv((std.codecvt_base*) _Newpcvt))
     {
       *(int*) ((IntPtr) self + 56) = 0;
     }
     else
     {
       *(int*) ((IntPtr) self + 56) = (int) _Newpcvt;
-      cmk((std.df*) self);
+      StreamInit((std.df*) self);
     }
   }
 
@@ -421,7 +421,7 @@ internal partial class Module1
     if (*(int*) ((IntPtr) self + 76) != 0 && setvbuf((_iobuf*) *(int*) ((IntPtr) self + 76), _Buffer, _Buffer == null && _Count == 0L ? 4 : 0, (uint) _Count) == 0)
     {
       // Reinitializes the buffer pointers for the same file after setvbuf succeeded.
-      arr(self, *(int*) ((IntPtr) self + 76), std.de._Initfl._Openfl);
+      FileBufInit(self, *(int*) ((IntPtr) self + 76), std.de._Initfl._Openfl);
       return (std.df*) self;
     }
     return (std.df*) null;
@@ -431,9 +431,9 @@ internal partial class Module1
   {
     // The put-back is served from the buffer when the previous byte is there and matches, or when
     // the value is end-of-file; the read position simply steps back one.
-    if (cme((std.df*) self) != null && (uint) cmf((std.df*) self) < (uint) cme((std.df*) self) && (-1 == _Meta || (int) (byte) *(sbyte*) ((uint) cme((std.df*) self) - 1U) == _Meta))
+    if (StreamGetNext((std.df*) self) != null && (uint) StreamGetFirst((std.df*) self) < (uint) StreamGetNext((std.df*) self) && (-1 == _Meta || (int) (byte) *(sbyte*) ((uint) StreamGetNext((std.df*) self) - 1U) == _Meta))
     {
-      cma((std.df*) self);
+      StreamGetDecrement((std.df*) self);
       // Returns 0 rather than -1 for a successful put-back of end-of-file, so callers can tell it
       // from failure.
       return _Meta == -1 ? 0 : _Meta;
@@ -446,7 +446,7 @@ internal partial class Module1
     sbyte* mychar = (sbyte*) ((IntPtr) self + 60);
     // The one-byte put-back slot at offset 60 can hold only a single character; when the buffer
     // already reads from it, a second put-back fails.
-    if ((uint) cme((std.df*) self) != (uint) mychar)
+    if ((uint) StreamGetNext((std.df*) self) != (uint) mychar)
     {
       *mychar = (sbyte) _Meta;
       // Switches the read area to the one-byte slot, saving the previous buffer positions first.
@@ -691,33 +691,33 @@ internal partial class Module1
     std.de* mychar = (std.de*) ((IntPtr) self + 60);
     // Saves the old read positions only once, so a put-back while already in the slot does not
     // overwrite them with the slot's own addresses.
-    if (cmf((std.df*) self) != mychar)
+    if (StreamGetFirst((std.df*) self) != mychar)
     {
-      *(int*) ((IntPtr) self + 80) = (int) cmf((std.df*) self);
-      *(int*) ((IntPtr) self + 84) = (int) cmc((std.df*) self);
+      *(int*) ((IntPtr) self + 80) = (int) StreamGetFirst((std.df*) self);
+      *(int*) ((IntPtr) self + 84) = (int) StreamGetEnd((std.df*) self);
     }
-    cml((std.df*) self, (sbyte*) mychar, (sbyte*) mychar, (sbyte*) ((IntPtr) self + 61));
+    StreamSetGet((std.df*) self, (sbyte*) mychar, (sbyte*) mychar, (sbyte*) ((IntPtr) self + 61));
   }
 
   internal static unsafe void FileBufResetBack(std.de* self)
   {
     // Only restores when reading from the put-back slot; otherwise the current read area is kept.
-    if (cmf((std.df*) self) != (std.de*) ((IntPtr) self + 60))
+    if (StreamGetFirst((std.df*) self) != (std.de*) ((IntPtr) self + 60))
       return;
     int num = *(int*) ((IntPtr) self + 80);
-    cml((std.df*) self, (sbyte*) num, (sbyte*) num, (sbyte*) *(int*) ((IntPtr) self + 84));
+    StreamSetGet((std.df*) self, (sbyte*) num, (sbyte*) num, (sbyte*) *(int*) ((IntPtr) self + 84));
   }
 
   internal static unsafe void InitConversion(std.de* self, std.cs* _Newpcvt)
   {
-    if (clm((std.codecvt_base*) _Newpcvt))
+    if (CodecvtAlwaysNoconv((std.codecvt_base*) _Newpcvt))
     {
       *(int*) ((IntPtr) self + 56) = 0;
     }
     else
     {
       *(int*) ((IntPtr) self + 56) = (int) _Newpcvt;
-      cmk((std.df*) self);
+      StreamInit((std.df*) self);
     }
   }
 

@@ -2,20 +2,16 @@
 // calls and that were never part of it: string and wstring growth, the template and value
 // vectors' copy, move and reserve, the map<string, toml::Value> node routines, and the
 // streambuf accessors. They keep the module's 32-bit layouts: pointers in 4-byte slots.
-// The fstream, filebuf and locale members (aof, aoj, bwy, bxa, avp, arr, aog, clt, cnd, cne) are
-// plain stand-ins: no file is opened through them and an input stream reads as empty.
+// The fstream, filebuf and locale members (DestroyOutputFileStream, DestroyInputFileStream,
+// DestroyFileStream, DestroyStringStream, UseCodecvtFacet, FileBufInit, FileBufferOpen, DestroyIos,
+// StreamPeek, StreamGet) are plain stand-ins: no file is opened through them and an input stream
+// reads as empty.
 using System;
 using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-  internal static void cms() => throw new OutOfMemoryException();
-
-  internal static unsafe void* aiy(uint _Count, uint _Sz, bool _Try_aligned_allocation) => AllocateBlock(_Count, _Sz, _Try_aligned_allocation);
-
-  internal static unsafe void aiz(void* _Ptr, uint _Count, uint _Sz) => DeallocateBlock(_Ptr, _Count, _Sz);
-
-  internal static unsafe void aqu(std.co* self) => TidyPartsVector(self);
+  internal static void ThrowBadAlloc() => throw new OutOfMemoryException();
 
   // ---- basic_string<char> (std.bt) and basic_string<wchar_t> (std.cq): text inline at +0 while
   // the capacity at +20 is below 16 bytes' worth, else a heap pointer at +0; length at +16.
@@ -77,26 +73,26 @@ internal partial class Module1
     return data;
   }
 
-  internal static unsafe std.bt* aod(std.bt* _This, sbyte* _Ptr)
+  internal static unsafe std.bt* ConstructString(std.bt* _This, sbyte* _Ptr)
   {
     *(uint*) ((byte*) _This + 20) = 15U;
     StringStore(_This, Bytes(_Ptr, StringLength(_Ptr), 1), 1);
     return _This;
   }
 
-  internal static unsafe std.bt* arm(std.bt* _This, sbyte* _Ptr, uint _Count)
+  internal static unsafe std.bt* StringAppend(std.bt* _This, sbyte* _Ptr, uint _Count)
   {
     StringStore(_This, Join(StringBytes(_This, 1), Bytes(_Ptr, _Count, 1)), 1);
     return _This;
   }
 
-  internal static unsafe std.bt* arm(std.bt* _This, std.bt* _Right, uint _Roff, uint _Count)
+  internal static unsafe std.bt* StringAppend(std.bt* _This, std.bt* _Right, uint _Roff, uint _Count)
   {
     StringStore(_This, Join(StringBytes(_This, 1), Slice(StringBytes(_Right, 1), _Roff, _Count, 1)), 1);
     return _This;
   }
 
-  internal static unsafe std.bt* arm(std.bt* _This, uint _Count, sbyte _Ch)
+  internal static unsafe std.bt* StringAppend(std.bt* _This, uint _Count, sbyte _Ch)
   {
     byte[] fill = new byte[_Count];
     for (int i = 0; i < fill.Length; i++)
@@ -105,7 +101,7 @@ internal partial class Module1
     return _This;
   }
 
-  internal static unsafe std.bt* arl(std.bt* _This, std.bt* _Right, uint _Roff, uint _Count)
+  internal static unsafe std.bt* StringAssign(std.bt* _This, std.bt* _Right, uint _Roff, uint _Count)
   {
     StringStore(_This, Slice(StringBytes(_Right, 1), _Roff, _Count, 1), 1);
     return _This;
@@ -114,9 +110,9 @@ internal partial class Module1
   /// <summary>
   /// _Tidy: when built, keeps the first _Newsize characters and gives the heap buffer back.
   /// </summary>
-  internal static unsafe void arh(std.bt* _This, bool _Built, uint _Newsize) => Tidy(_This, _Built, _Newsize, 1);
+  internal static unsafe void StringTidy(std.bt* _This, bool _Built, uint _Newsize) => Tidy(_This, _Built, _Newsize, 1);
 
-  internal static unsafe void bbw(std.cq* self, bool _Built, uint _Newsize) => Tidy(self, _Built, _Newsize, 2);
+  internal static unsafe void StringTidy(std.cq* self, bool _Built, uint _Newsize) => Tidy(self, _Built, _Newsize, 2);
 
   internal static unsafe void Tidy(void* self, bool _Built, uint _Newsize, int unit)
   {
@@ -129,7 +125,7 @@ internal partial class Module1
   /// <summary>
   /// _Assign_rv: takes _Right's text and leaves _Right empty.
   /// </summary>
-  internal static unsafe void byj(std.bt* _This, std.bt* _Right)
+  internal static unsafe void StringAssignRvalue(std.bt* _This, std.bt* _Right)
   {
     memmove(_This, _Right, 24U);
     *(uint*) ((byte*) _Right + 16) = 0;
@@ -172,7 +168,7 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe tTemplate* axj(tTemplate* _First, tTemplate* _Last, tTemplate* _Dest, std.ea* _Al)
+  internal static unsafe tTemplate* UninitializedMoveTemplates(tTemplate* _First, tTemplate* _Last, tTemplate* _Dest, std.ea* _Al)
   {
     for (; _First != _Last; _First = (tTemplate*) ((byte*) _First + 1044))
     {
@@ -185,7 +181,7 @@ internal partial class Module1
   /// <summary>
   /// _Reserve: makes room for _Count more templates, moving them to a larger block.
   /// </summary>
-  internal static unsafe void aqe(std.cm* self, uint _Count)
+  internal static unsafe void ReserveTemplates(std.cm* self, uint _Count)
   {
     if (TemplateUnusedCapacity(self) >= _Count)
       return;
@@ -206,7 +202,7 @@ internal partial class Module1
 
   // ---- vector<toml::Value> (16-byte values)
 
-  internal static unsafe void bxw(std.ka* _This, uint _Count)
+  internal static unsafe void ReserveValues(std.ka* _This, uint _Count)
   {
     int* slots = (int*) _This;
     uint size = (uint) (slots[1] - slots[0]) >> 4;
@@ -223,11 +219,11 @@ internal partial class Module1
     slots[2] = (int) storage + (int) (grown * 16U);
   }
 
-  internal static unsafe toml.Value* bgj(std.jd _First, std.jd _Last, toml.Value* _Dest, std.ln* _Al)
+  internal static unsafe toml.Value* UninitializedCopyValues(std.jd _First, std.jd _Last, toml.Value* _Dest, std.ln* _Al)
   {
     for (int p = _First._Ptr; p != _Last._Ptr; p += 16)
     {
-      bac(_Dest, (toml.Value*) p);
+      CopyConstructValue(_Dest, (toml.Value*) p);
       _Dest = (toml.Value*) ((byte*) _Dest + 16);
     }
     return _Dest;
@@ -236,7 +232,7 @@ internal partial class Module1
   // ---- map<string, toml::Value>: head pointer +0 and size +4; 56-byte nodes: left 0, parent 4,
   // right 8, color 12 (1 black), isnil 13, key string 16, value 40.
 
-  internal static unsafe std.lg* ber(std.lj* self)
+  internal static unsafe std.lg* TreeBuyHeadNode(std.lj* self)
   {
     int* node = (int*) @new(56U);
     node[0] = node[1] = node[2] = (int) node;
@@ -245,7 +241,7 @@ internal partial class Module1
     return (std.lg*) node;
   }
 
-  internal static unsafe std.jl* bby(std.jl* self)
+  internal static unsafe std.jl* TreeConstIteratorIncrement(std.jl* self)
   {
     byte* node = (byte*) *(int*) self;
     if (node[13] != 0)
@@ -268,31 +264,31 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe std.lg* bic(std.lj* self, std.ke* _Val)
+  internal static unsafe std.lg* TreeBuyNode(std.lj* self, std.ke* _Val)
   {
     int* node = (int*) @new(56U);
     node[0] = node[1] = node[2] = *(int*) self;
     ((byte*) node)[12] = 0;
     ((byte*) node)[13] = 0;
-    bii((std.ke*) ((byte*) node + 16), _Val);
+    ConstructPairCopy((std.ke*) ((byte*) node + 16), _Val);
     return (std.lg*) node;
   }
 
-  internal static unsafe std.ke* bii(std.ke* self, std.ke* _Right)
+  internal static unsafe std.ke* ConstructPairCopy(std.ke* self, std.ke* _Right)
   {
     *(uint*) ((byte*) self + 20) = 15U;
     *(uint*) ((byte*) self + 16) = 0;
     *(byte*) self = 0;
-    arl((std.bt*) self, (std.bt*) _Right, 0U, uint.MaxValue);
-    bac((toml.Value*) ((byte*) self + 24), (toml.Value*) ((byte*) _Right + 24));
+    StringAssign((std.bt*) self, (std.bt*) _Right, 0U, uint.MaxValue);
+    CopyConstructValue((toml.Value*) ((byte*) self + 24), (toml.Value*) ((byte*) _Right + 24));
     return self;
   }
 
-  internal static unsafe std.jh* bxp(std.jh* self, std.jh* _Right)
+  internal static unsafe std.jh* TreeMoveConstruct(std.jh* self, std.jh* _Right)
   {
     int* slots = (int*) self;
     int* right = (int*) _Right;
-    slots[0] = (int) ber((std.lj*) self);
+    slots[0] = (int) TreeBuyHeadNode((std.lj*) self);
     slots[1] = 0;
     int head = slots[0];
     slots[0] = right[0];
@@ -307,21 +303,21 @@ internal partial class Module1
 
   internal static unsafe int* StreamField(std.df* self, int offset) => (int*) *(int*) ((byte*) self + offset);
 
-  internal static unsafe sbyte* cme(std.df* self) => (sbyte*) *StreamField(self, 28);
+  internal static unsafe sbyte* StreamGetNext(std.df* self) => (sbyte*) *StreamField(self, 28);
 
-  internal static unsafe sbyte* cmf(std.df* self) => (sbyte*) *StreamField(self, 12);
+  internal static unsafe sbyte* StreamGetFirst(std.df* self) => (sbyte*) *StreamField(self, 12);
 
-  internal static unsafe sbyte* cmc(std.df* self) => cme(self) + *StreamField(self, 44);
+  internal static unsafe sbyte* StreamGetEnd(std.df* self) => StreamGetNext(self) + *StreamField(self, 44);
 
-  internal static unsafe sbyte* cmd(std.df* self) => (sbyte*) *StreamField(self, 32);
+  internal static unsafe sbyte* StreamPutNext(std.df* self) => (sbyte*) *StreamField(self, 32);
 
-  internal static unsafe sbyte* cma(std.df* self)
+  internal static unsafe sbyte* StreamGetDecrement(std.df* self)
   {
     ++*StreamField(self, 44);
     return (sbyte*) --*StreamField(self, 28);
   }
 
-  internal static unsafe void cml(std.df* self, sbyte* _First, sbyte* _Next, sbyte* _Last)
+  internal static unsafe void StreamSetGet(std.df* self, sbyte* _First, sbyte* _Next, sbyte* _Last)
   {
     *StreamField(self, 12) = (int) _First;
     *StreamField(self, 28) = (int) _Next;
@@ -331,7 +327,7 @@ internal partial class Module1
   /// <summary>
   /// _Init: points the indirect fields at the buffer's own pointers and counts, all zero.
   /// </summary>
-  internal static unsafe void cmk(std.df* self)
+  internal static unsafe void StreamInit(std.df* self)
   {
     int* fields = (int*) self;
     fields[3] = (int) &fields[1];
@@ -346,7 +342,7 @@ internal partial class Module1
   /// <summary>
   /// setf: the format flags are the int at +16.
   /// </summary>
-  internal static unsafe int cmz(std.ios_base* self, int _Newfmtflags, int _Mask)
+  internal static unsafe int SetFlags(std.ios_base* self, int _Newfmtflags, int _Mask)
   {
     int* flags = (int*) ((byte*) self + 16);
     int old = *flags;
@@ -354,7 +350,7 @@ internal partial class Module1
     return old;
   }
 
-  internal static unsafe int cmz(std.ios_base* self, int _Newfmtflags)
+  internal static unsafe int SetFlags(std.ios_base* self, int _Newfmtflags)
   {
     int* flags = (int*) ((byte*) self + 16);
     int old = *flags;
@@ -362,39 +358,39 @@ internal partial class Module1
     return old;
   }
 
-  internal static unsafe bool clm(std.codecvt_base* self) => true;
+  internal static unsafe bool CodecvtAlwaysNoconv(std.codecvt_base* self) => true;
 
-  internal static unsafe std.cs* avp(std.locale* _Loc) => null;
+  internal static unsafe std.cs* UseCodecvtFacet(std.locale* _Loc) => null;
 
-  internal static unsafe void arr(std.de* self, int _File, std.de._Initfl _Which)
+  internal static unsafe void FileBufInit(std.de* self, int _File, std.de._Initfl _Which)
   {
   }
 
-  internal static unsafe void aog(std.ch* self, char* _Filename, int _Mode, int _Prot)
+  internal static unsafe void FileBufferOpen(std.ch* self, char* _Filename, int _Mode, int _Prot)
   {
   }
 
-  internal static unsafe void aof(std.ch* self)
+  internal static unsafe void DestroyOutputFileStream(std.ch* self)
   {
   }
 
-  internal static unsafe void aoj(std.ci* self)
+  internal static unsafe void DestroyInputFileStream(std.ci* self)
   {
   }
 
-  internal static unsafe void bwy(std.kc* self)
+  internal static unsafe void DestroyFileStream(std.kc* self)
   {
   }
 
-  internal static unsafe void bxa(std.kd* self)
+  internal static unsafe void DestroyStringStream(std.kd* self)
   {
   }
 
-  internal static unsafe void clt(std.dk* self)
+  internal static unsafe void DestroyIos(std.dk* self)
   {
   }
 
-  internal static int cnd(int _Istream) => -1;
+  internal static int StreamPeek(int _Istream) => -1;
 
-  internal static int cne(int _Istream) => -1;
+  internal static int StreamGet(int _Istream) => -1;
 }

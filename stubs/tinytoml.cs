@@ -3,7 +3,7 @@
 // at +0 (0 null, 1 bool, 2 int, 3 double, 4 string, 5 time, 6 array, 7 table) and its payload
 // at +8, a pointer in a 4-byte slot for strings, times, arrays and tables. Tables are
 // map<string, Value> trees (stl.cs); ensureValue adds nodes without rebalancing.
-// The lexer behind Parser::nextKey and nextValue (bsr, bss) is a plain stand-in: it reports the
+// The lexer behind Parser::nextKey and nextValue (NextKey, NextValue) is a plain stand-in: it reports the
 // end of the input, so a parse reads an empty document.
 using System;
 
@@ -11,13 +11,13 @@ internal partial class Module1
 {
   internal static unsafe void* Payload(toml.Value* v) => (void*) *(int*) ((byte*) v + 8);
 
-  internal static unsafe void bae(toml.Value* self)
+  internal static unsafe void DestroyValue(toml.Value* self)
   {
     void* p = Payload(self);
     switch (*(int*) self)
     {
       case 4:
-        arh((std.bt*) p, true, 0U);
+        StringTidy((std.bt*) p, true, 0U);
         delete(p, 24U);
         break;
       case 5:
@@ -42,8 +42,8 @@ internal partial class Module1
       return;
     EraseTree((byte*) *(int*) root, (byte*) *(int*) root);
     EraseTree((byte*) *(int*) (root + 8), (byte*) *(int*) (root + 8));
-    arh((std.bt*) (root + 16), true, 0U);
-    bae((toml.Value*) (root + 40));
+    StringTidy((std.bt*) (root + 16), true, 0U);
+    DestroyValue((toml.Value*) (root + 40));
     delete(root, 56U);
   }
 
@@ -51,7 +51,7 @@ internal partial class Module1
   {
     if (node[13] != 0)
       return head;
-    byte* copy = (byte*) bic((std.lj*) &head, (std.ke*) (node + 16));
+    byte* copy = (byte*) TreeBuyNode((std.lj*) &head, (std.ke*) (node + 16));
     copy[12] = node[12];
     *(int*) (copy + 4) = (int) parent;
     *(int*) copy = (int) CopyTree((byte*) *(int*) node, copy, head);
@@ -59,7 +59,7 @@ internal partial class Module1
     return copy;
   }
 
-  internal static unsafe toml.Value* bac(toml.Value* self, toml.Value* _Right)
+  internal static unsafe toml.Value* CopyConstructValue(toml.Value* self, toml.Value* _Right)
   {
     memmove(self, _Right, 16U);
     void* p = Payload(_Right);
@@ -70,7 +70,7 @@ internal partial class Module1
         copy = @new(24U);
         *(uint*) ((byte*) copy + 20) = 15U;
         *(uint*) ((byte*) copy + 16) = 0;
-        arl((std.bt*) copy, (std.bt*) p, 0U, uint.MaxValue);
+        StringAssign((std.bt*) copy, (std.bt*) p, 0U, uint.MaxValue);
         break;
       case 5:
         copy = @new(8U);
@@ -84,12 +84,12 @@ internal partial class Module1
         std.jd first, last;
         first._Ptr = slots[0];
         last._Ptr = slots[1];
-        array[1] = array[2] = (int) bgj(first, last, (toml.Value*) array[0], null);
+        array[1] = array[2] = (int) UninitializedCopyValues(first, last, (toml.Value*) array[0], null);
         copy = array;
         break;
       case 7:
         int* table = (int*) @new(8U);
-        byte* head = (byte*) ber((std.lj*) table);
+        byte* head = (byte*) TreeBuyHeadNode((std.lj*) table);
         table[0] = (int) head;
         table[1] = ((int*) p)[1];
         byte* root = CopyTree((byte*) *(int*) ((byte*) *(int*) p + 4), head, head);
@@ -111,12 +111,12 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe toml.Value* btt(toml.Value* self, toml.Value* _Right)
+  internal static unsafe toml.Value* AssignValue(toml.Value* self, toml.Value* _Right)
   {
     if (self != _Right)
     {
-      bae(self);
-      bac(self, _Right);
+      DestroyValue(self);
+      CopyConstructValue(self, _Right);
     }
     return self;
   }
@@ -150,7 +150,7 @@ internal partial class Module1
     return null;
   }
 
-  internal static unsafe toml.Value* bun(toml.Value* self, std.bt* key)
+  internal static unsafe toml.Value* FindValue(toml.Value* self, std.bt* key)
   {
     foreach (string part in KeyText(key).Split('.'))
     {
@@ -161,7 +161,7 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe toml.Value* bun(toml.Value* self, uint index)
+  internal static unsafe toml.Value* FindValue(toml.Value* self, uint index)
   {
     if (*(int*) self != 6)
       return null;
@@ -173,14 +173,14 @@ internal partial class Module1
   /// ensureValue: walks the dotted key, turning a null value into a table and adding missing
   /// children as null values.
   /// </summary>
-  internal static unsafe toml.Value* bus(toml.Value* self, std.bt* key)
+  internal static unsafe toml.Value* EnsureValue(toml.Value* self, std.bt* key)
   {
     foreach (string part in KeyText(key).Split('.'))
     {
       if (*(int*) self == 0)
       {
         int* table = (int*) @new(8U);
-        table[0] = (int) ber((std.lj*) table);
+        table[0] = (int) TreeBuyHeadNode((std.lj*) table);
         table[1] = 0;
         *(int*) self = 7;
         *(int*) ((byte*) self + 8) = (int) table;
@@ -240,15 +240,15 @@ internal partial class Module1
       throw new InvalidOperationException("type error");
   }
 
-  internal static unsafe void bzy(toml.Value* v) => AssureType(v, 2);
+  internal static unsafe void AssureIntType(toml.Value* v) => AssureType(v, 2);
 
-  internal static unsafe void bzz(toml.Value* v) => AssureType(v, 3);
+  internal static unsafe void AssureDoubleType(toml.Value* v) => AssureType(v, 3);
 
-  internal static unsafe void caa(toml.Value* v) => AssureType(v, 4);
+  internal static unsafe void AssureStringType(toml.Value* v) => AssureType(v, 4);
 
-  internal static unsafe void cab(toml.Value* v) => AssureType(v, 6);
+  internal static unsafe void AssureArrayType(toml.Value* v) => AssureType(v, 6);
 
-  internal static unsafe void bsr(toml.@internal.Parser* _This) => *(int*) ((byte*) _This + 8) = (int) toml.@internal.TokenType.END_OF_FILE;
+  internal static unsafe void NextKey(toml.@internal.Parser* _This) => *(int*) ((byte*) _This + 8) = (int) toml.@internal.TokenType.END_OF_FILE;
 
-  internal static unsafe void bss(toml.@internal.Parser* _This) => *(int*) ((byte*) _This + 8) = (int) toml.@internal.TokenType.END_OF_FILE;
+  internal static unsafe void NextValue(toml.@internal.Parser* _This) => *(int*) ((byte*) _This + 8) = (int) toml.@internal.TokenType.END_OF_FILE;
 }
