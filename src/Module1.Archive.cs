@@ -6,7 +6,7 @@ using std;
 
 internal partial class Module1
 {
-    internal static unsafe void VectorTidy(std.og* self)
+    internal static unsafe void VectorTidy(std.DataIndexVector* self)
     {
         var num = (uint)*(int*)self;
         if (num != 0)
@@ -20,7 +20,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool VectorInside(std.og* self, DataIndex* _Ptr)
+    internal static unsafe bool VectorInside(std.DataIndexVector* self, DataIndex* _Ptr)
     {
         int num;
         if (!((uint)_Ptr >= (uint)*(int*)((byte*)self + 4)) && !((uint)*(int*)self > (uint)_Ptr))
@@ -34,11 +34,11 @@ internal partial class Module1
         return (byte)num != 0;
     }
 
-    internal static unsafe void VectorDestroyRange(std.og* self, DataIndex* _First, DataIndex* _Last)
+    internal static unsafe void VectorDestroyRange(std.DataIndexVector* self, DataIndex* _First, DataIndex* _Last)
     {
     }
 
-    internal static unsafe std.jg* StringEnd(std.cq* self, std.jg* result)
+    internal static unsafe std.CharStringIterator* StringEnd(std.CharString* self, std.CharStringIterator* result)
     {
         char* ptr;
         if (8u <= (uint)*(int*)((byte*)self + 20))
@@ -53,7 +53,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.jg* StringBegin(std.cq* self, std.jg* result)
+    internal static unsafe std.CharStringIterator* StringBegin(std.CharString* self, std.CharStringIterator* result)
     {
         char* ptr;
         if (8u <= (uint)*(int*)((byte*)self + 20))
@@ -68,7 +68,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.cq* StringAssign(std.cq* self, char* _Ptr)
+    internal static unsafe std.CharString* StringAssign(std.CharString* self, char* _Ptr)
     {
         char* ptr;
         uint num;
@@ -89,7 +89,7 @@ internal partial class Module1
         return StringAssign(self, _Ptr, num);
     }
 
-    internal static unsafe void StringAssignRvalue(std.cq* self, std.cq* _Right)
+    internal static unsafe void StringAssignRvalue(std.CharString* self, std.CharString* _Right)
     {
         if ((uint)*(int*)((byte*)_Right + 20) < 8u)
         {
@@ -112,54 +112,54 @@ internal partial class Module1
         StringTidy(_Right, false, 0u);
     }
 
-    internal static unsafe std.jg* StringIteratorInit(std.jg* self, char* _Parg, std._Container_base0* _Pstring)
+    internal static unsafe std.CharStringIterator* StringIteratorInit(std.CharStringIterator* self, char* _Parg, std._Container_base0* _Pstring)
     {
         *(uint*)self = (uint)_Parg;
         return self;
     }
 
-    internal static unsafe char* CharAllocatorAddress(std.fa* self, char* _Val)
+    internal static unsafe char* CharAllocatorAddress(std.CharAllocator* self, char* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.oi* VectorAllocGetBaseConst(std.oj* self)
+    internal static unsafe std.DataIndexVectorBase* VectorAllocGetBaseConst(std.DataIndexPair* self)
     {
-        return (std.oi*)self;
+        return (std.DataIndexVectorBase*)self;
     }
 
-    internal static unsafe std.pl* VectorAllocGetAllocator(std.oj* self)
+    internal static unsafe std.DataIndexAllocator* VectorAllocGetAllocator(std.DataIndexPair* self)
     {
-        return (std.pl*)self;
+        return (std.DataIndexAllocator*)self;
     }
 
-    internal static unsafe void CopyConstIteratorBase(std.pe* _Al, std.pe* other)
+    internal static unsafe void CopyConstIteratorBase(std.DataIndexConstIterator* _Al, std.DataIndexConstIterator* other)
     {
     }
 
-    internal static unsafe std.pe* ConstIteratorIncrement(std.pe* _Al)
+    internal static unsafe std.DataIndexConstIterator* ConstIteratorIncrement(std.DataIndexConstIterator* _Al)
     {
         *(int*)_Al = *(int*)_Al + 544;
         return _Al;
     }
 
-    internal static unsafe DataIndex* ConstIteratorDeref(std.pe* self)
+    internal static unsafe DataIndex* ConstIteratorDeref(std.DataIndexConstIterator* self)
     {
         return (DataIndex*)*(int*)self;
     }
 
-    internal static unsafe std.pe* ConstIteratorInit(std.pe* alValue, DataIndex* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.DataIndexConstIterator* ConstIteratorInit(std.DataIndexConstIterator* alValue, DataIndex* _Parg, std._Container_base0* _Pvector)
     {
         *(uint*)alValue = (uint)_Parg;
         return alValue;
     }
 
-    internal static unsafe void DataIndexAllocatorDeallocate(std.pl* self, DataIndex* _Ptr, uint _Count)
+    internal static unsafe void DataIndexAllocatorDeallocate(std.DataIndexAllocator* self, DataIndex* _Ptr, uint _Count)
     {
         DeallocateBlock(_Ptr, _Count, 544u);
     }
 
-    internal static unsafe uint VectorCalculateGrowth(std.og* _Vec, uint _Count)
+    internal static unsafe uint VectorCalculateGrowth(std.DataIndexVector* _Vec, uint _Count)
     {
         uint result;
         uint num;
@@ -187,12 +187,12 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint VectorMaxSize(std.og* self)
+    internal static unsafe uint VectorMaxSize(std.DataIndexVector* self)
     {
         return 7895160u;
     }
 
-    internal static unsafe uint VectorUnusedCapacity(std.og* self)
+    internal static unsafe uint VectorUnusedCapacity(std.DataIndexVector* self)
     {
         return (uint)((*(int*)((byte*)self + 8) - *(int*)((byte*)self + 4)) / 544);
     }
@@ -202,44 +202,44 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.jf* StringConstIteratorInit(std.jf* self, char* _Parg, std._Container_base0* _Pstring)
+    internal static unsafe std.CharStringConstIterator* StringConstIteratorInit(std.CharStringConstIterator* self, char* _Parg, std._Container_base0* _Pstring)
     {
         *(uint*)self = (uint)_Parg;
         return self;
     }
 
-    internal static unsafe uint DataIndexAllocatorMaxSize(std.pl* alSrc, std._Nil alIter)
+    internal static unsafe uint DataIndexAllocatorMaxSize(std.DataIndexAllocator* alSrc, std._Nil alIter)
     {
         return 7895160u;
     }
 
-    internal static unsafe DataIndex* DataIndexAllocatorAllocate(std.pl* alDest, uint _Count)
+    internal static unsafe DataIndex* DataIndexAllocatorAllocate(std.DataIndexAllocator* alDest, uint _Count)
     {
         return (DataIndex*)AllocateBlock(_Count, 544u, true);
     }
 
-    internal static unsafe DataIndex** VectorValEndConst(std.oh* self)
+    internal static unsafe DataIndex** VectorValEndConst(std.DataIndexStorage* self)
     {
         return (DataIndex**)((byte*)self + 8);
     }
 
-    internal static unsafe std.pl* VectorValGetPairConst(std.oh* self)
+    internal static unsafe std.DataIndexAllocator* VectorValGetPairConst(std.DataIndexStorage* self)
     {
-        return (std.pl*)self;
+        return (std.DataIndexAllocator*)self;
     }
 
-    internal static unsafe uint VectorCapacity(std.og* self)
+    internal static unsafe uint VectorCapacity(std.DataIndexVector* self)
     {
         return (uint)((*(int*)((byte*)self + 8) - *(int*)self) / 544);
     }
 
-    internal static unsafe void DataIndexAllocTraitsDeallocate(std.pn* self, DataIndex* _Ptr, uint _Count)
+    internal static unsafe void DataIndexAllocTraitsDeallocate(std.DataIndexAllocTraits* self, DataIndex* _Ptr, uint _Count)
     {
         DeallocateBlock(_Ptr, _Count, 544u);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool StringInside(std.cq* self, char* _Ptr)
+    internal static unsafe bool StringInside(std.CharString* self, char* _Ptr)
     {
         if (_Ptr != null)
         {
@@ -272,22 +272,22 @@ internal partial class Module1
         return false;
     }
 
-    internal static unsafe std.pl* VectorAllocGetAllocatorConst(std.oj* self)
+    internal static unsafe std.DataIndexAllocator* VectorAllocGetAllocatorConst(std.DataIndexPair* self)
     {
-        return (std.pl*)self;
+        return (std.DataIndexAllocator*)self;
     }
 
-    internal static unsafe uint DataIndexAllocTraitsMaxSize(std.pn* _Al)
+    internal static unsafe uint DataIndexAllocTraitsMaxSize(std.DataIndexAllocTraits* _Al)
     {
         return 7895160u;
     }
 
-    internal static unsafe DataIndex* DataIndexAllocTraitsAllocate(std.pn* _Galloc, uint _Count)
+    internal static unsafe DataIndex* DataIndexAllocTraitsAllocate(std.DataIndexAllocTraits* _Galloc, uint _Count)
     {
         return (DataIndex*)AllocateBlock(_Count, 544u, true);
     }
 
-    internal static unsafe uint DataIndexWrappedAllocatorMaxSize(std.pn* self)
+    internal static unsafe uint DataIndexWrappedAllocatorMaxSize(std.DataIndexAllocTraits* self)
     {
         return 7895160u;
     }
@@ -310,12 +310,12 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool CharAllocatorNotEqual(std.fa* _Left, std.fa* _Right)
+    internal static unsafe bool CharAllocatorNotEqual(std.CharAllocator* _Left, std.CharAllocator* _Right)
     {
         return false;
     }
 
-    internal static unsafe std.cq* StringForward(std.cq* _Arg)
+    internal static unsafe std.CharString* StringForward(std.CharString* _Arg)
     {
         return _Arg;
     }
@@ -325,11 +325,11 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe void CharAllocatorPropagateOnSwap(std.fa* _Left, std.fa* _Right)
+    internal static unsafe void CharAllocatorPropagateOnSwap(std.CharAllocator* _Left, std.CharAllocator* _Right)
     {
     }
 
-    internal static unsafe std.oj* VectorAllocInit(std.oj* self, std._Zero_then_variadic_args_t tag)
+    internal static unsafe std.DataIndexPair* VectorAllocInit(std.DataIndexPair* self, std._Zero_then_variadic_args_t tag)
     {
         *(uint*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -337,11 +337,11 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void DestroyDataIndexRange(DataIndex* _First, DataIndex* _Last, std.pl* _Al)
+    internal static unsafe void DestroyDataIndexRange(DataIndex* _First, DataIndex* _Last, std.DataIndexAllocator* _Al)
     {
     }
 
-    internal static unsafe DataIndex* VectorMoveRange(std.og* self, DataIndex* _First, DataIndex* _Last, DataIndex* _Ptr)
+    internal static unsafe DataIndex* VectorMoveRange(std.DataIndexVector* self, DataIndex* _First, DataIndex* _Last, DataIndex* _Ptr)
     {
         var num = (uint)((byte*)_Last - (byte*)_First);
         memmove(_Ptr, _First, num);
@@ -353,12 +353,12 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.fa* CharAllocatorPassThrough(std.fa* _Other)
+    internal static unsafe std.CharAllocator* CharAllocatorPassThrough(std.CharAllocator* _Other)
     {
         return _Other;
     }
 
-    internal static unsafe std.oi* VectorBaseInit(std.oi* self)
+    internal static unsafe std.DataIndexVectorBase* VectorBaseInit(std.DataIndexVectorBase* self)
     {
         *(uint*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -366,12 +366,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.pl* DataIndexAllocatorSelf(std.pl* self)
+    internal static unsafe std.DataIndexAllocator* DataIndexAllocatorSelf(std.DataIndexAllocator* self)
     {
         return self;
     }
 
-    internal static unsafe std.cq* StringAppend(std.cq* self, char* _Ptr)
+    internal static unsafe std.CharString* StringAppend(std.CharString* self, char* _Ptr)
     {
         char* ptr;
         uint num;
@@ -393,46 +393,46 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool StringConstIteratorEquals(std.jf* self, std.jf* _Right)
+    internal static unsafe bool StringConstIteratorEquals(std.CharStringConstIterator* self, std.CharStringConstIterator* _Right)
     {
         return (byte)((*(uint*)self == *(uint*)_Right) ? 1u : 0u) != 0;
     }
 
-    internal static unsafe int StringConstIteratorDifference(std.jf* self, std.jf* _Right)
+    internal static unsafe int StringConstIteratorDifference(std.CharStringConstIterator* self, std.CharStringConstIterator* _Right)
     {
         return (*(int*)self - *(int*)_Right) >> 1;
     }
 
-    internal static unsafe int StringIteratorDifference(std.jg* self, std.jf* _Right)
+    internal static unsafe int StringIteratorDifference(std.CharStringIterator* self, std.CharStringConstIterator* _Right)
     {
         return (*(int*)self - *(int*)_Right) >> 1;
     }
 
-    internal static unsafe char* StringIteratorDeref(std.jg* self)
+    internal static unsafe char* StringIteratorDeref(std.CharStringIterator* self)
     {
         return (char*)*(int*)self;
     }
 
-    internal static unsafe std.pn* DataIndexNodeAllocator(std.pn* _Alnode)
+    internal static unsafe std.DataIndexAllocTraits* DataIndexNodeAllocator(std.DataIndexAllocTraits* _Alnode)
     {
         return _Alnode;
     }
 
-    internal static unsafe std.ew* CharAllocatorReference(std.ew* _Al)
+    internal static unsafe std.CharAllocTraits* CharAllocatorReference(std.CharAllocTraits* _Al)
     {
         return _Al;
     }
 
-    internal static unsafe void CopyStringConstIteratorBase(std.jf* self, std.jf* other)
+    internal static unsafe void CopyStringConstIteratorBase(std.CharStringConstIterator* self, std.CharStringConstIterator* other)
     {
     }
 
-    internal static unsafe char* StringConstIteratorDeref(std.jf* self)
+    internal static unsafe char* StringConstIteratorDeref(std.CharStringConstIterator* self)
     {
         return (char*)*(int*)self;
     }
 
-    internal static unsafe std.cq* StringMove(std.cq* _Arg)
+    internal static unsafe std.CharString* StringMove(std.CharString* _Arg)
     {
         return _Arg;
     }
@@ -460,33 +460,33 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool CharAllocatorEqual(std.fa* _Left, std.fa* _Right)
+    internal static unsafe bool CharAllocatorEqual(std.CharAllocator* _Left, std.CharAllocator* _Right)
     {
         return true;
     }
 
-    internal static unsafe void CharAllocatorPropagateOnSwap(std.fa* _Left, std.fa* _Right, std.av tag)
+    internal static unsafe void CharAllocatorPropagateOnSwap(std.CharAllocator* _Left, std.CharAllocator* _Right, std.TrueType tag)
     {
     }
 
-    internal static unsafe void DestroyDataIndexRange(DataIndex* _First, DataIndex* _Last, std.pl* _Al, std.av tag)
+    internal static unsafe void DestroyDataIndexRange(DataIndex* _First, DataIndex* _Last, std.DataIndexAllocator* _Al, std.TrueType tag)
     {
     }
 
-    internal static unsafe DataIndex* UninitializedMoveDataIndex(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.pl* _Al)
+    internal static unsafe DataIndex* UninitializedMoveDataIndex(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.DataIndexAllocator* _Al)
     {
         var num = (uint)((byte*)_Last - (byte*)_First);
         memmove(_Dest, _First, num);
         return (DataIndex*)((byte*)_Dest + num);
     }
 
-    internal static unsafe std.fa* CharAllocatorAssign(std.fa* self, std.fa* _Right)
+    internal static unsafe std.CharAllocator* CharAllocatorAssign(std.CharAllocator* self, std.CharAllocator* _Right)
     {
         return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool CharAllocatorEqual(std.ew* _Left, std.ew* _Right)
+    internal static unsafe bool CharAllocatorEqual(std.CharAllocTraits* _Left, std.CharAllocTraits* _Right)
     {
         return true;
     }
@@ -503,7 +503,7 @@ internal partial class Module1
         return _Src;
     }
 
-    internal static unsafe DataIndex* UninitializedCopyDataIndex(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.pl* _Al)
+    internal static unsafe DataIndex* UninitializedCopyDataIndex(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.DataIndexAllocator* _Al)
     {
         var num = (uint)((byte*)_Last - (byte*)_First);
         memmove(_Dest, _First, num);
@@ -516,7 +516,7 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe DataIndex* UninitializedMoveDataIndex(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.pl* _Al, std._Really_trivial_ptr_iterator_tag iteratorTag, std.av moveTag)
+    internal static unsafe DataIndex* UninitializedMoveDataIndex(DataIndex* _First, DataIndex* _Last, DataIndex* _Dest, std.DataIndexAllocator* _Al, std._Really_trivial_ptr_iterator_tag iteratorTag, std.TrueType moveTag)
     {
         var num = (uint)((byte*)_Last - (byte*)_First);
         memmove(_Dest, _First, num);

@@ -324,7 +324,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int CopyToBuffer(a.ng* _Destination,
+    internal static unsafe int CopyToBuffer(NameBuffer* _Destination,
                                             System.SByte* _Source)
     {
         // _Destination is taken to hold 256 bytes.
@@ -459,7 +459,7 @@ internal partial class Module1
       return _Iosbase;
     }
 
-    internal static unsafe std.jq* ReturnSelf(std.jq* _This) {
+    internal static unsafe std.EmptyTag* ReturnSelf(std.EmptyTag* _This) {
       return _This;
     }
 
@@ -513,8 +513,8 @@ internal partial class Module1
     internal static unsafe toml.Value* InitValue(toml.Value* _This,
                                                  System.SByte* v) {
       *(((System.Int32*)_This)) = 4;
-      std.bt* p;
-      std.bt* mem = (std.bt*)@new(24U);
+      std.ByteString* p;
+      std.ByteString* mem = (std.ByteString*)@new(24U);
       bool constructed = false;
       try {
         p = mem == null ? null : ConstructString(mem, v);
@@ -532,11 +532,11 @@ internal partial class Module1
     /// The contents of v move into a new 12-byte array, and MoveConstructArray leaves v empty.
     /// </summary>
     internal static unsafe toml.Value* InitValue(toml.Value* _This,
-                                                 std.ka* v) {
+                                                 std.ValueVector* v) {
       *(((System.Int32*)_This)) = 6;
-      std.ka* p;
+      std.ValueVector* p;
       {
-        std.ka* ld = (std.ka*)@new(12U);
+        std.ValueVector* ld = (std.ValueVector*)@new(12U);
         p = ld == null ? null : MoveConstructArray(ld, v);
       }
       *(((System.Int32*)((System.IntPtr)_This + 8))) = (System.Int32)p;
@@ -544,14 +544,14 @@ internal partial class Module1
     }
 
     internal static unsafe toml.Value* InitTableValue(toml.Value* _This,
-                                                      std.kb* v) {
+                                                      std.ValueTable* v) {
       *(((System.Int32*)_This)) = 7;
-      std.kb* p;
-      std.kb* mem = (std.kb*)@new(8U);
+      std.ValueTable* p;
+      std.ValueTable* mem = (std.ValueTable*)@new(8U);
       bool constructed = false;
       try {
         if (mem != null) {
-          TreeMoveConstruct((std.jh*)mem, (std.jh*)v);
+          TreeMoveConstruct((std.Tree*)mem, (std.Tree*)v);
           p = mem;
         }
         else {
@@ -578,8 +578,8 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
     internal static unsafe bool HasKey(toml.Value* _This,
-                                       std.bt* key) {
-      return FindValue(_This, (std.bt*)key) != null;
+                                       std.ByteString* key) {
+      return FindValue(_This, (std.ByteString*)key) != null;
     }
 
     internal static unsafe Int64 TimeGm(tm* timeptr)
@@ -591,8 +591,8 @@ internal partial class Module1
       return (toml.@internal.TokenType)(*(((System.Int32*)_This)));
     }
 
-    internal static unsafe std.bt* GetTokenString(toml.@internal.Token* _This) {
-      return (std.bt*)((System.IntPtr)_This + 4);
+    internal static unsafe std.ByteString* GetTokenString(toml.@internal.Token* _This) {
+      return (std.ByteString*)((System.IntPtr)_This + 4);
     }
 
     /// <summary>
@@ -616,7 +616,7 @@ internal partial class Module1
     /// The stream pointer is kept in the 4-byte field at offset 0, and the line number starts at 1.
     /// </summary>
     internal static unsafe toml.@internal.Lexer* InitLexer(toml.@internal.Lexer* _This,
-                                                           std.dj* @is) {
+                                                           std.InputStream* @is) {
       *(((System.Int32*)_This)) = (System.Int32)@is;
       *(((System.Int32*)((System.IntPtr)_This + 4))) = 1;
       return _This;
@@ -630,10 +630,10 @@ internal partial class Module1
       return (toml.@internal.Token*)((System.IntPtr)_This + 8);
     }
 
-    internal static unsafe void DestroyStream(std.kc* _This) {
-      std.kc* p = (std.kc*)((System.IntPtr)_This + 104);
+    internal static unsafe void DestroyStream(std.FileStream* _This) {
+      std.FileStream* p = (std.FileStream*)((System.IntPtr)_This + 104);
       DestroyFileStream(p);
-      DestroyIos((std.dk*)p);
+      DestroyIos((std.Ios*)p);
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
@@ -829,12 +829,12 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
-    internal static unsafe bool IsInt(toml.Value.ju* _This,
+    internal static unsafe bool IsInt(toml.Value.IntAccess* _This,
                                       toml.Value* v) {
       return *(((Int32*)v)) == 2;
     }
 
-    internal static unsafe Int32 AsInt(toml.Value.ju* _This,
+    internal static unsafe Int32 AsInt(toml.Value.IntAccess* _This,
                                        toml.Value* v) {
       // The stored value is an Int64 and the cast keeps only its low 32 bits: 4294967297 (2^32 +
       // 1) comes back as 1.
@@ -843,64 +843,64 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
-    internal static unsafe bool IsDouble(toml.Value.jv* _This,
+    internal static unsafe bool IsDouble(toml.Value.DoubleAccess* _This,
                                          toml.Value* v) {
       return *(((Int32*)v)) == 3;
     }
 
-    internal static unsafe Double AsDouble(toml.Value.jv* _This,
+    internal static unsafe Double AsDouble(toml.Value.DoubleAccess* _This,
                                            toml.Value* v) {
       AssureDoubleType(v);
       return *(((Double*)((System.IntPtr)v + 8)));
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
-    internal static unsafe bool IsString(toml.Value.jw* _This,
+    internal static unsafe bool IsString(toml.Value.StringAccess* _This,
                                          toml.Value* v) {
       return *(((Int32*)v)) == 4;
     }
 
-    internal static unsafe std.bt* AsString(toml.Value.jw* _This,
+    internal static unsafe std.ByteString* AsString(toml.Value.StringAccess* _This,
                                             toml.Value* v) {
       AssureStringType(v);
-      return (std.bt*)(*(((System.Int32*)((System.IntPtr)v + 8)))) ;
+      return (std.ByteString*)(*(((System.Int32*)((System.IntPtr)v + 8)))) ;
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
-    internal static unsafe bool IsArray(toml.Value.jy* _This,
+    internal static unsafe bool IsArray(toml.Value.ArrayAccess* _This,
                                         toml.Value* v) {
       return *(((Int32*)v)) == 6;
     }
 
-    internal static unsafe std.ka* AsArray(toml.Value.jy* _This,
+    internal static unsafe std.ValueVector* AsArray(toml.Value.ArrayAccess* _This,
                                            toml.Value* v) {
       AssureArrayType(v);
-      return (std.ka*)(*(((System.Int32*)((System.IntPtr)v + 8)))) ;
+      return (std.ValueVector*)(*(((System.Int32*)((System.IntPtr)v + 8)))) ;
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
-    internal static unsafe bool IsTable(toml.Value.jz* _This,
+    internal static unsafe bool IsTable(toml.Value.TableAccess* _This,
                                         toml.Value* v) {
       return *(((Int32*)v)) == 7;
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
-    internal static unsafe bool IsNotKeyChar(toml.k.__l2.iu* _This,
+    internal static unsafe bool IsNotKeyChar(toml.KeyCharPredicate* _This,
                                              System.SByte c) {
       // Key characters are letters, digits, '_' (95) and '-' (45). Anything else gives true.
       return isalnum(c) == 0 && c != 95 && c != 45;
     }
 
-    internal static unsafe void DestroyStream(std.kd* _This) {
-      std.kd* p = (std.kd*)((System.IntPtr)_This + 96);
+    internal static unsafe void DestroyStream(std.StringStream* _This) {
+      std.StringStream* p = (std.StringStream*)((System.IntPtr)_This + 96);
       DestroyStringStream(p);
-      DestroyIos((std.dk*)p);
+      DestroyIos((std.Ios*)p);
     }
 
     internal static unsafe toml.Value* SetChild(toml.Value* _This,
-                                                std.bt* key,
+                                                std.ByteString* key,
                                                 toml.Value* v) {
-      toml.Value* p = EnsureValue(_This, (std.bt*)key);
+      toml.Value* p = EnsureValue(_This, (std.ByteString*)key);
       AssignValue(p, v);
       return p;
     }
@@ -975,8 +975,8 @@ internal partial class Module1
       }
     }
 
-    internal static unsafe std.bt* GetParserError(toml.@internal.Parser* _This) {
-      return (std.bt*)((System.IntPtr)_This + 64);
+    internal static unsafe std.ByteString* GetParserError(toml.@internal.Parser* _This) {
+      return (std.ByteString*)((System.IntPtr)_This + 64);
     }
 
     internal static unsafe void ResetSettingState(CINISetting* _This) {
@@ -988,40 +988,40 @@ internal partial class Module1
       SaveSetting(_This);
     }
 
-    internal static unsafe std.jb* InitMap(std.jb* _This) {
-      TreeConstIteratorIncrement((std.jl*)_This);
+    internal static unsafe std.TreeUncheckedIterator* TreeUncheckedIteratorIncrement(std.TreeUncheckedIterator* _This) {
+      TreeConstIteratorIncrement((std.MapConstIterator*)_This);
       return _This;
     }
 
-    internal static unsafe std.ke* GetHeadValue(std.jb* _This) {
-      return (std.ke*)(*(((System.Int32*)_This)) + 16);
+    internal static unsafe std.KeyValuePair* TreeUncheckedIteratorValue(std.TreeUncheckedIterator* _This) {
+      return (std.KeyValuePair*)(*(((System.Int32*)_This)) + 16);
     }
 
-    internal static unsafe std.ke* GetHeadValueConst(std.jb* _This) {
-      return (std.ke*)(*(((System.Int32*)_This)) + 16);
+    internal static unsafe std.KeyValuePair* TreeUncheckedIteratorValueConst(std.TreeUncheckedIterator* _This) {
+      return (std.KeyValuePair*)(*(((System.Int32*)_This)) + 16);
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
-    internal static unsafe bool IteratorNotEqual(std.jd* _This,
-                                                 std.jd* _Right) {
+    internal static unsafe bool IteratorNotEqual(std.ValueConstIterator* _This,
+                                                 std.ValueConstIterator* _Right) {
       return (*(((System.Int32*)_This))) != (*(((System.Int32*)_Right)));
     }
 
     /// <summary>
     /// Steps 16 bytes, the size of one toml.Value, matching ArrayAt.
     /// </summary>
-    internal static unsafe std.jd* IteratorNext(std.jd* _This) {
+    internal static unsafe std.ValueConstIterator* IteratorNext(std.ValueConstIterator* _This) {
       *(((System.Int32*)_This)) = unchecked((*(((System.Int32*)_This))) + 16);
       return _This;
     }
 
-    internal static unsafe toml.Value* IteratorValue(std.jd* _This) {
+    internal static unsafe toml.Value* IteratorValue(std.ValueConstIterator* _This) {
       return (toml.Value*)(*(((System.Int32*)_This)));
     }
 
-    internal static unsafe std.kb* MoveConstructTable(std.kb* _This,
-                                                      std.kb* _Right) {
-      TreeMoveConstruct((std.jh*)_This, (std.jh*)_Right);
+    internal static unsafe std.ValueTable* MoveConstructTable(std.ValueTable* _This,
+                                                      std.ValueTable* _Right) {
+      TreeMoveConstruct((std.Tree*)_This, (std.Tree*)_Right);
       return _This;
     }
 
@@ -1029,10 +1029,10 @@ internal partial class Module1
     /// Both fields are zeroed before TreeBuyHeadNode is called, so TreeBuyHeadNode sees an empty object. Its result is then
     /// stored as the first field.
     /// </summary>
-    internal static unsafe std.kb* InitTable(std.kb* _This) {
+    internal static unsafe std.ValueTable* InitTable(std.ValueTable* _This) {
       *(((System.Int32*)_This)) = 0;
       *(((System.Int32*)((System.IntPtr)_This + 4))) = 0;
-      *(((System.Int32*)_This)) = (System.Int32)TreeBuyHeadNode((std.lj*)_This);
+      *(((System.Int32*)_This)) = (System.Int32)TreeBuyHeadNode((std.TreeCompressedPair*)_This);
       return _This;
     }
 
@@ -1040,13 +1040,13 @@ internal partial class Module1
     /// There is no bounds check: position 3 gives begin + 48. The array keeps begin at offset 0,
     /// end at offset 4 and capacity end at offset 8.
     /// </summary>
-    internal static unsafe toml.Value* ArrayAt(std.ka* _This,
+    internal static unsafe toml.Value* ArrayAt(std.ValueVector* _This,
                                                uint _Pos) {
       return (toml.Value*)((int)(_Pos * 16U) + *(((System.Int32*)_This)));
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
-    internal static unsafe bool ArrayEmpty(std.ka* _This) {
+    internal static unsafe bool ArrayEmpty(std.ValueVector* _This) {
       return (*(((System.Int32*)_This))) == (*(((System.Int32*)((System.IntPtr)_This + 4))));
     }
 
@@ -1054,7 +1054,7 @@ internal partial class Module1
     /// Appends by moving _Val into the slot at end, then advancing end by 16 bytes, one toml.Value.
     /// MoveConstructValue leaves the source empty.
     /// </summary>
-    internal static unsafe void ArrayPushBack(std.ka* _This,
+    internal static unsafe void ArrayPushBack(std.ValueVector* _This,
                                               toml.Value* _Val) {
       uint v2 = (uint)(*(((System.Int32*)((System.IntPtr)_This + 4))));
       // When _Val lies in [begin, end) it is an element of this same array. Its index is taken
@@ -1089,8 +1089,8 @@ internal partial class Module1
     /// Takes all three pointers and zeroes the source, so afterwards only _This refers to the
     /// storage.
     /// </summary>
-    internal static unsafe std.ka* MoveConstructArray(std.ka* _This,
-                                                      std.ka* _Right) {
+    internal static unsafe std.ValueVector* MoveConstructArray(std.ValueVector* _This,
+                                                      std.ValueVector* _Right) {
       *(((System.Int32*)_This)) = *(((System.Int32*)_Right));
       *(((System.Int32*)((System.IntPtr)_This + 4))) = *(((System.Int32*)((System.IntPtr)_Right + 4)));
       *(((System.Int32*)((System.IntPtr)_This + 8))) = *(((System.Int32*)((System.IntPtr)_Right + 8)));
@@ -1100,7 +1100,7 @@ internal partial class Module1
       return _This;
     }
 
-    internal static unsafe std.ka* InitArray(std.ka* _This) {
+    internal static unsafe std.ValueVector* InitArray(std.ValueVector* _This) {
       *(((System.Int32*)_This)) = 0;
       *(((System.Int32*)((System.IntPtr)_This + 4))) = 0;
       *(((System.Int32*)((System.IntPtr)_This + 8))) = 0;
@@ -1110,45 +1110,45 @@ internal partial class Module1
     /// <summary>
     /// The tick count wraps around on overflow instead of throwing.
     /// </summary>
-    internal static unsafe std.chrono.iq* TimeSubtract(std.chrono.iq* _This,
-                                                       std.chrono.kv* _Dur) {
+    internal static unsafe std.chrono.TimePoint* TimeSubtract(std.chrono.TimePoint* _This,
+                                                       std.chrono.Duration* _Dur) {
       *(((System.Int64*)_This)) = unchecked((*(((System.Int64*)_This))) - (*(((System.Int64*)_Dur))));
       return _This;
     }
 
-    internal static unsafe std.chrono.iq* TimeAdd(std.chrono.iq* _This,
-                                                  std.chrono.kv* _Dur) {
+    internal static unsafe std.chrono.TimePoint* TimeAdd(std.chrono.TimePoint* _This,
+                                                  std.chrono.Duration* _Dur) {
       *(((System.Int64*)_This)) = unchecked((*(((System.Int64*)_This))) + (*(((System.Int64*)_Dur))));
       return _This;
     }
 
-    internal static unsafe std.chrono.iq* TimeReset(std.chrono.iq* _This) {
+    internal static unsafe std.chrono.TimePoint* TimeReset(std.chrono.TimePoint* _This) {
       *(((System.Int64*)_This)) = 0L;
       return _This;
     }
 
-    internal static unsafe System.Int64 DurationCount(std.chrono.kv* _This) {
+    internal static unsafe System.Int64 DurationCount(std.chrono.Duration* _This) {
       return *(((System.Int64*)_This));
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
-    internal static unsafe bool IndexNotEqual(std.et* _This,
-                                              std.et* _Right) {
+    internal static unsafe bool IndexNotEqual(std.ByteStringConstIterator* _This,
+                                              std.ByteStringConstIterator* _Right) {
       return (*(((System.Int32*)_This))) != (*(((System.Int32*)_Right)));
     }
 
-    internal static unsafe std.et* IndexNext(std.et* _This) {
+    internal static unsafe std.ByteStringConstIterator* IndexNext(std.ByteStringConstIterator* _This) {
       *(((System.Int32*)_This)) = unchecked((*(((System.Int32*)_This))) + 1);
       return _This;
     }
 
     [return: MarshalAs(UnmanagedType.U1, SafeArraySubType = VarEnum.VT_EMPTY)]
-    internal static unsafe bool StringEmpty(std.bt* _This) {
+    internal static unsafe bool StringEmpty(std.ByteString* _This) {
       return (*(((System.Int32*)((System.IntPtr)_This + 16)))) == 0;
     }
 
-    internal static unsafe std.et* StringEnd(std.bt* _This,
-                                             std.et* _Pos) {
+    internal static unsafe std.ByteStringConstIterator* StringEnd(std.ByteString* _This,
+                                             std.ByteStringConstIterator* _Pos) {
       {
         // A string whose capacity at offset 20 is 16 or more keeps its characters in a separate
         // buffer whose address is the first field. A smaller one keeps them inside the object
@@ -1160,8 +1160,8 @@ internal partial class Module1
       return _Pos;
     }
 
-    internal static unsafe std.et* StringBegin(std.bt* _This,
-                                               std.et* _Pos) {
+    internal static unsafe std.ByteStringConstIterator* StringBegin(std.ByteString* _This,
+                                               std.ByteStringConstIterator* _Pos) {
       {
         System.SByte* p = 16U <= (uint)(*(((System.Int32*)((System.IntPtr)_This + 20)))) ? (System.SByte*)(*(((System.Int32*)_This))) : (System.SByte*)_This;
         *(((System.Int32*)_Pos)) = ((System.Int32)p);
@@ -1169,7 +1169,7 @@ internal partial class Module1
       return _Pos;
     }
 
-    internal static unsafe std.bt* StringAppend(std.bt* _This,
+    internal static unsafe std.ByteString* StringAppend(std.ByteString* _This,
                                                 System.SByte* _Ptr) {
       uint n = 0U;
       if (*_Ptr != 0)
@@ -1182,19 +1182,19 @@ internal partial class Module1
       return StringAppend(_This, _Ptr, (uint)n);
     }
 
-    internal static unsafe std.bt* StringAppend(std.bt* _This,
-                                                std.bt* _Right) {
+    internal static unsafe std.ByteString* StringAppend(std.ByteString* _This,
+                                                std.ByteString* _Right) {
       // The count 4294967295 (from -1) is the largest possible, so no limit is put on the count
       // taken from _Right.
       return StringAppend(_This, _Right, 0U, unchecked((uint)((System.Int32)(-1))));
     }
 
-    internal static unsafe std.bt* StringAddAssign(std.bt* _This,
+    internal static unsafe std.ByteString* StringAddAssign(std.ByteString* _This,
                                                    System.SByte _Ch) {
       return StringAppend(_This, 1U, _Ch);
     }
 
-    internal static unsafe std.bt* StringAddAssign(std.bt* _This,
+    internal static unsafe std.ByteString* StringAddAssign(std.ByteString* _This,
                                                    System.SByte* _Ptr) {
       uint n = 0U;
       if (*_Ptr != 0)
@@ -1207,15 +1207,15 @@ internal partial class Module1
       return StringAppend(_This, _Ptr, (uint)n);
     }
 
-    internal static unsafe std.bt* StringAddAssign(std.bt* _This,
-                                                   std.bt* _Right) {
-      return StringAppend(_This, (std.bt*)_Right, 0U, unchecked((uint)((System.Int32)(-1))));
+    internal static unsafe std.ByteString* StringAddAssign(std.ByteString* _This,
+                                                   std.ByteString* _Right) {
+      return StringAppend(_This, (std.ByteString*)_Right, 0U, unchecked((uint)((System.Int32)(-1))));
     }
 
-    internal static unsafe std.bt* StringAssign(std.bt* _This,
-                                                std.bt* _Right) {
+    internal static unsafe std.ByteString* StringAssign(std.ByteString* _This,
+                                                std.ByteString* _Right) {
       if (_This != _Right)
-        StringAssign(_This, (std.bt*)_Right, 0U, unchecked((uint)((int)(-1))));
+        StringAssign(_This, (std.ByteString*)_Right, 0U, unchecked((uint)((int)(-1))));
       return _This;
     }
 
@@ -1223,8 +1223,8 @@ internal partial class Module1
     /// A self-move is a no-op. Without the check, StringTidy would reach _Right too, since it is the same
     /// object.
     /// </summary>
-    internal static unsafe std.bt* StringMoveAssign(std.bt* _This,
-                                                    std.bt* _Right) {
+    internal static unsafe std.ByteString* StringMoveAssign(std.ByteString* _This,
+                                                    std.ByteString* _Right) {
       if (_This != _Right)
       {
         StringTidy(_This, true, 0U);
@@ -1233,23 +1233,23 @@ internal partial class Module1
       return _This;
     }
 
-    internal static unsafe System.Int32 Underflow(std.ky* _This) {
-      if (StreamGetNext((std.df*)_This) == null)
+    internal static unsafe System.Int32 Underflow(std.StringStreamBuffer* _This) {
+      if (StreamGetNext((std.StreamBuffer*)_This) == null)
         return -1;
       // A byte is returned as an unsigned value 0–255, so 0xFF reads as 255 and stays distinct
       // from the -1 result.
-      if (StreamGetNext((std.df*)_This) < StreamGetEnd((std.df*)_This))
-        return (System.Int32)((byte)(*StreamGetNext((std.df*)_This)));
+      if (StreamGetNext((std.StreamBuffer*)_This) < StreamGetEnd((std.StreamBuffer*)_This))
+        return (System.Int32)((byte)(*StreamGetNext((std.StreamBuffer*)_This)));
       // Bit 4 of the flags at offset 60 blocks this path. When it is set, only bytes already below
       // StreamGetEnd are returned.
-      if ((((*(((System.Int32*)((System.IntPtr)_This + 60))))&4)) == 0 && StreamPutNext((std.df*)_This) != null && (StreamPutNext((std.df*)_This) > StreamGetNext((std.df*)_This) || (uint)(*(((System.Int32*)((System.IntPtr)_This + 56)))) > (uint)StreamGetNext((std.df*)_This)))
+      if ((((*(((System.Int32*)((System.IntPtr)_This + 60))))&4)) == 0 && StreamPutNext((std.StreamBuffer*)_This) != null && (StreamPutNext((std.StreamBuffer*)_This) > StreamGetNext((std.StreamBuffer*)_This) || (uint)(*(((System.Int32*)((System.IntPtr)_This + 56)))) > (uint)StreamGetNext((std.StreamBuffer*)_This)))
       {
         // The Int32 at offset 56 is raised to StreamPutNext when it is lower, so it is never below StreamPutNext when
         // passed to StreamSetGet.
-        if ((uint)(*(((System.Int32*)((System.IntPtr)_This + 56)))) < (uint)StreamPutNext((std.df*)_This))
-          *(((System.Int32*)((System.IntPtr)_This + 56))) = (System.Int32)(StreamPutNext((std.df*)_This));
-        StreamSetGet((std.df*)_This, StreamGetFirst((std.df*)_This), StreamGetNext((std.df*)_This), (System.SByte*)(*(((System.Int32*)((System.IntPtr)_This + 56)))));
-        return (System.Int32)((byte)(*StreamGetNext((std.df*)_This)));
+        if ((uint)(*(((System.Int32*)((System.IntPtr)_This + 56)))) < (uint)StreamPutNext((std.StreamBuffer*)_This))
+          *(((System.Int32*)((System.IntPtr)_This + 56))) = (System.Int32)(StreamPutNext((std.StreamBuffer*)_This));
+        StreamSetGet((std.StreamBuffer*)_This, StreamGetFirst((std.StreamBuffer*)_This), StreamGetNext((std.StreamBuffer*)_This), (System.SByte*)(*(((System.Int32*)((System.IntPtr)_This + 56)))));
+        return (System.Int32)((byte)(*StreamGetNext((std.StreamBuffer*)_This)));
       }
       return -1;
     }

@@ -4,105 +4,105 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static unsafe std.li* TreePairGetAllocator(std.lu* self)
+    internal static unsafe std.NodeAllocator* TreePairGetAllocator(std.TreePair* self)
     {
-        return (std.li*)self;
+        return (std.NodeAllocator*)self;
     }
 
-    internal static unsafe std.jc* TreeIteratorInit(std.jc* self, std.lg* _Pnode, std.lh* _Plist)
+    internal static unsafe std.MapIterator* TreeIteratorInit(std.MapIterator* self, std.TreeNode* _Pnode, std.TreeVal* _Plist)
     {
-        *(std.lg**)self = _Pnode;
+        *(std.TreeNode**)self = _Pnode;
         return self;
     }
 
-    internal static unsafe std.ke* TreeNodeValue(std.lg* _Pnode)
+    internal static unsafe std.KeyValuePair* TreeNodeValue(std.TreeNode* _Pnode)
     {
         // Tree node layout (56 bytes): left pointer at 0, parent at 4, right at 8, color byte at
         // 12, nil byte at 13, stored pair from 16. Every Tree* accessor below must stay consistent
         // with these offsets and with the 56 used on allocate and free.
-        return (std.ke*)((byte*)_Pnode + 16);
+        return (std.KeyValuePair*)((byte*)_Pnode + 16);
     }
 
-    internal static unsafe std.lw* NodeAllocatorCopy(std.lw* self, std.lw* _Al)
+    internal static unsafe std.NodeAllocTraits* NodeAllocatorCopy(std.NodeAllocTraits* self, std.NodeAllocTraits* _Al)
     {
         return self;
     }
 
-    internal static unsafe std.lg** TreeCompAllocHead(std.lj* self)
+    internal static unsafe std.TreeNode** TreeCompAllocHead(std.TreeCompressedPair* self)
     {
-        return (std.lg**)self;
+        return (std.TreeNode**)self;
     }
 
-    internal static unsafe std.lh* TreeCompAllocVal(std.lj* self)
+    internal static unsafe std.TreeVal* TreeCompAllocVal(std.TreeCompressedPair* self)
     {
-        return (std.lh*)self;
+        return (std.TreeVal*)self;
     }
 
-    internal static unsafe std.li* TreeCompAllocGetAllocator(std.lj* self)
+    internal static unsafe std.NodeAllocator* TreeCompAllocGetAllocator(std.TreeCompressedPair* self)
     {
-        return (std.li*)self;
+        return (std.NodeAllocator*)self;
     }
 
     /// <summary>
     /// Frees exactly one node of 56 bytes. The size must match the one used in
     /// NodeAllocatorAllocate.
     /// </summary>
-    internal static unsafe void TreeFreeNode(std.lj* self, std.lg* _Pnode)
+    internal static unsafe void TreeFreeNode(std.TreeCompressedPair* self, std.TreeNode* _Pnode)
     {
         Module1.DeallocateBlock((void*)_Pnode, 1U, 56U);
     }
 
-    internal static unsafe std.ke* TreeNodeMyval(std.lg* _Pnode)
+    internal static unsafe std.KeyValuePair* TreeNodeMyval(std.TreeNode* _Pnode)
     {
-        return (std.ke*)((byte*)_Pnode + 16);
+        return (std.KeyValuePair*)((byte*)_Pnode + 16);
     }
 
-    internal static unsafe std.lg** TreeNodeLeft(std.lg* _Pnode)
+    internal static unsafe std.TreeNode** TreeNodeLeft(std.TreeNode* _Pnode)
     {
-        return (std.lg**)_Pnode;
+        return (std.TreeNode**)_Pnode;
     }
 
-    internal static unsafe std.lk* TreeGetComparator(std.jh* self, std.lk* result)
+    internal static unsafe std.KeyLess* TreeGetComparator(std.Tree* self, std.KeyLess* result)
     {
         return result;
     }
 
-    internal static unsafe std.lq* VectorPairGetVal(std.lx* self)
+    internal static unsafe std.ValueStorage* VectorPairGetVal(std.ValueVectorPair* self)
     {
-        return (std.lq*)self;
+        return (std.ValueStorage*)self;
     }
 
-    internal static unsafe std.ln* VectorPairGetAllocator(std.lx* self)
+    internal static unsafe std.ValueAllocator* VectorPairGetAllocator(std.ValueVectorPair* self)
     {
-        return (std.ln*)self;
+        return (std.ValueAllocator*)self;
     }
 
-    internal static unsafe std.ln* VectorPairGetAllocatorConst(std.lx* self)
+    internal static unsafe std.ValueAllocator* VectorPairGetAllocatorConst(std.ValueVectorPair* self)
     {
-        return (std.ln*)self;
+        return (std.ValueAllocator*)self;
     }
 
-    internal static unsafe std.lz* ValueAllocatorCopy(std.lz* self, std.lz* _Al)
+    internal static unsafe std.ValueAllocTraits* ValueAllocatorCopy(std.ValueAllocTraits* self, std.ValueAllocTraits* _Al)
     {
         return self;
     }
 
-    internal static unsafe void ValueAllocatorDeallocate(std.ln* self, toml.Value* _Ptr, uint _Count)
+    internal static unsafe void ValueAllocatorDeallocate(std.ValueAllocator* self, toml.Value* _Ptr, uint _Count)
     {
         Module1.DeallocateBlock((void*)_Ptr, _Count, 16U);
     }
 
-    internal static unsafe toml.Value* ValueAllocatorAllocate(std.ln* self, uint _Count)
+    internal static unsafe toml.Value* ValueAllocatorAllocate(std.ValueAllocator* self, uint _Count)
     {
         return (toml.Value*)Module1.AllocateBlock(_Count, 16U, true);
     }
 
-    internal static unsafe std.lq* VectorAllocGetVal(std.lp* self)
+    internal static unsafe std.ValueStorage* VectorAllocGetVal(std.ValueVectorAlloc* self)
     {
-        return (std.lq*)self;
+        return (std.ValueStorage*)self;
     }
 
-    internal static unsafe void VectorAllocDestroy(std.lp* self)
+    internal static unsafe void VectorAllocDestroy(std.ValueVectorAlloc* self)
     {
     }
 
@@ -111,7 +111,7 @@ internal partial class Module1
     /// _Last) makes no calls. _Last must be reachable from _First by whole 16-byte steps, or the
     /// loop never stops.
     /// </summary>
-    internal static unsafe void VectorDestroyRange(std.ka* self, toml.Value* _First, toml.Value* _Last)
+    internal static unsafe void VectorDestroyRange(std.ValueVector* self, toml.Value* _First, toml.Value* _Last)
     {
         toml.Value* current = _First;
         if (_First != _Last)
@@ -125,61 +125,61 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint VectorMaxSize(std.ka* self)
+    internal static unsafe uint VectorMaxSize(std.ValueVector* self)
     {
         // A 16-byte element limit: 4294967295 / 16 = 268435455, so the byte count of a full
         // request still fits in 32 bits.
         return 268435455U;
     }
 
-    internal static unsafe void CharAllocatorDeallocate(std.fa* self, char* _Ptr, uint _Count)
+    internal static unsafe void CharAllocatorDeallocate(std.CharAllocator* self, char* _Ptr, uint _Count)
     {
         Module1.DeallocateBlock((void*)_Ptr, _Count, 2U);
     }
 
-    internal static unsafe std.fa* CharAllocatorSelectOnCopy(std.fa* self, std.fa* result, std._Nil nil)
+    internal static unsafe std.CharAllocator* CharAllocatorSelectOnCopy(std.CharAllocator* self, std.CharAllocator* result, std._Nil nil)
     {
         return result;
     }
 
-    internal static unsafe uint* StringAllocReserved(std.el* self)
+    internal static unsafe uint* StringAllocReserved(std.CharStringData* self)
     {
         return (uint*)self + 5;
     }
 
-    internal static unsafe uint* StringAllocSize(std.el* self)
+    internal static unsafe uint* StringAllocSize(std.CharStringData* self)
     {
         return (uint*)self + 4;
     }
 
-    internal static unsafe uint* StringAllocSizeConst(std.el* self)
+    internal static unsafe uint* StringAllocSizeConst(std.CharStringData* self)
     {
         return (uint*)self + 4;
     }
 
-    internal static unsafe std.en._Bxty* StringAllocBuffer(std.el* self)
+    internal static unsafe std.CharStringStorage._Bxty* StringAllocBuffer(std.CharStringData* self)
     {
-        return (std.en._Bxty*)self;
+        return (std.CharStringStorage._Bxty*)self;
     }
 
-    internal static unsafe std.en* StringAllocVal(std.el* self)
+    internal static unsafe std.CharStringStorage* StringAllocVal(std.CharStringData* self)
     {
-        return (std.en*)self;
+        return (std.CharStringStorage*)self;
     }
 
-    internal static unsafe std.en* StringAllocValConst(std.el* self)
+    internal static unsafe std.CharStringStorage* StringAllocValConst(std.CharStringData* self)
     {
-        return (std.en*)self;
+        return (std.CharStringStorage*)self;
     }
 
-    internal static unsafe std.fa* StringAllocGetAllocator(std.el* self)
+    internal static unsafe std.CharAllocator* StringAllocGetAllocator(std.CharStringData* self)
     {
-        return (std.fa*)self;
+        return (std.CharAllocator*)self;
     }
 
-    internal static unsafe std.fa* StringAllocGetAllocatorConst(std.el* self)
+    internal static unsafe std.CharAllocator* StringAllocGetAllocatorConst(std.CharStringData* self)
     {
-        return (std.fa*)self;
+        return (std.CharAllocator*)self;
     }
 
     /// <summary>
@@ -187,7 +187,7 @@ internal partial class Module1
     /// 2 of the active buffer. For example, _Newsize 5 puts the zero at byte 10. Both writes are
     /// needed so the stored size and the terminator agree.
     /// </summary>
-    internal static unsafe void StringEos(std.cq* self, uint _Newsize)
+    internal static unsafe void StringEos(std.CharString* self, uint _Newsize)
     {
         *((int*)self + 4) = (int)_Newsize;
         char* obj = default;
@@ -205,48 +205,48 @@ internal partial class Module1
         *(short*)((_Newsize << 1) + (byte*)obj) = 0;
     }
 
-    internal static unsafe std.jl* TreeConstIteratorInit(std.jl* self, std.lg* _Pnode, std.lh* _Plist)
+    internal static unsafe std.MapConstIterator* TreeConstIteratorInit(std.MapConstIterator* self, std.TreeNode* _Pnode, std.TreeVal* _Plist)
     {
-        *(std.lg**)self = _Pnode;
+        *(std.TreeNode**)self = _Pnode;
         return self;
     }
 
-    internal static unsafe std.lh* TreePairGetVal(std.lu* self)
+    internal static unsafe std.TreeVal* TreePairGetVal(std.TreePair* self)
     {
-        return (std.lh*)self;
+        return (std.TreeVal*)self;
     }
 
-    internal static unsafe std.li* TreePairGetAllocatorConst(std.lu* self)
+    internal static unsafe std.NodeAllocator* TreePairGetAllocatorConst(std.TreePair* self)
     {
-        return (std.li*)self;
+        return (std.NodeAllocator*)self;
     }
 
-    internal static unsafe std.lg** TreeNodeRight(std.lg* _Pnode)
+    internal static unsafe std.TreeNode** TreeNodeRight(std.TreeNode* _Pnode)
     {
-        return (std.lg**)((byte*)_Pnode + 8);
+        return (std.TreeNode**)((byte*)_Pnode + 8);
     }
 
-    internal static unsafe std.lg** TreeNodeParent(std.lg* _Pnode)
+    internal static unsafe std.TreeNode** TreeNodeParent(std.TreeNode* _Pnode)
     {
-        return (std.lg**)((byte*)_Pnode + 4);
+        return (std.TreeNode**)((byte*)_Pnode + 4);
     }
 
-    internal static unsafe std.lg** TreeNodeLeftRef(std.lg* _Pnode)
+    internal static unsafe std.TreeNode** TreeNodeLeftRef(std.TreeNode* _Pnode)
     {
-        return (std.lg**)_Pnode;
+        return (std.TreeNode**)_Pnode;
     }
 
-    internal static unsafe sbyte* TreeNodeIsNil(std.lg* _Pnode)
+    internal static unsafe sbyte* TreeNodeIsNil(std.TreeNode* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 13);
     }
 
-    internal static unsafe void NodeAllocatorDeallocate(std.li* self, std.lg* _Ptr, uint _Count)
+    internal static unsafe void NodeAllocatorDeallocate(std.NodeAllocator* self, std.TreeNode* _Ptr, uint _Count)
     {
         Module1.DeallocateBlock((void*)_Ptr, _Count, 56U);
     }
 
-    internal static unsafe std.lw* NodeAllocatorAssign(std.lw* self, std.lw* other)
+    internal static unsafe std.NodeAllocTraits* NodeAllocatorAssign(std.NodeAllocTraits* self, std.NodeAllocTraits* other)
     {
         return self;
     }
@@ -254,37 +254,37 @@ internal partial class Module1
     /// <summary>
     /// The tree keeps its head pointer at byte 0 and its element count at byte 4.
     /// </summary>
-    internal static unsafe uint* TreeCompAllocSize(std.lj* self)
+    internal static unsafe uint* TreeCompAllocSize(std.TreeCompressedPair* self)
     {
         return (uint*)self + 1;
     }
 
-    internal static unsafe std.lk* TreeCompAllocComparator(std.lj* self)
+    internal static unsafe std.KeyLess* TreeCompAllocComparator(std.TreeCompressedPair* self)
     {
-        return (std.lk*)self;
+        return (std.KeyLess*)self;
     }
 
-    internal static unsafe void TreeCompAllocInitHead(std.lj* self)
+    internal static unsafe void TreeCompAllocInitHead(std.TreeCompressedPair* self)
     {
-        *(std.lg**)self = Module1.TreeBuyHeadNode(self);
+        *(std.TreeNode**)self = Module1.TreeBuyHeadNode(self);
     }
 
-    internal static unsafe std.lg** TreeNodeRightRef(std.lg* _Pnode)
+    internal static unsafe std.TreeNode** TreeNodeRightRef(std.TreeNode* _Pnode)
     {
-        return (std.lg**)((byte*)_Pnode + 8);
+        return (std.TreeNode**)((byte*)_Pnode + 8);
     }
 
-    internal static unsafe std.lg** TreeNodeParentRef(std.lg* _Pnode)
+    internal static unsafe std.TreeNode** TreeNodeParentRef(std.TreeNode* _Pnode)
     {
-        return (std.lg**)((byte*)_Pnode + 4);
+        return (std.TreeNode**)((byte*)_Pnode + 4);
     }
 
-    internal static unsafe sbyte* TreeNodeIsNilRef(std.lg* _Pnode)
+    internal static unsafe sbyte* TreeNodeIsNilRef(std.TreeNode* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 13);
     }
 
-    internal static unsafe sbyte* TreeNodeColor(std.lg* _Pnode)
+    internal static unsafe sbyte* TreeNodeColor(std.TreeNode* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 12);
     }
@@ -293,62 +293,62 @@ internal partial class Module1
     /// The tree's first field points to the head node. The root is the head's parent link (offset
     /// 4), and the rightmost node is the head's right link (offset 8).
     /// </summary>
-    internal static unsafe std.lg** TreeRootRef(std.jh* self)
+    internal static unsafe std.TreeNode** TreeRootRef(std.Tree* self)
     {
-        return (std.lg**)(*(byte**)self + 4);
+        return (std.TreeNode**)(*(byte**)self + 4);
     }
 
-    internal static unsafe std.lg** TreeRightmostRef(std.jh* self)
+    internal static unsafe std.TreeNode** TreeRightmostRef(std.Tree* self)
     {
-        return (std.lg**)(*(byte**)self + 8);
+        return (std.TreeNode**)(*(byte**)self + 8);
     }
 
-    internal static unsafe std.lq* VectorPairGetValConst(std.lx* self)
+    internal static unsafe std.ValueStorage* VectorPairGetValConst(std.ValueVectorPair* self)
     {
-        return (std.lq*)self;
+        return (std.ValueStorage*)self;
     }
 
-    internal static unsafe uint ValueAllocatorMaxSize(std.ln* self, std._Nil nil)
+    internal static unsafe uint ValueAllocatorMaxSize(std.ValueAllocator* self, std._Nil nil)
     {
         return 268435455U;
     }
 
-    internal static unsafe toml.Value* ValueAllocatorAllocate(std.lz* self, uint _Count)
+    internal static unsafe toml.Value* ValueAllocatorAllocate(std.ValueAllocTraits* self, uint _Count)
     {
         return (toml.Value*)Module1.AllocateBlock(_Count, 16U, true);
     }
 
-    internal static unsafe void ValueAllocatorDeallocate(std.lz* self, toml.Value* _Ptr, uint _Count)
+    internal static unsafe void ValueAllocatorDeallocate(std.ValueAllocTraits* self, toml.Value* _Ptr, uint _Count)
     {
         Module1.DeallocateBlock((void*)_Ptr, _Count, 16U);
     }
 
-    internal static unsafe std.lz* ValueAllocatorAssign(std.lz* self, std.lz* other)
+    internal static unsafe std.ValueAllocTraits* ValueAllocatorAssign(std.ValueAllocTraits* self, std.ValueAllocTraits* other)
     {
         return self;
     }
 
-    internal static unsafe std.en* StringAllocVal(std.em* self)
+    internal static unsafe std.CharStringStorage* StringAllocVal(std.CharStringValue* self)
     {
-        return (std.en*)self;
+        return (std.CharStringStorage*)self;
     }
 
-    internal static unsafe std.en* StringAllocValConst(std.em* self)
+    internal static unsafe std.CharStringStorage* StringAllocValConst(std.CharStringValue* self)
     {
-        return (std.en*)self;
+        return (std.CharStringStorage*)self;
     }
 
-    internal static unsafe std.fa* StringAllocGetAllocator(std.em* self)
+    internal static unsafe std.CharAllocator* StringAllocGetAllocator(std.CharStringValue* self)
     {
-        return (std.fa*)self;
+        return (std.CharAllocator*)self;
     }
 
-    internal static unsafe std.fa* StringAllocGetAllocatorConst(std.em* self)
+    internal static unsafe std.CharAllocator* StringAllocGetAllocatorConst(std.CharStringValue* self)
     {
-        return (std.fa*)self;
+        return (std.CharAllocator*)self;
     }
 
-    internal static unsafe std.ew* CharAllocatorCopy(std.ew* self, std.ew* _Al)
+    internal static unsafe std.CharAllocTraits* CharAllocatorCopy(std.CharAllocTraits* self, std.CharAllocTraits* _Al)
     {
         return self;
     }
@@ -357,7 +357,7 @@ internal partial class Module1
     /// Precondition: _Off must not exceed the current size (int at byte 16). Otherwise the unsigned
     /// subtraction wraps and the clamp has no effect. Example: size 10, _Off 4, _Size 20 returns 6.
     /// </summary>
-    internal static unsafe uint StringClampSuffixSize(std.cq* self, uint _Off, uint _Size)
+    internal static unsafe uint StringClampSuffixSize(std.CharString* self, uint _Off, uint _Size)
     {
         uint remaining = (uint)(*((int*)self + 4)) - _Off;
         uint result = default;
@@ -376,32 +376,32 @@ internal partial class Module1
     /// One less than the char allocator limit of 2147483647, which leaves room for the terminating
     /// zero char.
     /// </summary>
-    internal static unsafe uint StringMaxSize(std.cq* self)
+    internal static unsafe uint StringMaxSize(std.CharString* self)
     {
         return 2147483646U;
     }
 
-    internal static unsafe void CharAllocatorDeallocate(std.ew* self, char* _Ptr, uint _Count)
+    internal static unsafe void CharAllocatorDeallocate(std.CharAllocTraits* self, char* _Ptr, uint _Count)
     {
         Module1.DeallocateBlock((void*)_Ptr, _Count, 2U);
     }
 
-    internal static unsafe std.lk* CompPairGetComparator(std.lt* self)
+    internal static unsafe std.KeyLess* CompPairGetComparator(std.TreeKeyPair* self)
     {
-        return (std.lk*)self;
+        return (std.KeyLess*)self;
     }
 
-    internal static unsafe sbyte* TreeNodeColorRef(std.lg* _Pnode)
+    internal static unsafe sbyte* TreeNodeColorRef(std.TreeNode* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 12);
     }
 
-    internal static unsafe void NodeAllocatorDeallocate(std.lw* self, std.lg* _Ptr, uint _Count)
+    internal static unsafe void NodeAllocatorDeallocate(std.NodeAllocTraits* self, std.TreeNode* _Ptr, uint _Count)
     {
         Module1.DeallocateBlock((void*)_Ptr, _Count, 56U);
     }
 
-    internal static unsafe uint ValueAllocTraitsMaxSize(std.lz* _Al)
+    internal static unsafe uint ValueAllocTraitsMaxSize(std.ValueAllocTraits* _Al)
     {
         return 268435455U;
     }
@@ -409,42 +409,42 @@ internal partial class Module1
     /// <summary>
     /// Two-byte chars: 2147483647 * 2 stays below 2^32.
     /// </summary>
-    internal static unsafe uint CharAllocatorMaxSize(std.fa* self, std._Nil nil)
+    internal static unsafe uint CharAllocatorMaxSize(std.CharAllocator* self, std._Nil nil)
     {
         return 2147483647U;
     }
 
-    internal static unsafe char* CharAllocatorAllocate(std.fa* self, uint _Count)
+    internal static unsafe char* CharAllocatorAllocate(std.CharAllocator* self, uint _Count)
     {
         return (char*)Module1.AllocateBlock(_Count, 2U, true);
     }
 
-    internal static unsafe std.lg* NodeAllocatorAllocate(std.li* self, uint _Count)
+    internal static unsafe std.TreeNode* NodeAllocatorAllocate(std.NodeAllocator* self, uint _Count)
     {
-        return (std.lg*)Module1.AllocateBlock(_Count, 56U, true);
+        return (std.TreeNode*)Module1.AllocateBlock(_Count, 56U, true);
     }
 
-    internal static unsafe uint ValueAllocatorMaxSize(std.lz* self)
+    internal static unsafe uint ValueAllocatorMaxSize(std.ValueAllocTraits* self)
     {
         return 268435455U;
     }
 
-    internal static unsafe uint CharAllocTraitsMaxSize(std.ew* _Al)
+    internal static unsafe uint CharAllocTraitsMaxSize(std.CharAllocTraits* _Al)
     {
         return 2147483647U;
     }
 
-    internal static unsafe char* CharAllocatorAllocate(std.ew* self, uint _Count)
+    internal static unsafe char* CharAllocatorAllocate(std.CharAllocTraits* self, uint _Count)
     {
         return (char*)Module1.AllocateBlock(_Count, 2U, true);
     }
 
-    internal static unsafe std.lg* NodeAllocatorAllocate(std.lw* self, uint _Count)
+    internal static unsafe std.TreeNode* NodeAllocatorAllocate(std.NodeAllocTraits* self, uint _Count)
     {
-        return (std.lg*)Module1.AllocateBlock(_Count, 56U, true);
+        return (std.TreeNode*)Module1.AllocateBlock(_Count, 56U, true);
     }
 
-    internal static unsafe uint CharAllocatorMaxSize(std.ew* self)
+    internal static unsafe uint CharAllocatorMaxSize(std.CharAllocTraits* self)
     {
         return 2147483647U;
     }
@@ -457,7 +457,7 @@ internal partial class Module1
     /// <summary>
     /// A null destination is skipped silently, and no copy is made.
     /// </summary>
-    internal static unsafe void ValueAllocatorConstruct(std.ln* self, toml.Value* _Ptr, toml.Value* source)
+    internal static unsafe void ValueAllocatorConstruct(std.ValueAllocator* self, toml.Value* _Ptr, toml.Value* source)
     {
         if (_Ptr != null)
         {
@@ -465,12 +465,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ln* ValueAllocatorForward(std.ln* _Arg)
+    internal static unsafe std.ValueAllocator* ValueAllocatorForward(std.ValueAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.lp* VectorAllocInit(std.lp* self, std.ln* _Al)
+    internal static unsafe std.ValueVectorAlloc* VectorAllocInit(std.ValueVectorAlloc* self, std.ValueAllocator* _Al)
     {
         *(int*)self = 0;
         *((int*)self + 1) = 0;
@@ -478,22 +478,22 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe toml.Value* VectorUninitializedCopy(std.ka* self, std.jd _First, std.jd _Last, toml.Value* _Ptr)
+    internal static unsafe toml.Value* VectorUninitializedCopy(std.ValueVector* self, std.ValueConstIterator _First, std.ValueConstIterator _Last, toml.Value* _Ptr)
     {
-        return Module1.UninitializedCopyValues(_First, _Last, _Ptr, (std.ln*)self);
+        return Module1.UninitializedCopyValues(_First, _Last, _Ptr, (std.ValueAllocator*)self);
     }
 
-    internal static unsafe std.ke* PairForward(std.ke* _Val)
+    internal static unsafe std.KeyValuePair* PairForward(std.KeyValuePair* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.li* NodeAllocatorConvert(std.li* self, std.lw* _Right)
+    internal static unsafe std.NodeAllocator* NodeAllocatorConvert(std.NodeAllocator* self, std.NodeAllocTraits* _Right)
     {
         return self;
     }
 
-    internal static unsafe std.li* NodeAllocatorForward(std.li* _Arg)
+    internal static unsafe std.NodeAllocator* NodeAllocatorForward(std.NodeAllocator* _Arg)
     {
         return _Arg;
     }
@@ -502,15 +502,15 @@ internal partial class Module1
     /// The head pointer and count are zeroed before the head node is obtained from TreeBuyHeadNode, so the
     /// object is never left with stale fields.
     /// </summary>
-    internal static unsafe std.lj* TreeCompAllocInit(std.lj* self, std.lk* _Parg, std.li* _Al)
+    internal static unsafe std.TreeCompressedPair* TreeCompAllocInit(std.TreeCompressedPair* self, std.KeyLess* _Parg, std.NodeAllocator* _Al)
     {
         *(int*)self = 0;
         *((int*)self + 1) = 0;
-        *(std.lg**)self = Module1.TreeBuyHeadNode(self);
+        *(std.TreeNode**)self = Module1.TreeBuyHeadNode(self);
         return self;
     }
 
-    internal static unsafe std.ln* ValueAllocatorConvert(std.ln* self, std.lz* _Right)
+    internal static unsafe std.ValueAllocator* ValueAllocatorConvert(std.ValueAllocator* self, std.ValueAllocTraits* _Right)
     {
         return self;
     }
@@ -520,7 +520,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe void CharPointerDestroy(std.fa* self, char** _Ptr)
+    internal static unsafe void CharPointerDestroy(std.CharAllocator* self, char** _Ptr)
     {
     }
 
@@ -529,12 +529,12 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe std.lg** NodePointerForward(std.lg** _Val)
+    internal static unsafe std.TreeNode** NodePointerForward(std.TreeNode** _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void NodePointerDestroy(std.li* self, std.lg** _Ptr)
+    internal static unsafe void NodePointerDestroy(std.NodeAllocator* self, std.TreeNode** _Ptr)
     {
     }
 
@@ -545,7 +545,7 @@ internal partial class Module1
         *_Right = value;
     }
 
-    internal static unsafe void DestroyValueRange(toml.Value* _First, toml.Value* _Last, std.ln* _Al)
+    internal static unsafe void DestroyValueRange(toml.Value* _First, toml.Value* _Last, std.ValueAllocator* _Al)
     {
         toml.Value* value = _First;
         if (_First != _Last)
@@ -559,7 +559,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.fa* CharAllocatorConvert(std.fa* self, std.ew* _Right)
+    internal static unsafe std.CharAllocator* CharAllocatorConvert(std.CharAllocator* self, std.CharAllocTraits* _Right)
     {
         return self;
     }
@@ -567,7 +567,7 @@ internal partial class Module1
     /// <summary>
     /// Copies one 32-bit pointer value. A null destination is skipped.
     /// </summary>
-    internal static unsafe void CharPointerConstruct(std.fa* self, char** _Ptr, char** source)
+    internal static unsafe void CharPointerConstruct(std.CharAllocator* self, char** _Ptr, char** source)
     {
         if (_Ptr != null)
         {
@@ -575,12 +575,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.fa* CharAllocatorForward(std.fa* _Arg)
+    internal static unsafe std.CharAllocator* CharAllocatorForward(std.CharAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void NodePointerConstruct(std.li* self, std.lg** _Ptr, std.lg** source)
+    internal static unsafe void NodePointerConstruct(std.NodeAllocator* self, std.TreeNode** _Ptr, std.TreeNode** source)
     {
         if (_Ptr != null)
         {
@@ -588,7 +588,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.lq* VectorValInit(std.lq* self)
+    internal static unsafe std.ValueStorage* VectorValInit(std.ValueStorage* self)
     {
         *(int*)self = 0;
         *((int*)self + 1) = 0;
@@ -596,12 +596,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.en._Bxty* StringBufferInit(std.en._Bxty* self)
+    internal static unsafe std.CharStringStorage._Bxty* StringBufferInit(std.CharStringStorage._Bxty* self)
     {
         return self;
     }
 
-    internal static unsafe std.li* NodeAllocatorMove(std.li* _Arg)
+    internal static unsafe std.NodeAllocator* NodeAllocatorMove(std.NodeAllocator* _Arg)
     {
         return _Arg;
     }
@@ -611,7 +611,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void ValueAllocTraitsConstruct(std.lz* _Al, toml.Value* _Ptr, toml.Value* source)
+    internal static unsafe void ValueAllocTraitsConstruct(std.ValueAllocTraits* _Al, toml.Value* _Ptr, toml.Value* source)
     {
         if (_Ptr != null)
         {
@@ -619,12 +619,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ln* ValueAllocatorMove(std.ln* _Arg)
+    internal static unsafe std.ValueAllocator* ValueAllocatorMove(std.ValueAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.lx* VectorPairInit(std.lx* self, std._One_then_variadic_args_t _, std.ln* _Val1)
+    internal static unsafe std.ValueVectorPair* VectorPairInit(std.ValueVectorPair* self, std._One_then_variadic_args_t _, std.ValueAllocator* _Val1)
     {
         *(int*)self = 0;
         *((int*)self + 1) = 0;
@@ -632,37 +632,37 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.lw* NodeAllocatorForward(std.lw* _Arg)
+    internal static unsafe std.NodeAllocTraits* NodeAllocatorForward(std.NodeAllocTraits* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.lt* CompPairInit(std.lt* self, std._One_then_variadic_args_t _, std.lk* _Val1, std._One_then_variadic_args_t* tag, std.li* allocator)
+    internal static unsafe std.TreeKeyPair* CompPairInit(std.TreeKeyPair* self, std._One_then_variadic_args_t _, std.KeyLess* _Val1, std._One_then_variadic_args_t* tag, std.NodeAllocator* allocator)
     {
         *(int*)self = 0;
         *((int*)self + 1) = 0;
         return self;
     }
 
-    internal static unsafe std.lz* ValueAllocatorForward(std.lz* _Arg)
+    internal static unsafe std.ValueAllocTraits* ValueAllocatorForward(std.ValueAllocTraits* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void CharAllocTraitsDestroy(std.ew* _Al, char** _Ptr)
+    internal static unsafe void CharAllocTraitsDestroy(std.CharAllocTraits* _Al, char** _Ptr)
     {
     }
 
-    internal static unsafe std.fa* CharAllocatorMove(std.fa* _Arg)
+    internal static unsafe std.CharAllocator* CharAllocatorMove(std.CharAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void NodeAllocTraitsDestroy(std.lw* _Al, std.lg** _Ptr)
+    internal static unsafe void NodeAllocTraitsDestroy(std.NodeAllocTraits* _Al, std.TreeNode** _Ptr)
     {
     }
 
-    internal static unsafe std.lk* ComparatorForward(std.lk* _Arg)
+    internal static unsafe std.KeyLess* ComparatorForward(std.KeyLess* _Arg)
     {
         return _Arg;
     }
@@ -672,7 +672,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void DestroyValueRange(toml.Value* _First, toml.Value* _Last, std.ln* _Al, std.au _)
+    internal static unsafe void DestroyValueRange(toml.Value* _First, toml.Value* _Last, std.ValueAllocator* _Al, std.FalseType _)
     {
         if (_First != _Last)
         {
@@ -685,7 +685,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ew* CharAllocatorForward(std.ew* _Arg)
+    internal static unsafe std.CharAllocTraits* CharAllocatorForward(std.CharAllocTraits* _Arg)
     {
         return _Arg;
     }
@@ -695,7 +695,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void CharAllocTraitsConstruct(std.ew* _Al, char** _Ptr, char** source)
+    internal static unsafe void CharAllocTraitsConstruct(std.CharAllocTraits* _Al, char** _Ptr, char** source)
     {
         if (_Ptr != null)
         {
@@ -703,12 +703,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.lg** NodePointerMove(std.lg** _Arg)
+    internal static unsafe std.TreeNode** NodePointerMove(std.TreeNode** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void NodeAllocTraitsConstruct(std.lw* _Al, std.lg** _Ptr, std.lg** source)
+    internal static unsafe void NodeAllocTraitsConstruct(std.NodeAllocTraits* _Al, std.TreeNode** _Ptr, std.TreeNode** source)
     {
         if (_Ptr != null)
         {
@@ -716,24 +716,24 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.lh* TreeValInit(std.lh* self)
+    internal static unsafe std.TreeVal* TreeValInit(std.TreeVal* self)
     {
         *(int*)self = 0;
         *((int*)self + 1) = 0;
         return self;
     }
 
-    internal static unsafe std.ln* ValueAllocatorCopy(std.ln* self, std.ln* _Right)
+    internal static unsafe std.ValueAllocator* ValueAllocatorCopy(std.ValueAllocator* self, std.ValueAllocator* _Right)
     {
         return self;
     }
 
-    internal static unsafe std.fa* CharAllocatorCopy(std.fa* self, std.fa* _Right)
+    internal static unsafe std.CharAllocator* CharAllocatorCopy(std.CharAllocator* self, std.CharAllocator* _Right)
     {
         return self;
     }
 
-    internal static unsafe void ValueAllocatorConstruct(std.lz* self, toml.Value* _Ptr, toml.Value* source)
+    internal static unsafe void ValueAllocatorConstruct(std.ValueAllocTraits* self, toml.Value* _Ptr, toml.Value* source)
     {
         if (_Ptr != null)
         {
@@ -757,27 +757,27 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.lu* TreePairInit(std.lu* self, std._One_then_variadic_args_t _, std.li* _Val1)
+    internal static unsafe std.TreePair* TreePairInit(std.TreePair* self, std._One_then_variadic_args_t _, std.NodeAllocator* _Val1)
     {
         *(int*)self = 0;
         *((int*)self + 1) = 0;
         return self;
     }
 
-    internal static unsafe void CharPointerDestroy(std.ew* self, char** _Ptr)
+    internal static unsafe void CharPointerDestroy(std.CharAllocTraits* self, char** _Ptr)
     {
     }
 
-    internal static unsafe void NodePointerDestroy(std.lw* self, std.lg** _Ptr)
+    internal static unsafe void NodePointerDestroy(std.NodeAllocTraits* self, std.TreeNode** _Ptr)
     {
     }
 
-    internal static unsafe void ValueAllocatorDestroy(std.ln* self, toml.Value* _Ptr)
+    internal static unsafe void ValueAllocatorDestroy(std.ValueAllocator* self, toml.Value* _Ptr)
     {
         Module1.DestroyValue(_Ptr);
     }
 
-    internal static unsafe void CharPointerConstruct(std.ew* self, char** _Ptr, char** source)
+    internal static unsafe void CharPointerConstruct(std.CharAllocTraits* self, char** _Ptr, char** source)
     {
         if (_Ptr != null)
         {
@@ -785,7 +785,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void NodePointerConstruct(std.lw* self, std.lg** _Ptr, std.lg** source)
+    internal static unsafe void NodePointerConstruct(std.NodeAllocTraits* self, std.TreeNode** _Ptr, std.TreeNode** source)
     {
         if (_Ptr != null)
         {
@@ -793,42 +793,42 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.li* NodeAllocatorCopy(std.li* self, std.li* _Right)
+    internal static unsafe std.NodeAllocator* NodeAllocatorCopy(std.NodeAllocator* self, std.NodeAllocator* _Right)
     {
         return self;
     }
 
-    internal static unsafe toml.Value* VectorIteratorPointer(std.jd* self)
+    internal static unsafe toml.Value* VectorIteratorPointer(std.ValueConstIterator* self)
     {
         return *(toml.Value**)self;
     }
 
-    internal static unsafe std.lg* TreeCopyOrMoveNode(std.jh* self, std.ke* _Val, std.jh._Copy_tag _, std.au __3)
+    internal static unsafe std.TreeNode* TreeCopyOrMoveNode(std.Tree* self, std.KeyValuePair* _Val, std.Tree._Copy_tag _, std.FalseType __3)
     {
-        return Module1.TreeBuyNode((std.lj*)self, _Val);
+        return Module1.TreeBuyNode((std.TreeCompressedPair*)self, _Val);
     }
 
-    internal static unsafe void ValueAllocTraitsDestroy(std.lz* _Al, toml.Value* _Ptr)
+    internal static unsafe void ValueAllocTraitsDestroy(std.ValueAllocTraits* _Al, toml.Value* _Ptr)
     {
         Module1.DestroyValue(_Ptr);
     }
 
-    internal static unsafe void TreeFreeHeadNode(std.lj* self, std.lg* _Pnode)
+    internal static unsafe void TreeFreeHeadNode(std.TreeCompressedPair* self, std.TreeNode* _Pnode)
     {
         Module1.DeallocateBlock((void*)_Pnode, 1U, 56U);
     }
 
-    internal static unsafe std.ke* PairMove(std.ke* _Arg)
+    internal static unsafe std.KeyValuePair* PairMove(std.KeyValuePair* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void ValueAllocatorDestroy(std.lz* self, toml.Value* _Ptr)
+    internal static unsafe void ValueAllocatorDestroy(std.ValueAllocTraits* self, toml.Value* _Ptr)
     {
         Module1.DestroyValue(_Ptr);
     }
 
-    internal static unsafe void PairConstruct(std.li* self, std.ke* _Ptr, std.ke* source)
+    internal static unsafe void PairConstruct(std.NodeAllocator* self, std.KeyValuePair* _Ptr, std.KeyValuePair* source)
     {
         if (_Ptr != null)
         {
@@ -836,7 +836,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void NodeAllocTraitsConstructPair(std.lw* _Al, std.ke* _Ptr, std.ke* source)
+    internal static unsafe void NodeAllocTraitsConstructPair(std.NodeAllocTraits* _Al, std.KeyValuePair* _Ptr, std.KeyValuePair* source)
     {
         if (_Ptr != null)
         {
@@ -844,7 +844,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void PairConstruct(std.lw* self, std.ke* _Ptr, std.ke* source)
+    internal static unsafe void PairConstruct(std.NodeAllocTraits* self, std.KeyValuePair* _Ptr, std.KeyValuePair* source)
     {
         if (_Ptr != null)
         {
@@ -1151,29 +1151,29 @@ internal partial class Module1
         return (uint)((*(int*)((byte*)self + 4 + 4) - *(int*)((byte*)self + 4)) / 544);
     }
 
-    internal static unsafe uint VectorSize(std.og* self)
+    internal static unsafe uint VectorSize(std.DataIndexVector* self)
     {
         return (uint)((*(int*)((byte*)self + 4) - *(int*)self) / 544);
     }
 
-    internal static unsafe DataIndex** VectorValLast(std.oh* self)
+    internal static unsafe DataIndex** VectorValLast(std.DataIndexStorage* self)
     {
         return (DataIndex**)((byte*)self + 4);
     }
 
-    internal static unsafe DataIndex** VectorValFirst(std.oh* self)
+    internal static unsafe DataIndex** VectorValFirst(std.DataIndexStorage* self)
     {
         return (DataIndex**)self;
     }
 
-    internal static unsafe std.oi* VectorValGetBase(std.oh* self)
+    internal static unsafe std.DataIndexVectorBase* VectorValGetBase(std.DataIndexStorage* self)
     {
-        return (std.oi*)self;
+        return (std.DataIndexVectorBase*)self;
     }
 
-    internal static unsafe std.oi* VectorAllocGetBase(std.oj* self)
+    internal static unsafe std.DataIndexVectorBase* VectorAllocGetBase(std.DataIndexPair* self)
     {
-        return (std.oi*)self;
+        return (std.DataIndexVectorBase*)self;
     }
 
     internal static unsafe CDataExporter* CDataExporterConstruct(CDataExporter* self)
@@ -1221,7 +1221,7 @@ internal partial class Module1
     internal static unsafe CDataIndex* CDataIndexConstruct(CDataIndex* self, int category)
     {
         *(int*)self = category;
-        std.og* ptr = (std.og*)((byte*)self + 4);
+        std.DataIndexVector* ptr = (std.DataIndexVector*)((byte*)self + 4);
         *(int*)ptr = 0;
         *((int*)ptr + 1) = 0;
         *((int*)ptr + 2) = 0;
@@ -1230,7 +1230,7 @@ internal partial class Module1
 
     internal static unsafe void CDataIndexDestroy(CDataIndex* self)
     {
-        Module1.VectorTidy((std.og*)((byte*)self + 4));
+        Module1.VectorTidy((std.DataIndexVector*)((byte*)self + 4));
     }
 
     /// <summary>
@@ -1243,45 +1243,45 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ConstIteratorNotEquals(std.pe* self, std.pe* _Right)
+    internal static unsafe bool ConstIteratorNotEquals(std.DataIndexConstIterator* self, std.DataIndexConstIterator* _Right)
     {
         return *(int*)self != *(int*)_Right;
     }
 
-    internal static unsafe DataIndex* IteratorDeref(std.pj* self)
+    internal static unsafe DataIndex* IteratorDeref(std.DataIndexIterator* self)
     {
         return *(DataIndex**)self;
     }
 
-    internal static unsafe std.pj* IteratorInit(std.pj* self)
+    internal static unsafe std.DataIndexIterator* IteratorInit(std.DataIndexIterator* self)
     {
         *(int*)self = 0;
         return self;
     }
 
-    internal static unsafe void VectorClear(std.og* self)
+    internal static unsafe void VectorClear(std.DataIndexVector* self)
     {
         *((int*)self + 1) = *(int*)self;
     }
 
-    internal static unsafe std.pj* VectorEnd(std.og* self, std.pj* result)
+    internal static unsafe std.DataIndexIterator* VectorEnd(std.DataIndexVector* self, std.DataIndexIterator* result)
     {
         *(int*)result = *((int*)self + 1);
         return result;
     }
 
-    internal static unsafe std.pj* VectorBegin(std.og* self, std.pj* result)
+    internal static unsafe std.DataIndexIterator* VectorBegin(std.DataIndexVector* self, std.DataIndexIterator* result)
     {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe void VectorDestroy(std.og* self)
+    internal static unsafe void VectorDestroy(std.DataIndexVector* self)
     {
         Module1.VectorTidy(self);
     }
 
-    internal static unsafe std.og* VectorInit(std.og* self)
+    internal static unsafe std.DataIndexVector* VectorInit(std.DataIndexVector* self)
     {
         *(int*)self = 0;
         *((int*)self + 1) = 0;
@@ -1289,7 +1289,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.cq* StringAssign(std.cq* self, std.cq* _Right)
+    internal static unsafe std.CharString* StringAssign(std.CharString* self, std.CharString* _Right)
     {
         // The self-assignment guard matters because self goes to StringTidy before _Right is read. If
         // both were the same object, StringAssignRvalue would read from a string that StringTidy has already handled.
@@ -1301,7 +1301,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void FileBufferOpen(std.ch* self, std.cq* _Str, int _Mode, int _Prot)
+    internal static unsafe void FileBufferOpen(std.OutputFileStream* self, std.CharString* _Str, int _Mode, int _Prot)
     {
         char* obj = default;
         // Same capacity test as StringEos: capacity 8 or more means the text is behind a pointer,
@@ -1323,17 +1323,17 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe void StringAllocInit(std.el* self, std.fa* _Al)
+    internal static unsafe void StringAllocInit(std.CharStringData* self, std.CharAllocator* _Al)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ConstIteratorEquals(std.pe* self, std.pe* _Right)
+    internal static unsafe bool ConstIteratorEquals(std.DataIndexConstIterator* self, std.DataIndexConstIterator* _Right)
     {
         return *(int*)self == *(int*)_Right;
     }
 
-    internal static unsafe std.pe* ConstIteratorInit(std.pe* self)
+    internal static unsafe std.DataIndexConstIterator* ConstIteratorInit(std.DataIndexConstIterator* self)
     {
         *(int*)self = 0;
         return self;
@@ -1342,53 +1342,53 @@ internal partial class Module1
     /// <summary>
     /// Advances by one 544-byte entry, the same stride GetEntryCount divides by.
     /// </summary>
-    internal static unsafe std.pj* IteratorIncrement(std.pj* self)
+    internal static unsafe std.DataIndexIterator* IteratorIncrement(std.DataIndexIterator* self)
     {
         *(byte**)self = *(byte**)self + 544;
         return self;
     }
 
-    internal static unsafe DataIndex* IteratorArrow(std.pj* self)
+    internal static unsafe DataIndex* IteratorArrow(std.DataIndexIterator* self)
     {
         return *(DataIndex**)self;
     }
 
-    internal static unsafe std.pj* IteratorInit(std.pj* self, DataIndex* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.DataIndexIterator* IteratorInit(std.DataIndexIterator* self, DataIndex* _Parg, std._Container_base0* _Pvector)
     {
         *(DataIndex**)self = _Parg;
         return self;
     }
 
-    internal static unsafe DataIndex** VectorValEnd(std.oh* self)
+    internal static unsafe DataIndex** VectorValEnd(std.DataIndexStorage* self)
     {
         return (DataIndex**)((byte*)self + 8);
     }
 
-    internal static unsafe DataIndex** VectorValLastConst(std.oh* self)
+    internal static unsafe DataIndex** VectorValLastConst(std.DataIndexStorage* self)
     {
         return (DataIndex**)((byte*)self + 4);
     }
 
-    internal static unsafe DataIndex** VectorValFirstConst(std.oh* self)
+    internal static unsafe DataIndex** VectorValFirstConst(std.DataIndexStorage* self)
     {
         return (DataIndex**)self;
     }
 
-    internal static unsafe std.oi* VectorValGetBaseConst(std.oh* self)
+    internal static unsafe std.DataIndexVectorBase* VectorValGetBaseConst(std.DataIndexStorage* self)
     {
-        return (std.oi*)self;
+        return (std.DataIndexVectorBase*)self;
     }
 
-    internal static unsafe std.pl* VectorValGetPair(std.oh* self)
+    internal static unsafe std.DataIndexAllocator* VectorValGetPair(std.DataIndexStorage* self)
     {
-        return (std.pl*)self;
+        return (std.DataIndexAllocator*)self;
     }
 
-    internal static unsafe void VectorValDestroy(std.oh* self)
+    internal static unsafe void VectorValDestroy(std.DataIndexStorage* self)
     {
     }
 
-    internal static unsafe std.oh* VectorValInit(std.oh* self)
+    internal static unsafe std.DataIndexStorage* VectorValInit(std.DataIndexStorage* self)
     {
         *(int*)self = 0;
         *((int*)self + 1) = 0;
@@ -1396,7 +1396,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void VectorOrphanRange(std.og* self, DataIndex* first, DataIndex* last)
+    internal static unsafe void VectorOrphanRange(std.DataIndexVector* self, DataIndex* first, DataIndex* last)
     {
     }
 }

@@ -7,7 +7,7 @@ internal static unsafe void* memmove(void* p0, void* p1, uint p2)
 global::System.Buffer.MemoryCopy(p1, p0, p2, p2);
 return p0;
 }
-internal static unsafe std.aw* ConstructPartsConstIterator(std.aw* self, tParts* _Parg, std._Container_base0* _Pvector)
+internal static unsafe std.PartsConstIterator* ConstructPartsConstIterator(std.PartsConstIterator* self, tParts* _Parg, std._Container_base0* _Pvector)
 {
 *(int*)self = (int)_Parg;
 return self;
@@ -16,40 +16,40 @@ return self;
 /// This is the element limit for 1328-byte parts records, the same value that PartsGrowTo checks growth
 /// against.
 /// </summary>
-internal static unsafe uint PartsAllocatorMaxSize(std.ee* self, std._Nil nil)
+internal static unsafe uint PartsAllocatorMaxSize(std.PartsAllocator* self, std._Nil nil)
 {
 return 3234162;
 }
 /// <summary>
 /// Frees parts storage, passing the element count and the 1328-byte size to DeallocateBlock.
 /// </summary>
-internal static unsafe void DeallocateParts(std.ee* self, tParts* _Ptr, uint _Count)
+internal static unsafe void DeallocateParts(std.PartsAllocator* self, tParts* _Ptr, uint _Count)
 {
 DeallocateBlock((void*)_Ptr, _Count, 1328);
 }
 /// <summary>
 /// Allocates room for _Count parts records of 1328 bytes each.
 /// </summary>
-internal static unsafe tParts* AllocateParts(std.ee* self, uint _Count)
+internal static unsafe tParts* AllocateParts(std.PartsAllocator* self, uint _Count)
 {
 return (tParts*)AllocateBlock(_Count, 1328, true);
 }
 /// <summary>
 /// The end-of-storage pointer is at offset 8.
 /// </summary>
-internal static unsafe tParts** PartsStorageEndConst(std.ec* self)
+internal static unsafe tParts** PartsStorageEndConst(std.PartsStorage* self)
 {
 return (tParts**)((int)self + 8);
 }
-internal static unsafe std.ed* PartsStorageWrappedAllocatorConst(std.ec* self)
+internal static unsafe std.PartsWrappedAllocator* PartsStorageWrappedAllocatorConst(std.PartsStorage* self)
 {
-return (std.ed*)self;
+return (std.PartsWrappedAllocator*)self;
 }
-internal static unsafe std.ee* PartsStorageAllocatorConst(std.ec* self)
+internal static unsafe std.PartsAllocator* PartsStorageAllocatorConst(std.PartsStorage* self)
 {
-return (std.ee*)self;
+return (std.PartsAllocator*)self;
 }
-internal static unsafe void DestroyPartsStorage(std.ec* self)
+internal static unsafe void DestroyPartsStorage(std.PartsStorage* self)
 {
 }
 /// <summary>
@@ -58,7 +58,7 @@ internal static unsafe void DestroyPartsStorage(std.ec* self)
 /// 15, and a request for 20 gives 20. If adding half would go past 3234162 elements, the grown
 /// value is 0, so the requested count is used instead.
 /// </summary>
-internal static unsafe uint PartsGrowTo(std.co* self, uint _Count)
+internal static unsafe uint PartsGrowTo(std.PartsVector* self, uint _Count)
 {
 uint result, grown;
 // The capacity is the distance from the start pointer at offset 0 to the end-of-storage pointer at
@@ -78,74 +78,74 @@ chosen = _Count;
 }result = chosen;
 return result;
 }
-internal static unsafe void DestroyPartsRange(std.co* self, tParts* _First, tParts* _Last)
+internal static unsafe void DestroyPartsRange(std.PartsVector* self, tParts* _First, tParts* _Last)
 {
 }
 /// <summary>
 /// Returns the unused capacity: the end-of-storage pointer minus the last pointer, divided by 1328.
 /// </summary>
-internal static unsafe uint PartsUnusedCapacity(std.co* self)
+internal static unsafe uint PartsUnusedCapacity(std.PartsVector* self)
 {
 return (uint)((*(int*)((int)self + 8) - *(int*)((int)self + 4)) / 1328);
 }
-internal static unsafe std.eh* StringDataAllocator(std.dr* self)
+internal static unsafe std.ByteAllocator* StringDataAllocator(std.ByteStringData* self)
 {
-return (std.eh*)self;
+return (std.ByteAllocator*)self;
 }
-internal static unsafe std.eh* StringDataAllocatorConst(std.dr* self)
+internal static unsafe std.ByteAllocator* StringDataAllocatorConst(std.ByteStringData* self)
 {
-return (std.eh*)self;
+return (std.ByteAllocator*)self;
 }
-internal static unsafe sbyte* StringConstIteratorDeref(std.et* self)
+internal static unsafe sbyte* StringConstIteratorDeref(std.ByteStringConstIterator* self)
 {
 return (sbyte*)*(int*)self;
 }
-internal static unsafe std.eg* StringIteratorInit(std.eg* self, sbyte* _Parg, std._Container_base0* _Pstring)
+internal static unsafe std.ByteStringIterator* StringIteratorInit(std.ByteStringIterator* self, sbyte* _Parg, std._Container_base0* _Pstring)
 {
 *(int*)self = (int)_Parg;
 return self;
 }
-internal static unsafe std.ev* ByteAllocTraitsCopy(std.ev* self, std.ev* _Al)
+internal static unsafe std.ByteAllocTraits* ByteAllocTraitsCopy(std.ByteAllocTraits* self, std.ByteAllocTraits* _Al)
 {
 return self;
 }
-internal static unsafe void ByteAllocatorDeallocate(std.eh* self, sbyte* _Ptr, uint _Count)
+internal static unsafe void ByteAllocatorDeallocate(std.ByteAllocator* self, sbyte* _Ptr, uint _Count)
 {
 DeallocateBlock((void*)_Ptr, _Count, 1);
 }
-internal static unsafe sbyte* ByteAllocatorAddress(std.eh* self, sbyte* _Val)
+internal static unsafe sbyte* ByteAllocatorAddress(std.ByteAllocator* self, sbyte* _Val)
 {
 return _Val;
 }
 /// <summary>
 /// The capacity field is at offset 20 and the size field at offset 16.
 /// </summary>
-internal static unsafe uint* StringReservedField(std.dq* self)
+internal static unsafe uint* StringReservedField(std.ByteStringValue* self)
 {
 return (uint*)((int)self + 20);
 }
-internal static unsafe uint* StringSizeFieldConst(std.dq* self)
+internal static unsafe uint* StringSizeFieldConst(std.ByteStringValue* self)
 {
 return (uint*)((int)self + 16);
 }
-internal static unsafe std.ds._Bxty* StringValueBuffer(std.dq* self)
+internal static unsafe std.ByteStringStorage._Bxty* StringValueBuffer(std.ByteStringValue* self)
 {
-return (std.ds._Bxty*)self;
+return (std.ByteStringStorage._Bxty*)self;
 }
-internal static unsafe std.ds* StringValueStorage(std.dq* self)
+internal static unsafe std.ByteStringStorage* StringValueStorage(std.ByteStringValue* self)
 {
-return (std.ds*)self;
+return (std.ByteStringStorage*)self;
 }
-internal static unsafe std.ds* StringValueStorageConst(std.dq* self)
+internal static unsafe std.ByteStringStorage* StringValueStorageConst(std.ByteStringValue* self)
 {
-return (std.ds*)self;
+return (std.ByteStringStorage*)self;
 }
 /// <summary>
 /// Limits the requested length to what remains after _Off in the size field at offset 16. Example:
 /// size 10, offset 7 and a request of 5 give 3. If _Off is larger than the size, the unsigned
 /// subtraction wraps around.
 /// </summary>
-internal static unsafe uint StringClampSuffixSize(std.bt* self, uint _Off, uint _Size)
+internal static unsafe uint StringClampSuffixSize(std.ByteString* self, uint _Off, uint _Size)
 {
 uint remaining = (uint)(*(int*)((int)self + 16)) - _Off;
 uint count;
@@ -158,85 +158,85 @@ internal static unsafe sbyte* ByteAddressOf(sbyte* _Val)
 {
 return _Val;
 }
-internal static unsafe std.ep* ImagePairWrappedAllocator(std.eo* self)
+internal static unsafe std.ImageWrappedAllocator* ImagePairWrappedAllocator(std.ImagePair* self)
 {
-return (std.ep*)self;
+return (std.ImageWrappedAllocator*)self;
 }
-internal static unsafe std.ep* ImagePairWrappedAllocatorConst(std.eo* self)
+internal static unsafe std.ImageWrappedAllocator* ImagePairWrappedAllocatorConst(std.ImagePair* self)
 {
-return (std.ep*)self;
+return (std.ImageWrappedAllocator*)self;
 }
-internal static unsafe std.dw* ImageAllocatorFromWrapConst(std.eo* self)
+internal static unsafe std.ImageAllocator* ImageAllocatorFromWrapConst(std.ImagePair* self)
 {
-return (std.dw*)self;
+return (std.ImageAllocator*)self;
 }
 /// <summary>
 /// The element limit for 540-byte image records.
 /// </summary>
-internal static unsafe uint ImageAllocTraitsMaxSize(std.fd* _Al)
+internal static unsafe uint ImageAllocTraitsMaxSize(std.ImageAllocTraits* _Al)
 {
 return 7953643;
 }
-internal static unsafe tImage* ImageAllocTraitsAllocate(std.fd* self, uint _Count)
+internal static unsafe tImage* ImageAllocTraitsAllocate(std.ImageAllocTraits* self, uint _Count)
 {
 return (tImage*)AllocateBlock(_Count, 540, true);
 }
-internal static unsafe void ImageAllocTraitsDeallocate(std.fd* self, tImage* _Ptr, uint _Count)
+internal static unsafe void ImageAllocTraitsDeallocate(std.ImageAllocTraits* self, tImage* _Ptr, uint _Count)
 {
 DeallocateBlock((void*)_Ptr, _Count, 540);
 }
-internal static unsafe std.dz* TemplateWrappedAllocatorFromPairConst(std.eq* self)
+internal static unsafe std.TemplateWrappedAllocator* TemplateWrappedAllocatorFromPairConst(std.TemplatePair* self)
 {
-return (std.dz*)self;
+return (std.TemplateWrappedAllocator*)self;
 }
-internal static unsafe std.ea* TemplateAllocatorFromPairConst(std.eq* self)
+internal static unsafe std.TemplateAllocator* TemplateAllocatorFromPairConst(std.TemplatePair* self)
 {
-return (std.ea*)self;
+return (std.TemplateAllocator*)self;
 }
 /// <summary>
 /// The element limit for 1044-byte template records.
 /// </summary>
-internal static unsafe uint TemplateAllocTraitsMaxSize(std.ff* _Al)
+internal static unsafe uint TemplateAllocTraitsMaxSize(std.TemplateAllocTraits* _Al)
 {
 return 4113953;
 }
-internal static unsafe tTemplate* TemplateAllocTraitsAllocate(std.ff* self, uint _Count)
+internal static unsafe tTemplate* TemplateAllocTraitsAllocate(std.TemplateAllocTraits* self, uint _Count)
 {
 return (tTemplate*)AllocateBlock(_Count, 1044, true);
 }
-internal static unsafe void TemplateAllocTraitsDeallocate(std.ff* self, tTemplate* _Ptr, uint _Count)
+internal static unsafe void TemplateAllocTraitsDeallocate(std.TemplateAllocTraits* self, tTemplate* _Ptr, uint _Count)
 {
 DeallocateBlock((void*)_Ptr, _Count, 1044);
 }
-internal static unsafe std.ed* PartsWrappedAllocatorFromPairConst(std.es* self)
+internal static unsafe std.PartsWrappedAllocator* PartsWrappedAllocatorFromPairConst(std.PartsPair* self)
 {
-return (std.ed*)self;
+return (std.PartsWrappedAllocator*)self;
 }
-internal static unsafe std.ee* PartsAllocatorFromPairConst(std.es* self)
+internal static unsafe std.PartsAllocator* PartsAllocatorFromPairConst(std.PartsPair* self)
 {
-return (std.ee*)self;
+return (std.PartsAllocator*)self;
 }
-internal static unsafe uint PartsAllocTraitsMaxSize(std.fh* _Al)
+internal static unsafe uint PartsAllocTraitsMaxSize(std.PartsAllocTraits* _Al)
 {
 return 3234162;
 }
-internal static unsafe tParts* PartsAllocTraitsAllocate(std.fh* self, uint _Count)
+internal static unsafe tParts* PartsAllocTraitsAllocate(std.PartsAllocTraits* self, uint _Count)
 {
 return (tParts*)AllocateBlock(_Count, 1328, true);
 }
-internal static unsafe void PartsAllocTraitsDeallocate(std.fh* self, tParts* _Ptr, uint _Count)
+internal static unsafe void PartsAllocTraitsDeallocate(std.PartsAllocTraits* self, tParts* _Ptr, uint _Count)
 {
 DeallocateBlock((void*)_Ptr, _Count, 1328);
 }
-internal static unsafe std.ds* StringDataStorage(std.dr* self)
+internal static unsafe std.ByteStringStorage* StringDataStorage(std.ByteStringData* self)
 {
-return (std.ds*)self;
+return (std.ByteStringStorage*)self;
 }
-internal static unsafe std.ds* StringDataStorageConst(std.dr* self)
+internal static unsafe std.ByteStringStorage* StringDataStorageConst(std.ByteStringData* self)
 {
-return (std.ds*)self;
+return (std.ByteStringStorage*)self;
 }
-internal static unsafe std.et* StringConstIteratorInit(std.et* self, sbyte* _Parg, std._Container_base0* _Pstring)
+internal static unsafe std.ByteStringConstIterator* StringConstIteratorInit(std.ByteStringConstIterator* self, sbyte* _Parg, std._Container_base0* _Pstring)
 {
 *(int*)self = (int)_Parg;
 return self;
@@ -244,53 +244,53 @@ return self;
 /// <summary>
 /// The largest string size, kept one below the all-ones value.
 /// </summary>
-internal static unsafe uint StringMaxSize(std.bt* self)
+internal static unsafe uint StringMaxSize(std.ByteString* self)
 {
 return 4294967294;
 }
 [global::System.Runtime.CompilerServices.SpecialName()]
-internal static unsafe std.ew* CharAllocatorAssign(std.ew* self, std.ew* other)
+internal static unsafe std.CharAllocTraits* CharAllocatorAssign(std.CharAllocTraits* self, std.CharAllocTraits* other)
 {
 return self;
 }
-internal static unsafe void ByteAllocTraitsDeallocate(std.ev* self, sbyte* _Ptr, uint _Count)
+internal static unsafe void ByteAllocTraitsDeallocate(std.ByteAllocTraits* self, sbyte* _Ptr, uint _Count)
 {
 DeallocateBlock((void*)_Ptr, _Count, 1);
 }
 [global::System.Runtime.CompilerServices.SpecialName()]
-internal static unsafe std.ev* AssignByteAllocTraits(std.ev* self, std.ev* other)
+internal static unsafe std.ByteAllocTraits* AssignByteAllocTraits(std.ByteAllocTraits* self, std.ByteAllocTraits* other)
 {
 return self;
 }
-internal static unsafe uint ImageAllocTraitsMaxSizeConst(std.fd* self)
+internal static unsafe uint ImageAllocTraitsMaxSizeConst(std.ImageAllocTraits* self)
 {
 return 7953643;
 }
-internal static unsafe uint TemplateAllocTraitsMaxSizeConst(std.ff* self)
+internal static unsafe uint TemplateAllocTraitsMaxSizeConst(std.TemplateAllocTraits* self)
 {
 return 4113953;
 }
-internal static unsafe uint PartsAllocTraitsMaxSizeConst(std.fh* self)
+internal static unsafe uint PartsAllocTraitsMaxSizeConst(std.PartsAllocTraits* self)
 {
 return 3234162;
 }
-internal static unsafe uint ByteAllocatorMaxSize(std.eh* self, std._Nil nil)
+internal static unsafe uint ByteAllocatorMaxSize(std.ByteAllocator* self, std._Nil nil)
 {
 return 0xffffffff;
 }
-internal static unsafe sbyte* ByteAllocatorAllocate(std.eh* self, uint _Count)
+internal static unsafe sbyte* ByteAllocatorAllocate(std.ByteAllocator* self, uint _Count)
 {
 return (sbyte*)AllocateBlock(_Count, 1, true);
 }
-internal static unsafe uint ByteAllocTraitsMaxSize(std.ev* _Al)
+internal static unsafe uint ByteAllocTraitsMaxSize(std.ByteAllocTraits* _Al)
 {
 return 0xffffffff;
 }
-internal static unsafe sbyte* ByteAllocTraitsAllocate(std.ev* self, uint _Count)
+internal static unsafe sbyte* ByteAllocTraitsAllocate(std.ByteAllocTraits* self, uint _Count)
 {
 return (sbyte*)AllocateBlock(_Count, 1, true);
 }
-internal static unsafe uint ByteAllocTraitsMaxSizeConst(std.ev* self)
+internal static unsafe uint ByteAllocTraitsMaxSizeConst(std.ByteAllocTraits* self)
 {
 return 0xffffffff;
 }
@@ -320,11 +320,11 @@ return _Ptr;
 /// <summary>
 /// Constructs a template copy at _Ptr from source through CopyConstructTemplate, and does nothing when _Ptr is null.
 /// </summary>
-internal static unsafe void TemplateAllocatorConstruct(std.ea* self, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateAllocatorConstruct(std.TemplateAllocator* self, tTemplate* _Ptr, tTemplate* source)
 {
 if (_Ptr != null){CopyConstructTemplate(_Ptr, source);
 }}
-internal static unsafe void TemplateAllocatorConstructCopy(std.ea* self, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateAllocatorConstructCopy(std.TemplateAllocator* self, tTemplate* _Ptr, tTemplate* source)
 {
 if (_Ptr != null){CopyConstructTemplate(_Ptr, source);
 }}
@@ -336,7 +336,7 @@ internal static unsafe tParts* PartsUnfancy(tParts* _Ptr)
 {
 return _Ptr;
 }
-internal static unsafe std.eh* ByteAllocatorForward(std.eh* _Arg)
+internal static unsafe std.ByteAllocator* ByteAllocatorForward(std.ByteAllocator* _Arg)
 {
 return _Arg;
 }
@@ -351,7 +351,7 @@ return _Val;
 /// <summary>
 /// Sets all three pointers to zero, so a new container starts empty with no storage to free.
 /// </summary>
-internal static unsafe std.eo* ImagePairInit(std.eo* self, std._Zero_then_variadic_args_t tag)
+internal static unsafe std.ImagePair* ImagePairInit(std.ImagePair* self, std._Zero_then_variadic_args_t tag)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
@@ -363,13 +363,13 @@ return self;
 /// overlap. It returns the pointer just past the last copied byte, for example 3 images give _Ptr +
 /// 1620. This is only correct for element types without owned resources.
 /// </summary>
-internal static unsafe tImage* ImageVectorMoveRange(std.cj* self, tImage* _First, tImage* _Last, tImage* _Ptr)
+internal static unsafe tImage* ImageVectorMoveRange(std.ImageVector* self, tImage* _First, tImage* _Last, tImage* _Ptr)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Ptr, (void*)_First, byteCount);
 return (tImage*)((int)byteCount + (int)_Ptr);
 }
-internal static unsafe std.eq* TemplatePairInit(std.eq* self, std._Zero_then_variadic_args_t tag)
+internal static unsafe std.TemplatePair* TemplatePairInit(std.TemplatePair* self, std._Zero_then_variadic_args_t tag)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
@@ -380,11 +380,11 @@ return self;
 /// Templates go through UninitializedMoveTemplates rather than a raw memmove, because every template holds a list at
 /// offset 1032.
 /// </summary>
-internal static unsafe tTemplate* TemplateVectorMoveRange(std.cm* self, tTemplate* _First, tTemplate* _Last, tTemplate* _Ptr)
+internal static unsafe tTemplate* TemplateVectorMoveRange(std.TemplateVector* self, tTemplate* _First, tTemplate* _Last, tTemplate* _Ptr)
 {
-return UninitializedMoveTemplates(_First, _Last, _Ptr, (std.ea*)self);
+return UninitializedMoveTemplates(_First, _Last, _Ptr, (std.TemplateAllocator*)self);
 }
-internal static unsafe std.es* PartsPairInit(std.es* self, std._Zero_then_variadic_args_t tag)
+internal static unsafe std.PartsPair* PartsPairInit(std.PartsPair* self, std._Zero_then_variadic_args_t tag)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
@@ -395,13 +395,13 @@ return self;
 /// This is the same raw overlapping copy for 1328-byte parts records; it returns the destination
 /// end.
 /// </summary>
-internal static unsafe tParts* PartsVectorMoveRange(std.co* self, tParts* _First, tParts* _Last, tParts* _Ptr)
+internal static unsafe tParts* PartsVectorMoveRange(std.PartsVector* self, tParts* _First, tParts* _Last, tParts* _Ptr)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Ptr, (void*)_First, byteCount);
 return (tParts*)((int)byteCount + (int)_Ptr);
 }
-internal static unsafe std.eh* ByteAllocatorConvert(std.eh* self, std.ev* _Right)
+internal static unsafe std.ByteAllocator* ByteAllocatorConvert(std.ByteAllocator* self, std.ByteAllocTraits* _Right)
 {
 return self;
 }
@@ -409,18 +409,18 @@ internal static unsafe sbyte** BytePointerAddress(sbyte** _Val)
 {
 return _Val;
 }
-internal static unsafe void ByteAllocatorDestroy(std.eh* self, sbyte** _Ptr)
+internal static unsafe void ByteAllocatorDestroy(std.ByteAllocator* self, sbyte** _Ptr)
 {
 }
 internal static unsafe sbyte* ByteUnfancy(sbyte* _Ptr)
 {
 return _Ptr;
 }
-internal static unsafe void ByteAllocatorConstruct(std.eh* self, sbyte** _Ptr, sbyte** source)
+internal static unsafe void ByteAllocatorConstruct(std.ByteAllocator* self, sbyte** _Ptr, sbyte** source)
 {
 if (_Ptr != null){*(int*)_Ptr = *(int*)source;
 }}
-internal static unsafe void DestroyImageRange(tImage* _First, tImage* _Last, std.dw* _Al)
+internal static unsafe void DestroyImageRange(tImage* _First, tImage* _Last, std.ImageAllocator* _Al)
 {
 }
 /// <summary>
@@ -428,75 +428,75 @@ internal static unsafe void DestroyImageRange(tImage* _First, tImage* _Last, std
 /// range is visited. Image and parts ranges have no such step, which is why their counterparts are
 /// empty. An empty range does nothing.
 /// </summary>
-internal static unsafe void DestroyTemplateRange(tTemplate* _First, tTemplate* _Last, std.ea* _Al)
+internal static unsafe void DestroyTemplateRange(tTemplate* _First, tTemplate* _Last, std.TemplateAllocator* _Al)
 {
 tTemplate* current = _First;
 if (_First != _Last){do {
-DestroyPartsVector((std.co*)((int)current + 1032));
+DestroyPartsVector((std.PartsVector*)((int)current + 1032));
 current = (tTemplate*)((int)current + 1044);
 } while (current != _Last);
 }}
-internal static unsafe void DestroyPartsRange(tParts* _First, tParts* _Last, std.ee* _Al)
+internal static unsafe void DestroyPartsRange(tParts* _First, tParts* _Last, std.PartsAllocator* _Al)
 {
 }
 internal static unsafe sbyte* ByteToAddress(sbyte* _Val)
 {
 return _Val;
 }
-internal static unsafe std.ep* ConstructImageWrappedAllocator(std.ep* self)
+internal static unsafe std.ImageWrappedAllocator* ConstructImageWrappedAllocator(std.ImageWrappedAllocator* self)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
 *(int*)((int)self + 8) = 0;
 return self;
 }
-internal static unsafe std.dw* ConstructImageAllocator(std.dw* self)
+internal static unsafe std.ImageAllocator* ConstructImageAllocator(std.ImageAllocator* self)
 {
 return self;
 }
-internal static unsafe std.dz* ConstructTemplateWrappedAllocator(std.dz* self)
-{
-*(int*)self = 0;
-*(int*)((int)self + 4) = 0;
-*(int*)((int)self + 8) = 0;
-return self;
-}
-internal static unsafe std.ea* ConstructTemplateAllocator(std.ea* self)
-{
-return self;
-}
-internal static unsafe std.ed* ConstructPartsWrappedAllocator(std.ed* self)
+internal static unsafe std.TemplateWrappedAllocator* ConstructTemplateWrappedAllocator(std.TemplateWrappedAllocator* self)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
 *(int*)((int)self + 8) = 0;
 return self;
 }
-internal static unsafe std.ee* ConstructPartsAllocator(std.ee* self)
+internal static unsafe std.TemplateAllocator* ConstructTemplateAllocator(std.TemplateAllocator* self)
 {
 return self;
 }
-internal static unsafe std.eh* ConstructByteAllocator(std.eh* self)
+internal static unsafe std.PartsWrappedAllocator* ConstructPartsWrappedAllocator(std.PartsWrappedAllocator* self)
+{
+*(int*)self = 0;
+*(int*)((int)self + 4) = 0;
+*(int*)((int)self + 8) = 0;
+return self;
+}
+internal static unsafe std.PartsAllocator* ConstructPartsAllocator(std.PartsAllocator* self)
 {
 return self;
 }
-internal static unsafe std.fd* ConstructImageAllocTraits(std.fd* self)
+internal static unsafe std.ByteAllocator* ConstructByteAllocator(std.ByteAllocator* self)
 {
 return self;
 }
-internal static unsafe std.ff* ConstructTemplateAllocTraits(std.ff* self)
+internal static unsafe std.ImageAllocTraits* ConstructImageAllocTraits(std.ImageAllocTraits* self)
 {
 return self;
 }
-internal static unsafe std.fh* ConstructPartsAllocTraits(std.fh* self)
+internal static unsafe std.TemplateAllocTraits* ConstructTemplateAllocTraits(std.TemplateAllocTraits* self)
 {
 return self;
 }
-internal static unsafe std.ds._Bxty* ConstructStringBuffer(std.ds._Bxty* self)
+internal static unsafe std.PartsAllocTraits* ConstructPartsAllocTraits(std.PartsAllocTraits* self)
 {
 return self;
 }
-internal static unsafe std.ev* ConstructByteAllocTraits(std.ev* self)
+internal static unsafe std.ByteStringStorage._Bxty* ConstructStringBuffer(std.ByteStringStorage._Bxty* self)
+{
+return self;
+}
+internal static unsafe std.ByteAllocTraits* ConstructByteAllocTraits(std.ByteAllocTraits* self)
 {
 return self;
 }
@@ -512,7 +512,7 @@ internal static unsafe tTemplate* TemplateForward(tTemplate* _Arg)
 {
 return _Arg;
 }
-internal static unsafe void TemplateAllocTraitsConstruct(std.ff* _Al, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateAllocTraitsConstruct(std.TemplateAllocTraits* _Al, tTemplate* _Ptr, tTemplate* source)
 {
 if (_Ptr != null){CopyConstructTemplate(_Ptr, source);
 }}
@@ -520,7 +520,7 @@ internal static unsafe tTemplate* TemplateMove(tTemplate* _Arg)
 {
 return _Arg;
 }
-internal static unsafe void TemplateAllocTraitsConstructCopy(std.ff* _Al, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateAllocTraitsConstructCopy(std.TemplateAllocTraits* _Al, tTemplate* _Ptr, tTemplate* source)
 {
 if (_Ptr != null){CopyConstructTemplate(_Ptr, source);
 }}
@@ -532,63 +532,63 @@ internal static unsafe tParts* PartsMove(tParts* _Arg)
 {
 return _Arg;
 }
-internal static unsafe std.eh* ByteAllocatorMove(std.eh* _Arg)
+internal static unsafe std.ByteAllocator* ByteAllocatorMove(std.ByteAllocator* _Arg)
 {
 return _Arg;
 }
-internal static unsafe tImage* UninitializedMoveImages(tImage* _First, tImage* _Last, tImage* _Dest, std.dw* _Al)
+internal static unsafe tImage* UninitializedMoveImages(tImage* _First, tImage* _Last, tImage* _Dest, std.ImageAllocator* _Al)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tImage*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe tParts* UninitializedMoveParts(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al)
+internal static unsafe tParts* UninitializedMoveParts(tParts* _First, tParts* _Last, tParts* _Dest, std.PartsAllocator* _Al)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tParts*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe std.ev* ByteAllocTraitsForward(std.ev* _Arg)
+internal static unsafe std.ByteAllocTraits* ByteAllocTraitsForward(std.ByteAllocTraits* _Arg)
 {
 return _Arg;
 }
-internal static unsafe void ByteAllocTraitsDestroy(std.ev* _Al, sbyte** _Ptr)
+internal static unsafe void ByteAllocTraitsDestroy(std.ByteAllocTraits* _Al, sbyte** _Ptr)
 {
 }
 internal static unsafe sbyte** BytePointerRefMove(sbyte** _Arg)
 {
 return _Arg;
 }
-internal static unsafe void ByteAllocTraitsConstruct(std.ev* _Al, sbyte** _Ptr, sbyte** source)
+internal static unsafe void ByteAllocTraitsConstruct(std.ByteAllocTraits* _Al, sbyte** _Ptr, sbyte** source)
 {
 if (_Ptr != null){*(int*)_Ptr = *(int*)source;
 }}
-internal static unsafe void DestroyImageRange(tImage* _First, tImage* _Last, std.dw* _Al, std.av tag)
+internal static unsafe void DestroyImageRange(tImage* _First, tImage* _Last, std.ImageAllocator* _Al, std.TrueType tag)
 {
 }
 /// <summary>
 /// This is the same per-element release as DestroyTemplateRange, except that it advances the _First parameter
 /// itself.
 /// </summary>
-internal static unsafe void DestroyTemplateRange(tTemplate* _First, tTemplate* _Last, std.ea* _Al, std.au tag)
+internal static unsafe void DestroyTemplateRange(tTemplate* _First, tTemplate* _Last, std.TemplateAllocator* _Al, std.FalseType tag)
 {
 if (_First != _Last){do {
-DestroyPartsVector((std.co*)((int)_First + 1032));
+DestroyPartsVector((std.PartsVector*)((int)_First + 1032));
 _First = (tTemplate*)((int)_First + 1044);
 } while (_First != _Last);
 }}
-internal static unsafe void DestroyPartsRange(tParts* _First, tParts* _Last, std.ee* _Al, std.av tag)
+internal static unsafe void DestroyPartsRange(tParts* _First, tParts* _Last, std.PartsAllocator* _Al, std.TrueType tag)
 {
 }
-internal static unsafe std.eh* ConstructByteAllocator(std.eh* self, std.eh* _Right)
+internal static unsafe std.ByteAllocator* ConstructByteAllocator(std.ByteAllocator* self, std.ByteAllocator* _Right)
 {
 return self;
 }
-internal static unsafe void TemplateWrappedConstruct(std.ff* self, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateWrappedConstruct(std.TemplateAllocTraits* self, tTemplate* _Ptr, tTemplate* source)
 {
 if (_Ptr != null){CopyConstructTemplate(_Ptr, source);
 }}
-internal static unsafe void TemplateWrappedConstructCopy(std.ff* self, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateWrappedConstructCopy(std.TemplateAllocTraits* self, tTemplate* _Ptr, tTemplate* source)
 {
 if (_Ptr != null){CopyConstructTemplate(_Ptr, source);
 }}
@@ -596,7 +596,7 @@ internal static unsafe tImage* ImageMoveSource(tImage* _Src)
 {
 return _Src;
 }
-internal static unsafe tImage* UninitializedCopyImages(tImage* _First, tImage* _Last, tImage* _Dest, std.dw* _Al)
+internal static unsafe tImage* UninitializedCopyImages(tImage* _First, tImage* _Last, tImage* _Dest, std.ImageAllocator* _Al)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
@@ -620,7 +620,7 @@ internal static unsafe tParts* PartsMoveSource(tParts* _Src)
 {
 return _Src;
 }
-internal static unsafe tParts* UninitializedCopyParts(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al)
+internal static unsafe tParts* UninitializedCopyParts(tParts* _First, tParts* _Last, tParts* _Dest, std.PartsAllocator* _Al)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
@@ -631,37 +631,37 @@ internal static unsafe tParts** StorePartsPointer(tParts** _Dest, tParts* _Src)
 *(int*)_Dest = (int)_Src;
 return _Dest;
 }
-internal static unsafe void ByteWrappedDestroy(std.ev* self, sbyte** _Ptr)
+internal static unsafe void ByteWrappedDestroy(std.ByteAllocTraits* self, sbyte** _Ptr)
 {
 }
-internal static unsafe void ByteWrappedConstruct(std.ev* self, sbyte** _Ptr, sbyte** source)
+internal static unsafe void ByteWrappedConstruct(std.ByteAllocTraits* self, sbyte** _Ptr, sbyte** source)
 {
 if (_Ptr != null){*(int*)_Ptr = *(int*)source;
 }}
-internal static unsafe void TemplateAllocatorDestroy(std.ea* self, tTemplate* _Ptr)
+internal static unsafe void TemplateAllocatorDestroy(std.TemplateAllocator* self, tTemplate* _Ptr)
 {
-DestroyPartsVector((std.co*)((int)_Ptr + 1032));
+DestroyPartsVector((std.PartsVector*)((int)_Ptr + 1032));
 }
-internal static unsafe std.ee* PartsAllocatorSelectOnCopy(std.ee* self, std.ee* result, std._Nil nil)
+internal static unsafe std.PartsAllocator* PartsAllocatorSelectOnCopy(std.PartsAllocator* self, std.PartsAllocator* result, std._Nil nil)
 {
 return result;
 }
-internal static unsafe std.aw* PartsVectorConstEnd(std.co* self, std.aw* result)
+internal static unsafe std.PartsConstIterator* PartsVectorConstEnd(std.PartsVector* self, std.PartsConstIterator* result)
 {
 *(int*)result = *(int*)((int)self + 4);
 return result;
 }
-internal static unsafe std.aw* PartsVectorConstBegin(std.co* self, std.aw* result)
+internal static unsafe std.PartsConstIterator* PartsVectorConstBegin(std.PartsVector* self, std.PartsConstIterator* result)
 {
 *(int*)result = *(int*)self;
 return result;
 }
-internal static unsafe std.fh* ConstructPartsAllocTraits(std.fh* self, std.fh* _Al)
+internal static unsafe std.PartsAllocTraits* ConstructPartsAllocTraits(std.PartsAllocTraits* self, std.PartsAllocTraits* _Al)
 {
 return self;
 }
 [global::System.Runtime.CompilerServices.SpecialName()]
-internal static unsafe std.fh* AssignPartsAllocTraits(std.fh* self, std.fh* other)
+internal static unsafe std.PartsAllocTraits* AssignPartsAllocTraits(std.PartsAllocTraits* self, std.PartsAllocTraits* other)
 {
 return self;
 }
@@ -669,13 +669,13 @@ internal static unsafe std._Really_trivial_ptr_iterator_tag* ImagePtrIteratorCat
 {
 return self;
 }
-internal static unsafe tImage* UninitializedMoveImages(tImage* _First, tImage* _Last, tImage* _Dest, std.dw* _Al, std._Really_trivial_ptr_iterator_tag category, std.av tag)
+internal static unsafe tImage* UninitializedMoveImages(tImage* _First, tImage* _Last, tImage* _Dest, std.ImageAllocator* _Al, std._Really_trivial_ptr_iterator_tag category, std.TrueType tag)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tImage*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe std._Any_tag* AnyTagFromTrueType(std._Any_tag* self, std.av* tag)
+internal static unsafe std._Any_tag* AnyTagFromTrueType(std._Any_tag* self, std.TrueType* tag)
 {
 return self;
 }
@@ -683,24 +683,24 @@ internal static unsafe std._Really_trivial_ptr_iterator_tag* PartsPtrIteratorCat
 {
 return self;
 }
-internal static unsafe tParts* UninitializedMoveParts(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al, std._Really_trivial_ptr_iterator_tag category, std.av tag)
+internal static unsafe tParts* UninitializedMoveParts(tParts* _First, tParts* _Last, tParts* _Dest, std.PartsAllocator* _Al, std._Really_trivial_ptr_iterator_tag category, std.TrueType tag)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tParts*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe void TemplateAllocTraitsDestroy(std.ff* _Al, tTemplate* _Ptr)
+internal static unsafe void TemplateAllocTraitsDestroy(std.TemplateAllocTraits* _Al, tTemplate* _Ptr)
 {
-DestroyPartsVector((std.co*)((int)_Ptr + 1032));
+DestroyPartsVector((std.PartsVector*)((int)_Ptr + 1032));
 }
-internal static unsafe std.ec* ConstructPartsStorage(std.ec* self, std.ee* _Al)
+internal static unsafe std.PartsStorage* ConstructPartsStorage(std.PartsStorage* self, std.PartsAllocator* _Al)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
 *(int*)((int)self + 8) = 0;
 return self;
 }
-internal static unsafe std.ee* PartsAllocatorConvert(std.ee* self, std.fh* _Right)
+internal static unsafe std.PartsAllocator* PartsAllocatorConvert(std.PartsAllocator* self, std.PartsAllocTraits* _Right)
 {
 return self;
 }
@@ -717,7 +717,7 @@ return (tImage*)((int)byteCount + (int)_Dest);
 /// <summary>
 /// Same as TemplateAllocatorConstruct, but builds the template through MoveConstructTemplate instead of CopyConstructTemplate.
 /// </summary>
-internal static unsafe void TemplateAllocatorConstructMove(std.ea* self, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateAllocatorConstructMove(std.TemplateAllocator* self, tTemplate* _Ptr, tTemplate* source)
 {
 if (_Ptr != null){MoveConstructTemplate(_Ptr, source);
 }}
@@ -727,22 +727,22 @@ uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tParts*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe void TemplateWrappedDestroy(std.ff* self, tTemplate* _Ptr)
+internal static unsafe void TemplateWrappedDestroy(std.TemplateAllocTraits* self, tTemplate* _Ptr)
 {
-DestroyPartsVector((std.co*)((int)_Ptr + 1032));
+DestroyPartsVector((std.PartsVector*)((int)_Ptr + 1032));
 }
-internal static unsafe std.ee* PartsAllocatorForward(std.ee* _Arg)
+internal static unsafe std.PartsAllocator* PartsAllocatorForward(std.PartsAllocator* _Arg)
 {
 return _Arg;
 }
-internal static unsafe std.es* PartsPairInit(std.es* self, std._One_then_variadic_args_t tag, std.ee* _Val1)
+internal static unsafe std.PartsPair* PartsPairInit(std.PartsPair* self, std._One_then_variadic_args_t tag, std.PartsAllocator* _Val1)
 {
 *(int*)self = 0;
 *(int*)((int)self + 4) = 0;
 *(int*)((int)self + 8) = 0;
 return self;
 }
-internal static unsafe std.fh* PartsAllocTraitsForward(std.fh* _Arg)
+internal static unsafe std.PartsAllocTraits* PartsAllocTraitsForward(std.PartsAllocTraits* _Arg)
 {
 return _Arg;
 }
@@ -753,11 +753,11 @@ return _Arg;
 /// </summary>
 internal static unsafe void* DeleteTemplate(tTemplate* self, uint flags)
 {
-DestroyPartsVector((std.co*)((int)self + 1032));
+DestroyPartsVector((std.PartsVector*)((int)self + 1032));
 if ((flags & 1) != 0){delete((void*)self, 1044);
 }return (void*)self;
 }
-internal static unsafe std.ee* ConstructPartsAllocator(std.ee* self, std.ee* _Right)
+internal static unsafe std.PartsAllocator* ConstructPartsAllocator(std.PartsAllocator* self, std.PartsAllocator* _Right)
 {
 return self;
 }
@@ -765,25 +765,25 @@ internal static unsafe tTemplate* TemplateMoveArgument(tTemplate* _Arg)
 {
 return _Arg;
 }
-internal static unsafe void TemplateAllocTraitsConstructMove(std.ff* _Al, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateAllocTraitsConstructMove(std.TemplateAllocTraits* _Al, tTemplate* _Ptr, tTemplate* source)
 {
 if (_Ptr != null){MoveConstructTemplate(_Ptr, source);
 }}
-internal static unsafe tParts* UninitializedMovePartsUnchecked(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al)
+internal static unsafe tParts* UninitializedMovePartsUnchecked(tParts* _First, tParts* _Last, tParts* _Dest, std.PartsAllocator* _Al)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tParts*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe std.ee* PartsAllocatorMove(std.ee* _Arg)
+internal static unsafe std.PartsAllocator* PartsAllocatorMove(std.PartsAllocator* _Arg)
 {
 return _Arg;
 }
-internal static unsafe tParts* PartsConstIteratorArrow(std.aw* self)
+internal static unsafe tParts* PartsConstIteratorArrow(std.PartsConstIterator* self)
 {
 return (tParts*)*(int*)self;
 }
-internal static unsafe void TemplateWrappedConstructMove(std.ff* self, tTemplate* _Ptr, tTemplate* source)
+internal static unsafe void TemplateWrappedConstructMove(std.TemplateAllocTraits* self, tTemplate* _Ptr, tTemplate* source)
 {
 if (_Ptr != null){MoveConstructTemplate(_Ptr, source);
 }}
@@ -791,7 +791,7 @@ internal static unsafe std._Really_trivial_ptr_iterator_tag* PartsPtrIteratorCat
 {
 return self;
 }
-internal static unsafe tParts* UninitializedCopyParts(tParts* _First, tParts* _Last, tParts* _Dest, std.ee* _Al, std._Really_trivial_ptr_iterator_tag category, std.av tag)
+internal static unsafe tParts* UninitializedCopyParts(tParts* _First, tParts* _Last, tParts* _Dest, std.PartsAllocator* _Al, std._Really_trivial_ptr_iterator_tag category, std.TrueType tag)
 {
 uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
@@ -802,7 +802,7 @@ return (tParts*)((int)byteCount + (int)_Dest);
 /// the storage, and releasing _Right cannot free it a second time. Any storage self held before is
 /// overwritten without being freed, so self must be empty first.
 /// </summary>
-internal static unsafe std.co* ConstructPartsVectorMove(std.co* self, std.co* _Right)
+internal static unsafe std.PartsVector* ConstructPartsVectorMove(std.PartsVector* self, std.PartsVector* _Right)
 {
 *(int*)self = *(int*)_Right;
 *(int*)((int)self + 4) = *(int*)((int)_Right + 4);
@@ -816,7 +816,7 @@ return self;
 /// This does the same ownership transfer as ConstructPartsVectorMove: self takes the three pointers and _Right is left
 /// empty.
 /// </summary>
-internal static unsafe void TakePartsVectorContents(std.co* self, std.co* _Right, std.av tag)
+internal static unsafe void TakePartsVectorContents(std.PartsVector* self, std.PartsVector* _Right, std.TrueType tag)
 {
 *(int*)self = *(int*)_Right;
 *(int*)((int)self + 4) = *(int*)((int)_Right + 4);
@@ -825,7 +825,7 @@ internal static unsafe void TakePartsVectorContents(std.co* self, std.co* _Right
 *(int*)((int)_Right + 4) = 0;
 *(int*)((int)_Right + 8) = 0;
 }
-internal static unsafe void SwapPartsStorageIterators(std.ec* self, std.ec* _Right)
+internal static unsafe void SwapPartsStorageIterators(std.PartsStorage* self, std.PartsStorage* _Right)
 {
 }
 internal static unsafe tParts* MovePartsMemmove(tParts* _First, tParts* _Last, tParts* _Dest)
@@ -834,7 +834,7 @@ uint byteCount = (uint)(int)((int)_Last - (int)_First);
 memmove((void*)_Dest, (void*)_First, byteCount);
 return (tParts*)((int)byteCount + (int)_Dest);
 }
-internal static unsafe std.co* PartsVectorMove(std.co* _Arg)
+internal static unsafe std.PartsVector* PartsVectorMove(std.PartsVector* _Arg)
 {
 return _Arg;
 }
@@ -872,7 +872,7 @@ global::System.Drawing.Image image = global::System.Drawing.Image.FromStream(str
 return image;
 }
 [global::System.Runtime.CompilerServices.SpecialName()]
-internal static unsafe std.jq* AssignEmptyTag(std.jq* self, std.jq* other)
+internal static unsafe std.EmptyTag* AssignEmptyTag(std.EmptyTag* self, std.EmptyTag* other)
 {
 return self;
 }
@@ -888,28 +888,28 @@ if ((flags & 1) != 0){delete((void*)self, 16);
 /// <summary>
 /// Destroys the value list and frees its 12-byte header only when bit 0 of flags is set.
 /// </summary>
-internal static unsafe void* DeleteValueVector(std.ka* self, uint flags)
+internal static unsafe void* DeleteValueVector(std.ValueVector* self, uint flags)
 {
 TidyValueVector(self);
 if ((flags & 1) != 0){delete((void*)self, 12);
 }return (void*)self;
 }
 [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-internal static unsafe bool MapIteratorNotEqual(std.jc* self, std.jc* _Right)
+internal static unsafe bool MapIteratorNotEqual(std.MapIterator* self, std.MapIterator* _Right)
 {
 // Compares iterators by their stored node pointer only.
 return (byte)(*(int*)self != *(int*)_Right ? 1 : 0) != 0;
 }
 [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-internal static unsafe bool MapIteratorEquals(std.jc* self, std.jc* _Right)
+internal static unsafe bool MapIteratorEquals(std.MapIterator* self, std.MapIterator* _Right)
 {
 return (byte)(*(int*)self == *(int*)_Right ? 1 : 0) != 0;
 }
-internal static unsafe uint TreeSize(std.jh* self)
+internal static unsafe uint TreeSize(std.Tree* self)
 {
 return (uint)(*(int*)((int)self + 4));
 }
-internal static unsafe std.jb* TreeGetHead(std.jh* self, std.jb* result)
+internal static unsafe std.TreeUncheckedIterator* TreeGetHead(std.Tree* self, std.TreeUncheckedIterator* result)
 {
 *(int*)result = *(int*)self;
 return result;
@@ -917,118 +917,118 @@ return result;
 /// <summary>
 /// The count of 16-byte toml.Values is the last pointer minus the first, shifted right by 4.
 /// </summary>
-internal static unsafe uint ValueVectorSize(std.ka* self)
+internal static unsafe uint ValueVectorSize(std.ValueVector* self)
 {
 return (uint)(*(int*)((int)self + 4) - *(int*)self >> 4);
 }
-internal static unsafe std.jd* ValueVectorEnd(std.ka* self, std.jd* result)
+internal static unsafe std.ValueConstIterator* ValueVectorEnd(std.ValueVector* self, std.ValueConstIterator* result)
 {
 *(int*)result = *(int*)((int)self + 4);
 return result;
 }
-internal static unsafe std.jd* ValueVectorBegin(std.ka* self, std.jd* result)
+internal static unsafe std.ValueConstIterator* ValueVectorBegin(std.ValueVector* self, std.ValueConstIterator* result)
 {
 *(int*)result = *(int*)self;
 return result;
 }
-internal static unsafe void DestroyValueVector(std.ka* self)
+internal static unsafe void DestroyValueVector(std.ValueVector* self)
 {
 TidyValueVector(self);
 }
-internal static unsafe void DestroyStringAlloc(std.el* self)
+internal static unsafe void DestroyStringAlloc(std.CharStringData* self)
 {
 }
-internal static unsafe void DestroyStringAlloc(std.em* self)
+internal static unsafe void DestroyStringAlloc(std.CharStringValue* self)
 {
 }
-internal static unsafe void DestroyWideStringStorage(std.en* self)
+internal static unsafe void DestroyWideStringStorage(std.CharStringStorage* self)
 {
 }
-internal static unsafe std.lg* TreeConstIteratorNode(std.jl* self)
+internal static unsafe std.TreeNode* TreeConstIteratorNode(std.MapConstIterator* self)
 {
-return (std.lg*)*(int*)self;
+return (std.TreeNode*)*(int*)self;
 }
-internal static unsafe std.jb* TreeUncheckedIteratorInit(std.jb* self, std.lg* _Pnode, std.lh* _Plist)
+internal static unsafe std.TreeUncheckedIterator* TreeUncheckedIteratorInit(std.TreeUncheckedIterator* self, std.TreeNode* _Pnode, std.TreeVal* _Plist)
 {
 *(int*)self = (int)_Pnode;
 return self;
 }
-internal static unsafe std.jc* TreeIteratorIncrement(std.jc* self)
+internal static unsafe std.MapIterator* TreeIteratorIncrement(std.MapIterator* self)
 {
-TreeConstIteratorIncrement((std.jl*)self);
+TreeConstIteratorIncrement((std.MapConstIterator*)self);
 return self;
 }
-internal static unsafe std.li* NodeAllocatorSelectOnCopy(std.li* self, std.li* result, std._Nil nil)
+internal static unsafe std.NodeAllocator* NodeAllocatorSelectOnCopy(std.NodeAllocator* self, std.NodeAllocator* result, std._Nil nil)
 {
 return result;
 }
-internal static unsafe uint* TreeCompAllocSizeField(std.lj* self)
+internal static unsafe uint* TreeCompAllocSizeField(std.TreeCompressedPair* self)
 {
 return (uint*)((int)self + 4);
 }
-internal static unsafe std.lg** TreeCompAllocHeadConst(std.lj* self)
+internal static unsafe std.TreeNode** TreeCompAllocHeadConst(std.TreeCompressedPair* self)
 {
-return (std.lg**)self;
+return (std.TreeNode**)self;
 }
-internal static unsafe std.lh* TreeCompAllocValConst(std.lj* self)
+internal static unsafe std.TreeVal* TreeCompAllocValConst(std.TreeCompressedPair* self)
 {
-return (std.lh*)self;
+return (std.TreeVal*)self;
 }
-internal static unsafe std.li* TreeCompAllocGetAllocatorConst(std.lj* self)
+internal static unsafe std.NodeAllocator* TreeCompAllocGetAllocatorConst(std.TreeCompressedPair* self)
 {
-return (std.li*)self;
+return (std.NodeAllocator*)self;
 }
 /// <summary>
 /// Frees a single 56-byte node through the pointer stored at offset 0.
 /// </summary>
-internal static unsafe void TreeFreeHead(std.lj* self)
+internal static unsafe void TreeFreeHead(std.TreeCompressedPair* self)
 {
 DeallocateBlock((void*)(*(int*)self), 1, 56);
 }
-internal static unsafe std.lg** TreeHeadNode(std.jh* self)
+internal static unsafe std.TreeNode** TreeHeadNode(std.Tree* self)
 {
-return (std.lg**)*(int*)self;
+return (std.TreeNode**)*(int*)self;
 }
-internal static unsafe std.jd* ValueConstIteratorInit(std.jd* self, toml.Value* _Parg, std._Container_base0* _Pvector)
+internal static unsafe std.ValueConstIterator* ValueConstIteratorInit(std.ValueConstIterator* self, toml.Value* _Parg, std._Container_base0* _Pvector)
 {
 *(int*)self = (int)_Parg;
 return self;
 }
-internal static unsafe std.ln* ValueAllocatorSelectOnCopy(std.ln* self, std.ln* result, std._Nil nil)
+internal static unsafe std.ValueAllocator* ValueAllocatorSelectOnCopy(std.ValueAllocator* self, std.ValueAllocator* result, std._Nil nil)
 {
 return result;
 }
-internal static unsafe toml.Value** VectorAllocEnd(std.lp* self)
+internal static unsafe toml.Value** VectorAllocEnd(std.ValueVectorAlloc* self)
 {
 return (toml.Value**)((int)self + 8);
 }
-internal static unsafe toml.Value** VectorAllocLast(std.lp* self)
+internal static unsafe toml.Value** VectorAllocLast(std.ValueVectorAlloc* self)
 {
 return (toml.Value**)((int)self + 4);
 }
-internal static unsafe toml.Value** VectorAllocLastConst(std.lp* self)
+internal static unsafe toml.Value** VectorAllocLastConst(std.ValueVectorAlloc* self)
 {
 return (toml.Value**)((int)self + 4);
 }
-internal static unsafe toml.Value** VectorAllocFirst(std.lp* self)
+internal static unsafe toml.Value** VectorAllocFirst(std.ValueVectorAlloc* self)
 {
 return (toml.Value**)self;
 }
-internal static unsafe toml.Value** VectorAllocFirstConst(std.lp* self)
+internal static unsafe toml.Value** VectorAllocFirstConst(std.ValueVectorAlloc* self)
 {
 return (toml.Value**)self;
 }
-internal static unsafe std.lq* VectorAllocGetValConst(std.lp* self)
+internal static unsafe std.ValueStorage* VectorAllocGetValConst(std.ValueVectorAlloc* self)
 {
-return (std.lq*)self;
+return (std.ValueStorage*)self;
 }
-internal static unsafe std.ln* VectorAllocGetAllocator(std.lp* self)
+internal static unsafe std.ValueAllocator* VectorAllocGetAllocator(std.ValueVectorAlloc* self)
 {
-return (std.ln*)self;
+return (std.ValueAllocator*)self;
 }
-internal static unsafe std.ln* VectorAllocGetAllocatorConst(std.lp* self)
+internal static unsafe std.ValueAllocator* VectorAllocGetAllocatorConst(std.ValueVectorAlloc* self)
 {
-return (std.ln*)self;
+return (std.ValueAllocator*)self;
 }
 /// <summary>
 /// Runs DestroyValue on every 16-byte toml.Value between the first and last pointers, then frees the whole
@@ -1037,7 +1037,7 @@ return (std.ln*)self;
 /// are then set to zero, so a second call does nothing; a null first pointer skips the whole
 /// release.
 /// </summary>
-internal static unsafe void TidyValueVector(std.ka* self)
+internal static unsafe void TidyValueVector(std.ValueVector* self)
 {
 uint first = (uint)(*(int*)self);
 if (first != 0){toml.Value* last = (toml.Value*)(*(int*)((int)self + 4));
@@ -1054,18 +1054,18 @@ DeallocateBlock((void*)first, (uint)((int)((uint)(*(int*)((int)self + 8)) - firs
 *(int*)((int)self + 4) = 0;
 *(int*)((int)self + 8) = 0;
 }}
-internal static unsafe void DestroyWideStringBuffer(std.en._Bxty* self)
+internal static unsafe void DestroyWideStringBuffer(std.CharStringStorage._Bxty* self)
 {
 }
-internal static unsafe std.lu* CompPairGetTreePair(std.lt* self)
+internal static unsafe std.TreePair* CompPairGetTreePair(std.TreeKeyPair* self)
 {
-return (std.lu*)self;
+return (std.TreePair*)self;
 }
-internal static unsafe std.lu* CompPairGetTreePairConst(std.lt* self)
+internal static unsafe std.TreePair* CompPairGetTreePairConst(std.TreeKeyPair* self)
 {
-return (std.lu*)self;
+return (std.TreePair*)self;
 }
-internal static unsafe std.lh* TreePairGetValConst(std.lu* self)
+internal static unsafe std.TreeVal* TreePairGetValConst(std.TreePair* self)
 {
-return (std.lh*)self;
+return (std.TreeVal*)self;
 }}

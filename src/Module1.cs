@@ -124,7 +124,7 @@ internal partial class Module1
   }
 
   [SpecialName]
-  internal static unsafe std.bs* AssignEmptyBase(std.bs* self, std.bs* other) => self;
+  internal static unsafe std.EmptyBase* AssignEmptyBase(std.EmptyBase* self, std.EmptyBase* other) => self;
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool GetByte(sbyte* _Byte, _iobuf* _File)
@@ -153,31 +153,31 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void DestroyStreamA(std.ch* self)
+  internal static unsafe void DestroyStreamA(std.OutputFileStream* self)
   {
-    std.ch* stream = (std.ch*) ((IntPtr) self + 104);
+    std.OutputFileStream* stream = (std.OutputFileStream*) ((IntPtr) self + 104);
     DestroyOutputFileStream(stream);
-    DestroyIos((std.dk*) stream);
+    DestroyIos((std.Ios*) stream);
   }
 
-  internal static unsafe void DestroyStreamB(std.ci* self)
+  internal static unsafe void DestroyStreamB(std.InputFileStream* self)
   {
-    std.ci* stream = (std.ci*) ((IntPtr) self + 112);
+    std.InputFileStream* stream = (std.InputFileStream*) ((IntPtr) self + 112);
     DestroyInputFileStream(stream);
-    DestroyIos((std.dk*) stream);
+    DestroyIos((std.Ios*) stream);
   }
 
   internal static unsafe tTemplate* ConstructTemplate(tTemplate* self)
   {
     // Only the parts vector needs setting to empty; its three pointers start as null.
-    std.co* coPtr = (std.co*) ((IntPtr) self + 1032);
+    std.PartsVector* coPtr = (std.PartsVector*) ((IntPtr) self + 1032);
     *(int*) coPtr = 0;
     *(int*) ((IntPtr) coPtr + 4) = 0;
     *(int*) ((IntPtr) coPtr + 8) = 0;
     return self;
   }
 
-  internal static unsafe void DestroyTemplate(tTemplate* self) => TidyPartsVector((std.co*) ((IntPtr) self + 1032));
+  internal static unsafe void DestroyTemplate(tTemplate* self) => TidyPartsVector((std.PartsVector*) ((IntPtr) self + 1032));
 
   /// <summary>
   /// Vectors keep three 32-bit pointers: first, last used, end of capacity. The count is the byte
@@ -190,7 +190,7 @@ internal partial class Module1
     if (template_num < 0)
       return (char*) null;
     CAssetData* templates = (CAssetData*) ((IntPtr) self + 12252);
-    std.cm* cmPtr = (std.cm*) templates;
+    std.TemplateVector* cmPtr = (std.TemplateVector*) templates;
     // Template layout: name at offset 8, ten 64-byte tag slots from offset 136, parts vector at
     // offset 1032, 1044 bytes in all.
     return template_num >= (*(int*) ((IntPtr) cmPtr + 4) - *(int*) cmPtr) / 1044 ? (char*) null : (char*) (*(int*) templates + template_num * 1044 + 8);
@@ -201,7 +201,7 @@ internal partial class Module1
     if (template_num < 0)
       return (char*) null;
     CAssetData* templates = (CAssetData*) ((IntPtr) self + 12252);
-    std.cm* cmPtr = (std.cm*) templates;
+    std.TemplateVector* cmPtr = (std.TemplateVector*) templates;
     if (template_num >= (*(int*) ((IntPtr) cmPtr + 4) - *(int*) cmPtr) / 1044)
       return (char*) null;
     // Tag 3 of template 2 is at 2 * 1044 + 3 * 64 + 136 = 2416 bytes from the storage start.
@@ -213,7 +213,7 @@ internal partial class Module1
     if (template_num < 0)
       return;
     CAssetData* templates = (CAssetData*) ((IntPtr) self + 12252);
-    std.cm* cmPtr = (std.cm*) templates;
+    std.TemplateVector* cmPtr = (std.TemplateVector*) templates;
     if (template_num >= (*(int*) ((IntPtr) cmPtr + 4) - *(int*) cmPtr) / 1044)
       return;
     // swprintf_s bounds the copy to 64 wide characters, the capacity between offsets 8 and 136.
@@ -225,7 +225,7 @@ internal partial class Module1
     if (template_num < 0)
       return;
     CAssetData* templates = (CAssetData*) ((IntPtr) self + 12252);
-    std.cm* cmPtr = (std.cm*) templates;
+    std.TemplateVector* cmPtr = (std.TemplateVector*) templates;
     // Casting to unsigned turns a negative tag number into a large value, so one test rejects both
     // below 0 and above 9.
     if (template_num >= (*(int*) ((IntPtr) cmPtr + 4) - *(int*) cmPtr) / 1044 || (uint) tag_num > 9U)
@@ -239,10 +239,10 @@ internal partial class Module1
     if (template_num < 0)
       return 0;
     CAssetData* templates = (CAssetData*) ((IntPtr) self + 12252);
-    std.cm* cmPtr = (std.cm*) templates;
+    std.TemplateVector* cmPtr = (std.TemplateVector*) templates;
     if (template_num >= (*(int*) ((IntPtr) cmPtr + 4) - *(int*) cmPtr) / 1044)
       return 0;
-    std.co* coPtr = (std.co*) (*(int*) templates + template_num * 1044 + 1032);
+    std.PartsVector* coPtr = (std.PartsVector*) (*(int*) templates + template_num * 1044 + 1032);
     // Parts are 1328 bytes each; the count comes from the parts vector's used span.
     return (uint) (*(int*) ((IntPtr) coPtr + 4) - *(int*) coPtr) / 1328U;
   }
@@ -254,7 +254,7 @@ internal partial class Module1
     if (image_num < 0)
       return (char*) null;
     CAssetData* images = (CAssetData*) ((IntPtr) self + 12264);
-    std.cj* cjPtr = (std.cj*) images;
+    std.ImageVector* cjPtr = (std.ImageVector*) images;
     // Image records are 540 bytes with the path at offset 4.
     return image_num >= (*(int*) ((IntPtr) cjPtr + 4) - *(int*) cjPtr) / 540 ? (char*) null : (char*) (*(int*) images + image_num * 540 + 4);
   }
@@ -264,20 +264,20 @@ internal partial class Module1
     if (image_num < 0)
       return;
     CAssetData* images = (CAssetData*) ((IntPtr) self + 12264);
-    std.cj* cjPtr = (std.cj*) images;
+    std.ImageVector* cjPtr = (std.ImageVector*) images;
     if (image_num >= (*(int*) ((IntPtr) cjPtr + 4) - *(int*) cjPtr) / 540)
       return;
     // Bounded to 260 wide characters, the path field's capacity in the record.
     swprintf_s((char*) (*(int*) images + image_num * 540 + 4), 260U, "%ls", __arglist(path));
   }
 
-  internal static unsafe tImage* ImageAt(std.cj* self, uint _Pos) => (tImage*) ((int) (_Pos * 540U) + *(int*) self);
+  internal static unsafe tImage* ImageAt(std.ImageVector* self, uint _Pos) => (tImage*) ((int) (_Pos * 540U) + *(int*) self);
 
-  internal static unsafe uint ImageVectorSize(std.cj* self) => (uint) (*(int*) ((IntPtr) self + 4) - *(int*) self) / 540U;
+  internal static unsafe uint ImageVectorSize(std.ImageVector* self) => (uint) (*(int*) ((IntPtr) self + 4) - *(int*) self) / 540U;
 
-  internal static unsafe void DestroyImageVector(std.cj* self) => TidyImageVector(self);
+  internal static unsafe void DestroyImageVector(std.ImageVector* self) => TidyImageVector(self);
 
-  internal static unsafe std.cj* ConstructImageVector(std.cj* self)
+  internal static unsafe std.ImageVector* ConstructImageVector(std.ImageVector* self)
   {
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
@@ -286,11 +286,11 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool TemplateConstIteratorNotEqual(std.ck* self, std.ck* _Right) => *(int*) self != *(int*) _Right;
+  internal static unsafe bool TemplateConstIteratorNotEqual(std.TemplateConstIterator* self, std.TemplateConstIterator* _Right) => *(int*) self != *(int*) _Right;
 
-  internal static unsafe tTemplate* TemplateIteratorDeref(std.cl* self) => (tTemplate*) *(int*) self;
+  internal static unsafe tTemplate* TemplateIteratorDeref(std.TemplateIterator* self) => (tTemplate*) *(int*) self;
 
-  internal static unsafe void PushBackTemplate(std.cm* self, tTemplate* _Val)
+  internal static unsafe void PushBackTemplate(std.TemplateVector* self, tTemplate* _Val)
   {
     int num1 = *(int*) ((IntPtr) self + 4);
     // When the value being appended lives inside this vector's own storage, its index is saved
@@ -341,25 +341,25 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe tTemplate* TemplateAt(std.cm* self, uint _Pos) => (tTemplate*) ((int) (_Pos * 1044U) + *(int*) self);
+  internal static unsafe tTemplate* TemplateAt(std.TemplateVector* self, uint _Pos) => (tTemplate*) ((int) (_Pos * 1044U) + *(int*) self);
 
-  internal static unsafe uint TemplateVectorSize(std.cm* self) => (uint) (*(int*) ((IntPtr) self + 4) - *(int*) self) / 1044U;
+  internal static unsafe uint TemplateVectorSize(std.TemplateVector* self) => (uint) (*(int*) ((IntPtr) self + 4) - *(int*) self) / 1044U;
 
-  internal static unsafe std.cl* TemplateVectorEnd(std.cm* self, std.cl* result)
+  internal static unsafe std.TemplateIterator* TemplateVectorEnd(std.TemplateVector* self, std.TemplateIterator* result)
   {
     *(int*) result = *(int*) ((IntPtr) self + 4);
     return result;
   }
 
-  internal static unsafe std.cl* TemplateVectorBegin(std.cm* self, std.cl* result)
+  internal static unsafe std.TemplateIterator* TemplateVectorBegin(std.TemplateVector* self, std.TemplateIterator* result)
   {
     *(int*) result = *(int*) self;
     return result;
   }
 
-  internal static unsafe void DestroyTemplateVector(std.cm* self) => TidyTemplateVector(self);
+  internal static unsafe void DestroyTemplateVector(std.TemplateVector* self) => TidyTemplateVector(self);
 
-  internal static unsafe std.cm* ConstructTemplateVector(std.cm* self)
+  internal static unsafe std.TemplateVector* ConstructTemplateVector(std.TemplateVector* self)
   {
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
@@ -368,29 +368,29 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool PartsConstIteratorNotEqual(std.aw* self, std.aw* _Right) => *(int*) self != *(int*) _Right;
+  internal static unsafe bool PartsConstIteratorNotEqual(std.PartsConstIterator* self, std.PartsConstIterator* _Right) => *(int*) self != *(int*) _Right;
 
-  internal static unsafe tParts* PartsIteratorDeref(std.cn* self) => (tParts*) *(int*) self;
+  internal static unsafe tParts* PartsIteratorDeref(std.PartsIterator* self) => (tParts*) *(int*) self;
 
-  internal static unsafe tParts* PartsAt(std.co* self, uint _Pos) => (tParts*) ((int) (_Pos * 1328U) + *(int*) self);
+  internal static unsafe tParts* PartsAt(std.PartsVector* self, uint _Pos) => (tParts*) ((int) (_Pos * 1328U) + *(int*) self);
 
-  internal static unsafe uint PartsVectorSize(std.co* self) => (uint) (*(int*) ((IntPtr) self + 4) - *(int*) self) / 1328U;
+  internal static unsafe uint PartsVectorSize(std.PartsVector* self) => (uint) (*(int*) ((IntPtr) self + 4) - *(int*) self) / 1328U;
 
-  internal static unsafe std.cn* PartsVectorEnd(std.co* self, std.cn* result)
+  internal static unsafe std.PartsIterator* PartsVectorEnd(std.PartsVector* self, std.PartsIterator* result)
   {
     *(int*) result = *(int*) ((IntPtr) self + 4);
     return result;
   }
 
-  internal static unsafe std.cn* PartsVectorBegin(std.co* self, std.cn* result)
+  internal static unsafe std.PartsIterator* PartsVectorBegin(std.PartsVector* self, std.PartsIterator* result)
   {
     *(int*) result = *(int*) self;
     return result;
   }
 
-  internal static unsafe void DestroyPartsVector(std.co* self) => TidyPartsVector(self);
+  internal static unsafe void DestroyPartsVector(std.PartsVector* self) => TidyPartsVector(self);
 
-  internal static unsafe std.co* ConstructPartsVector(std.co* self)
+  internal static unsafe std.PartsVector* ConstructPartsVector(std.PartsVector* self)
   {
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
@@ -398,9 +398,9 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void InitConversionFromLocale(std.de* self, std.locale* _Loc)
+  internal static unsafe void InitConversionFromLocale(std.FileBuffer* self, std.locale* _Loc)
   {
-    std.cs* _Newpcvt = UseCodecvtFacet(_Loc);
+    std.Codecvt* _Newpcvt = UseCodecvtFacet(_Loc);
     // When the facet needs no conversion, none is stored at offset 56, so byte I/O takes the
     // direct path.
     if (CodecvtAlwaysNoconv((std.codecvt_base*) _Newpcvt))
@@ -410,30 +410,30 @@ internal partial class Module1
     else
     {
       *(int*) ((IntPtr) self + 56) = (int) _Newpcvt;
-      StreamInit((std.df*) self);
+      StreamInit((std.StreamBuffer*) self);
     }
   }
 
-  internal static unsafe std.df* FileBufSetBuffer(std.de* self, sbyte* _Buffer, long _Count)
+  internal static unsafe std.StreamBuffer* FileBufSetBuffer(std.FileBuffer* self, sbyte* _Buffer, long _Count)
   {
     // Buffering is changed only for an open file. A null buffer with zero size selects unbuffered
     // mode; otherwise the given buffer is used fully buffered.
     if (*(int*) ((IntPtr) self + 76) != 0 && setvbuf((_iobuf*) *(int*) ((IntPtr) self + 76), _Buffer, _Buffer == null && _Count == 0L ? 4 : 0, (uint) _Count) == 0)
     {
       // Reinitializes the buffer pointers for the same file after setvbuf succeeded.
-      FileBufInit(self, *(int*) ((IntPtr) self + 76), std.de._Initfl._Openfl);
-      return (std.df*) self;
+      FileBufInit(self, *(int*) ((IntPtr) self + 76), std.FileBuffer._Initfl._Openfl);
+      return (std.StreamBuffer*) self;
     }
-    return (std.df*) null;
+    return (std.StreamBuffer*) null;
   }
 
-  internal static unsafe int FileBufPutBackFail(std.de* self, int _Meta)
+  internal static unsafe int FileBufPutBackFail(std.FileBuffer* self, int _Meta)
   {
     // The put-back is served from the buffer when the previous byte is there and matches, or when
     // the value is end-of-file; the read position simply steps back one.
-    if (StreamGetNext((std.df*) self) != null && (uint) StreamGetFirst((std.df*) self) < (uint) StreamGetNext((std.df*) self) && (-1 == _Meta || (int) (byte) *(sbyte*) ((uint) StreamGetNext((std.df*) self) - 1U) == _Meta))
+    if (StreamGetNext((std.StreamBuffer*) self) != null && (uint) StreamGetFirst((std.StreamBuffer*) self) < (uint) StreamGetNext((std.StreamBuffer*) self) && (-1 == _Meta || (int) (byte) *(sbyte*) ((uint) StreamGetNext((std.StreamBuffer*) self) - 1U) == _Meta))
     {
-      StreamGetDecrement((std.df*) self);
+      StreamGetDecrement((std.StreamBuffer*) self);
       // Returns 0 rather than -1 for a successful put-back of end-of-file, so callers can tell it
       // from failure.
       return _Meta == -1 ? 0 : _Meta;
@@ -446,7 +446,7 @@ internal partial class Module1
     sbyte* mychar = (sbyte*) ((IntPtr) self + 60);
     // The one-byte put-back slot at offset 60 can hold only a single character; when the buffer
     // already reads from it, a second put-back fails.
-    if ((uint) StreamGetNext((std.df*) self) != (uint) mychar)
+    if ((uint) StreamGetNext((std.StreamBuffer*) self) != (uint) mychar)
     {
       *mychar = (sbyte) _Meta;
       // Switches the read area to the one-byte slot, saving the previous buffer positions first.
@@ -456,29 +456,29 @@ internal partial class Module1
     return -1;
   }
 
-  internal static unsafe void FileBufUnlock(std.de* self)
+  internal static unsafe void FileBufUnlock(std.FileBuffer* self)
   {
     if (*(int*) ((IntPtr) self + 76) == 0)
       return;
     _unlock_file((_iobuf*) *(int*) ((IntPtr) self + 76));
   }
 
-  internal static unsafe void FileBufLock(std.de* self)
+  internal static unsafe void FileBufLock(std.FileBuffer* self)
   {
     if (*(int*) ((IntPtr) self + 76) == 0)
       return;
     _lock_file((_iobuf*) *(int*) ((IntPtr) self + 76));
   }
 
-  internal static unsafe void DestroyStringValue(std.dq* self)
+  internal static unsafe void DestroyStringValue(std.ByteStringValue* self)
   {
   }
 
-  internal static unsafe void DestroyStringData(std.dr* self)
+  internal static unsafe void DestroyStringData(std.ByteStringData* self)
   {
   }
 
-  internal static unsafe void DestroyStringStorage(std.ds* self)
+  internal static unsafe void DestroyStringStorage(std.ByteStringStorage* self)
   {
   }
 
@@ -486,19 +486,19 @@ internal partial class Module1
 
   internal static unsafe tTemplate* TemplateAddress(tTemplate* _Val) => _Val;
 
-  internal static unsafe tImage** ImageStorageEnd(std.dv* self) => (tImage**) ((IntPtr) self + 8);
+  internal static unsafe tImage** ImageStorageEnd(std.ImageStorage* self) => (tImage**) ((IntPtr) self + 8);
 
-  internal static unsafe tImage** ImageStorageLast(std.dv* self) => (tImage**) ((IntPtr) self + 4);
+  internal static unsafe tImage** ImageStorageLast(std.ImageStorage* self) => (tImage**) ((IntPtr) self + 4);
 
-  internal static unsafe tImage** ImageStorageLastConst(std.dv* self) => (tImage**) ((IntPtr) self + 4);
+  internal static unsafe tImage** ImageStorageLastConst(std.ImageStorage* self) => (tImage**) ((IntPtr) self + 4);
 
-  internal static unsafe tImage** ImageStorageFirst(std.dv* self) => (tImage**) self;
+  internal static unsafe tImage** ImageStorageFirst(std.ImageStorage* self) => (tImage**) self;
 
-  internal static unsafe tImage** ImageStorageFirstConst(std.dv* self) => (tImage**) self;
+  internal static unsafe tImage** ImageStorageFirstConst(std.ImageStorage* self) => (tImage**) self;
 
-  internal static unsafe std.dw* ImageStorageAllocator(std.dv* self) => (std.dw*) self;
+  internal static unsafe std.ImageAllocator* ImageStorageAllocator(std.ImageStorage* self) => (std.ImageAllocator*) self;
 
-  internal static unsafe std.dv* ConstructImageStorage(std.dv* self)
+  internal static unsafe std.ImageStorage* ConstructImageStorage(std.ImageStorage* self)
   {
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
@@ -506,11 +506,11 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void OrphanImageRange(std.cj* self, tImage* first, tImage* last)
+  internal static unsafe void OrphanImageRange(std.ImageVector* self, tImage* first, tImage* last)
   {
   }
 
-  internal static unsafe void TidyImageVector(std.cj* self)
+  internal static unsafe void TidyImageVector(std.ImageVector* self)
   {
     uint num = (uint) *(int*) self;
     if (num == 0U)
@@ -523,44 +523,44 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool ImageInside(std.cj* self, tImage* _Ptr) => (uint) _Ptr < (uint) *(int*) ((IntPtr) self + 4) && (uint) *(int*) self <= (uint) _Ptr;
+  internal static unsafe bool ImageInside(std.ImageVector* self, tImage* _Ptr) => (uint) _Ptr < (uint) *(int*) ((IntPtr) self + 4) && (uint) *(int*) self <= (uint) _Ptr;
 
-  internal static unsafe uint ImageMaxSize(std.cj* self) => 7953643;
+  internal static unsafe uint ImageMaxSize(std.ImageVector* self) => 7953643;
 
-  internal static unsafe uint ImageCapacity(std.cj* self) => (uint) (*(int*) ((IntPtr) self + 8) - *(int*) self) / 540U;
+  internal static unsafe uint ImageCapacity(std.ImageVector* self) => (uint) (*(int*) ((IntPtr) self + 8) - *(int*) self) / 540U;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool TemplateConstIteratorEquals(std.ck* self, std.ck* _Right) => *(int*) self == *(int*) _Right;
+  internal static unsafe bool TemplateConstIteratorEquals(std.TemplateConstIterator* self, std.TemplateConstIterator* _Right) => *(int*) self == *(int*) _Right;
 
-  internal static unsafe std.cl* TemplateIteratorIncrement(std.cl* self)
+  internal static unsafe std.TemplateIterator* TemplateIteratorIncrement(std.TemplateIterator* self)
   {
     *(int*) self = *(int*) self + 1044;
     return self;
   }
 
-  internal static unsafe tTemplate* TemplateIteratorArrow(std.cl* self) => (tTemplate*) *(int*) self;
+  internal static unsafe tTemplate* TemplateIteratorArrow(std.TemplateIterator* self) => (tTemplate*) *(int*) self;
 
-  internal static unsafe std.cl* ConstructTemplateIterator(std.cl* self, tTemplate* _Parg, std._Container_base0* _Pvector)
+  internal static unsafe std.TemplateIterator* ConstructTemplateIterator(std.TemplateIterator* self, tTemplate* _Parg, std._Container_base0* _Pvector)
   {
     *(int*) self = (int) _Parg;
     return self;
   }
 
-  internal static unsafe tTemplate** TemplateStorageEnd(std.dy* self) => (tTemplate**) ((IntPtr) self + 8);
+  internal static unsafe tTemplate** TemplateStorageEnd(std.TemplateStorage* self) => (tTemplate**) ((IntPtr) self + 8);
 
-  internal static unsafe tTemplate** TemplateStorageLast(std.dy* self) => (tTemplate**) ((IntPtr) self + 4);
+  internal static unsafe tTemplate** TemplateStorageLast(std.TemplateStorage* self) => (tTemplate**) ((IntPtr) self + 4);
 
-  internal static unsafe tTemplate** TemplateStorageLastConst(std.dy* self) => (tTemplate**) ((IntPtr) self + 4);
+  internal static unsafe tTemplate** TemplateStorageLastConst(std.TemplateStorage* self) => (tTemplate**) ((IntPtr) self + 4);
 
-  internal static unsafe tTemplate** TemplateStorageFirst(std.dy* self) => (tTemplate**) self;
+  internal static unsafe tTemplate** TemplateStorageFirst(std.TemplateStorage* self) => (tTemplate**) self;
 
-  internal static unsafe tTemplate** TemplateStorageFirstConst(std.dy* self) => (tTemplate**) self;
+  internal static unsafe tTemplate** TemplateStorageFirstConst(std.TemplateStorage* self) => (tTemplate**) self;
 
-  internal static unsafe std.dz* TemplateStorageWrappedAllocator(std.dy* self) => (std.dz*) self;
+  internal static unsafe std.TemplateWrappedAllocator* TemplateStorageWrappedAllocator(std.TemplateStorage* self) => (std.TemplateWrappedAllocator*) self;
 
-  internal static unsafe std.ea* TemplateStorageAllocator(std.dy* self) => (std.ea*) self;
+  internal static unsafe std.TemplateAllocator* TemplateStorageAllocator(std.TemplateStorage* self) => (std.TemplateAllocator*) self;
 
-  internal static unsafe std.dy* ConstructTemplateStorage(std.dy* self)
+  internal static unsafe std.TemplateStorage* ConstructTemplateStorage(std.TemplateStorage* self)
   {
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
@@ -568,11 +568,11 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void OrphanTemplateRange(std.cm* self, tTemplate* first, tTemplate* last)
+  internal static unsafe void OrphanTemplateRange(std.TemplateVector* self, tTemplate* first, tTemplate* last)
   {
   }
 
-  internal static unsafe void TidyTemplateVector(std.cm* self)
+  internal static unsafe void TidyTemplateVector(std.TemplateVector* self)
   {
     uint num = (uint) *(int*) self;
     if (num == 0U)
@@ -583,7 +583,7 @@ internal partial class Module1
     for (tTemplate* co = (tTemplate*) num; co != pTemplate; co = n)
     {
       n = (tTemplate*) ((IntPtr) co + 1044);
-      TidyPartsVector((std.co*) ((IntPtr) co + 1032));
+      TidyPartsVector((std.PartsVector*) ((IntPtr) co + 1032));
     }
     uint num1 = (uint) *(int*) self;
     // Frees by capacity, not size, matching the count the block was allocated with.
@@ -594,44 +594,44 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool TemplateInside(std.cm* self, tTemplate* _Ptr) => (uint) _Ptr < (uint) *(int*) ((IntPtr) self + 4) && (uint) *(int*) self <= (uint) _Ptr;
+  internal static unsafe bool TemplateInside(std.TemplateVector* self, tTemplate* _Ptr) => (uint) _Ptr < (uint) *(int*) ((IntPtr) self + 4) && (uint) *(int*) self <= (uint) _Ptr;
 
-  internal static unsafe uint TemplateMaxSize(std.cm* self) => 4113953;
+  internal static unsafe uint TemplateMaxSize(std.TemplateVector* self) => 4113953;
 
-  internal static unsafe uint TemplateCapacity(std.cm* self) => (uint) (*(int*) ((IntPtr) self + 8) - *(int*) self) / 1044U;
+  internal static unsafe uint TemplateCapacity(std.TemplateVector* self) => (uint) (*(int*) ((IntPtr) self + 8) - *(int*) self) / 1044U;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool PartsConstIteratorEquals(std.aw* self, std.aw* _Right) => *(int*) self == *(int*) _Right;
+  internal static unsafe bool PartsConstIteratorEquals(std.PartsConstIterator* self, std.PartsConstIterator* _Right) => *(int*) self == *(int*) _Right;
 
-  internal static unsafe std.cn* PartsIteratorIncrement(std.cn* self)
+  internal static unsafe std.PartsIterator* PartsIteratorIncrement(std.PartsIterator* self)
   {
     *(int*) self = *(int*) self + 1328;
     return self;
   }
 
-  internal static unsafe tParts* PartsIteratorArrow(std.cn* self) => (tParts*) *(int*) self;
+  internal static unsafe tParts* PartsIteratorArrow(std.PartsIterator* self) => (tParts*) *(int*) self;
 
-  internal static unsafe std.cn* ConstructPartsIterator(std.cn* self, tParts* _Parg, std._Container_base0* _Pvector)
+  internal static unsafe std.PartsIterator* ConstructPartsIterator(std.PartsIterator* self, tParts* _Parg, std._Container_base0* _Pvector)
   {
     *(int*) self = (int) _Parg;
     return self;
   }
 
-  internal static unsafe tParts** PartsStorageEnd(std.ec* self) => (tParts**) ((IntPtr) self + 8);
+  internal static unsafe tParts** PartsStorageEnd(std.PartsStorage* self) => (tParts**) ((IntPtr) self + 8);
 
-  internal static unsafe tParts** PartsStorageLast(std.ec* self) => (tParts**) ((IntPtr) self + 4);
+  internal static unsafe tParts** PartsStorageLast(std.PartsStorage* self) => (tParts**) ((IntPtr) self + 4);
 
-  internal static unsafe tParts** PartsStorageLastConst(std.ec* self) => (tParts**) ((IntPtr) self + 4);
+  internal static unsafe tParts** PartsStorageLastConst(std.PartsStorage* self) => (tParts**) ((IntPtr) self + 4);
 
-  internal static unsafe tParts** PartsStorageFirst(std.ec* self) => (tParts**) self;
+  internal static unsafe tParts** PartsStorageFirst(std.PartsStorage* self) => (tParts**) self;
 
-  internal static unsafe tParts** PartsStorageFirstConst(std.ec* self) => (tParts**) self;
+  internal static unsafe tParts** PartsStorageFirstConst(std.PartsStorage* self) => (tParts**) self;
 
-  internal static unsafe std.ed* PartsStorageWrappedAllocator(std.ec* self) => (std.ed*) self;
+  internal static unsafe std.PartsWrappedAllocator* PartsStorageWrappedAllocator(std.PartsStorage* self) => (std.PartsWrappedAllocator*) self;
 
-  internal static unsafe std.ee* PartsStorageAllocator(std.ec* self) => (std.ee*) self;
+  internal static unsafe std.PartsAllocator* PartsStorageAllocator(std.PartsStorage* self) => (std.PartsAllocator*) self;
 
-  internal static unsafe std.ec* ConstructPartsStorage(std.ec* self)
+  internal static unsafe std.PartsStorage* ConstructPartsStorage(std.PartsStorage* self)
   {
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
@@ -639,11 +639,11 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void OrphanPartsRange(std.co* self, tParts* first, tParts* last)
+  internal static unsafe void OrphanPartsRange(std.PartsVector* self, tParts* first, tParts* last)
   {
   }
 
-  internal static unsafe void TidyPartsVector(std.co* self)
+  internal static unsafe void TidyPartsVector(std.PartsVector* self)
   {
     uint num = (uint) *(int*) self;
     if (num == 0U)
@@ -655,29 +655,29 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool PartsInside(std.co* self, tParts* _Ptr) => (uint) _Ptr < (uint) *(int*) ((IntPtr) self + 4) && (uint) *(int*) self <= (uint) _Ptr;
+  internal static unsafe bool PartsInside(std.PartsVector* self, tParts* _Ptr) => (uint) _Ptr < (uint) *(int*) ((IntPtr) self + 4) && (uint) *(int*) self <= (uint) _Ptr;
 
-  internal static unsafe uint PartsMaxSize(std.co* self) => 3234162;
+  internal static unsafe uint PartsMaxSize(std.PartsVector* self) => 3234162;
 
-  internal static unsafe uint PartsCapacity(std.co* self) => (uint) (*(int*) ((IntPtr) self + 8) - *(int*) self) / 1328U;
+  internal static unsafe uint PartsCapacity(std.PartsVector* self) => (uint) (*(int*) ((IntPtr) self + 8) - *(int*) self) / 1328U;
 
-  internal static unsafe void DestroyStringBuffer(std.ds._Bxty* self)
+  internal static unsafe void DestroyStringBuffer(std.ByteStringStorage._Bxty* self)
   {
   }
 
-  internal static unsafe sbyte* StringPointerValue(std.eg* self) => (sbyte*) *(int*) self;
+  internal static unsafe sbyte* StringPointerValue(std.ByteStringIterator* self) => (sbyte*) *(int*) self;
 
-  internal static unsafe std.eh* SelectStringAllocator(std.eh* self, std.eh* result, std._Nil nil) => result;
+  internal static unsafe std.ByteAllocator* SelectStringAllocator(std.ByteAllocator* self, std.ByteAllocator* result, std._Nil nil) => result;
 
-  internal static unsafe uint* StringSizeField(std.dq* self) => (uint*) ((IntPtr) self + 16);
+  internal static unsafe uint* StringSizeField(std.ByteStringValue* self) => (uint*) ((IntPtr) self + 16);
 
-  internal static unsafe std.eh* StringValueAllocator(std.dq* self) => (std.eh*) self;
+  internal static unsafe std.ByteAllocator* StringValueAllocator(std.ByteStringValue* self) => (std.ByteAllocator*) self;
 
-  internal static unsafe std.eh* StringValueAllocatorConst(std.dq* self) => (std.eh*) self;
+  internal static unsafe std.ByteAllocator* StringValueAllocatorConst(std.ByteStringValue* self) => (std.ByteAllocator*) self;
 
-  internal static unsafe uint StringLength(std.bt* self) => (uint) *(int*) ((IntPtr) self + 16);
+  internal static unsafe uint StringLength(std.ByteString* self) => (uint) *(int*) ((IntPtr) self + 16);
 
-  internal static unsafe std.eg* StringBufferPointer(std.bt* self, std.eg* result)
+  internal static unsafe std.ByteStringIterator* StringBufferPointer(std.ByteString* self, std.ByteStringIterator* result)
   {
     // Strings with capacity of 16 or more keep their text on the heap through a pointer at offset
     // 0; shorter ones store it inline.
@@ -686,29 +686,29 @@ internal partial class Module1
     return result;
   }
 
-  internal static unsafe void FileBufSetBack(std.de* self)
+  internal static unsafe void FileBufSetBack(std.FileBuffer* self)
   {
-    std.de* mychar = (std.de*) ((IntPtr) self + 60);
+    std.FileBuffer* mychar = (std.FileBuffer*) ((IntPtr) self + 60);
     // Saves the old read positions only once, so a put-back while already in the slot does not
     // overwrite them with the slot's own addresses.
-    if (StreamGetFirst((std.df*) self) != mychar)
+    if (StreamGetFirst((std.StreamBuffer*) self) != mychar)
     {
-      *(int*) ((IntPtr) self + 80) = (int) StreamGetFirst((std.df*) self);
-      *(int*) ((IntPtr) self + 84) = (int) StreamGetEnd((std.df*) self);
+      *(int*) ((IntPtr) self + 80) = (int) StreamGetFirst((std.StreamBuffer*) self);
+      *(int*) ((IntPtr) self + 84) = (int) StreamGetEnd((std.StreamBuffer*) self);
     }
-    StreamSetGet((std.df*) self, (sbyte*) mychar, (sbyte*) mychar, (sbyte*) ((IntPtr) self + 61));
+    StreamSetGet((std.StreamBuffer*) self, (sbyte*) mychar, (sbyte*) mychar, (sbyte*) ((IntPtr) self + 61));
   }
 
-  internal static unsafe void FileBufResetBack(std.de* self)
+  internal static unsafe void FileBufResetBack(std.FileBuffer* self)
   {
     // Only restores when reading from the put-back slot; otherwise the current read area is kept.
-    if (StreamGetFirst((std.df*) self) != (std.de*) ((IntPtr) self + 60))
+    if (StreamGetFirst((std.StreamBuffer*) self) != (std.FileBuffer*) ((IntPtr) self + 60))
       return;
     int num = *(int*) ((IntPtr) self + 80);
-    StreamSetGet((std.df*) self, (sbyte*) num, (sbyte*) num, (sbyte*) *(int*) ((IntPtr) self + 84));
+    StreamSetGet((std.StreamBuffer*) self, (sbyte*) num, (sbyte*) num, (sbyte*) *(int*) ((IntPtr) self + 84));
   }
 
-  internal static unsafe void InitConversion(std.de* self, std.cs* _Newpcvt)
+  internal static unsafe void InitConversion(std.FileBuffer* self, std.Codecvt* _Newpcvt)
   {
     if (CodecvtAlwaysNoconv((std.codecvt_base*) _Newpcvt))
     {
@@ -717,35 +717,35 @@ internal partial class Module1
     else
     {
       *(int*) ((IntPtr) self + 56) = (int) _Newpcvt;
-      StreamInit((std.df*) self);
+      StreamInit((std.StreamBuffer*) self);
     }
   }
 
-  internal static unsafe long FilePositionOffset(std.dg* self) => *(long*) ((IntPtr) self + 8) + *(long*) self;
+  internal static unsafe long FilePositionOffset(std.FilePosition* self) => *(long*) ((IntPtr) self + 8) + *(long*) self;
 
-  internal static unsafe long FilePositionSeek(std.dg* self) => *(long*) ((IntPtr) self + 8);
+  internal static unsafe long FilePositionSeek(std.FilePosition* self) => *(long*) ((IntPtr) self + 8);
 
-  internal static unsafe std.dw* ImageAllocatorFromWrap(std.eo* self) => (std.dw*) self;
+  internal static unsafe std.ImageAllocator* ImageAllocatorFromWrap(std.ImagePair* self) => (std.ImageAllocator*) self;
 
-  internal static unsafe uint ImageAllocatorMaxSize(std.dw* self, std._Nil nil) => 7953643;
+  internal static unsafe uint ImageAllocatorMaxSize(std.ImageAllocator* self, std._Nil nil) => 7953643;
 
-  internal static unsafe void DeallocateImages(std.dw* self, tImage* _Ptr, uint _Count) => DeallocateBlock((void*) _Ptr, _Count, 540U);
+  internal static unsafe void DeallocateImages(std.ImageAllocator* self, tImage* _Ptr, uint _Count) => DeallocateBlock((void*) _Ptr, _Count, 540U);
 
-  internal static unsafe tImage* AllocateImages(std.dw* self, uint _Count) => (tImage*) AllocateBlock(_Count, 540U, true);
+  internal static unsafe tImage* AllocateImages(std.ImageAllocator* self, uint _Count) => (tImage*) AllocateBlock(_Count, 540U, true);
 
-  internal static unsafe tImage** ImageStorageEndConst(std.dv* self) => (tImage**) ((IntPtr) self + 8);
+  internal static unsafe tImage** ImageStorageEndConst(std.ImageStorage* self) => (tImage**) ((IntPtr) self + 8);
 
-  internal static unsafe std.ep* ImageStorageWrappedAllocator(std.dv* self) => (std.ep*) self;
+  internal static unsafe std.ImageWrappedAllocator* ImageStorageWrappedAllocator(std.ImageStorage* self) => (std.ImageWrappedAllocator*) self;
 
-  internal static unsafe std.ep* ImageStorageWrappedAllocatorConst(std.dv* self) => (std.ep*) self;
+  internal static unsafe std.ImageWrappedAllocator* ImageStorageWrappedAllocatorConst(std.ImageStorage* self) => (std.ImageWrappedAllocator*) self;
 
-  internal static unsafe std.dw* ImageStorageAllocatorConst(std.dv* self) => (std.dw*) self;
+  internal static unsafe std.ImageAllocator* ImageStorageAllocatorConst(std.ImageStorage* self) => (std.ImageAllocator*) self;
 
-  internal static unsafe void DestroyImageStorage(std.dv* self)
+  internal static unsafe void DestroyImageStorage(std.ImageStorage* self)
   {
   }
 
-  internal static unsafe uint ImageGrowTo(std.cj* self, uint _Count)
+  internal static unsafe uint ImageGrowTo(std.ImageVector* self, uint _Count)
   {
     uint num = (uint) (*(int*) ((IntPtr) self + 8) - *(int*) self) / 540U;
     uint half = num >> 1;
@@ -755,51 +755,51 @@ internal partial class Module1
     return grown >= _Count ? grown : _Count;
   }
 
-  internal static unsafe void DestroyImageRange(std.cj* self, tImage* _First, tImage* _Last)
+  internal static unsafe void DestroyImageRange(std.ImageVector* self, tImage* _First, tImage* _Last)
   {
   }
 
-  internal static unsafe uint ImageUnusedCapacity(std.cj* self) => (uint) (*(int*) ((IntPtr) self + 8) - *(int*) ((IntPtr) self + 4)) / 540U;
+  internal static unsafe uint ImageUnusedCapacity(std.ImageVector* self) => (uint) (*(int*) ((IntPtr) self + 8) - *(int*) ((IntPtr) self + 4)) / 540U;
 
-  internal static unsafe std.dz* TemplateWrappedAllocatorFromPair(std.eq* self) => (std.dz*) self;
+  internal static unsafe std.TemplateWrappedAllocator* TemplateWrappedAllocatorFromPair(std.TemplatePair* self) => (std.TemplateWrappedAllocator*) self;
 
-  internal static unsafe std.ea* TemplateAllocatorFromPair(std.eq* self) => (std.ea*) self;
+  internal static unsafe std.TemplateAllocator* TemplateAllocatorFromPair(std.TemplatePair* self) => (std.TemplateAllocator*) self;
 
-  internal static unsafe void CopyTemplateConstIteratorBase(std.ck* self, std.ck* other)
+  internal static unsafe void CopyTemplateConstIteratorBase(std.TemplateConstIterator* self, std.TemplateConstIterator* other)
   {
   }
 
-  internal static unsafe std.ck* TemplateConstIteratorIncrement(std.ck* self)
+  internal static unsafe std.TemplateConstIterator* TemplateConstIteratorIncrement(std.TemplateConstIterator* self)
   {
     *(int*) self = *(int*) self + 1044;
     return self;
   }
 
-  internal static unsafe tTemplate* TemplateConstIteratorDeref(std.ck* self) => (tTemplate*) *(int*) self;
+  internal static unsafe tTemplate* TemplateConstIteratorDeref(std.TemplateConstIterator* self) => (tTemplate*) *(int*) self;
 
-  internal static unsafe std.ck* ConstructTemplateConstIterator(std.ck* self, tTemplate* _Parg, std._Container_base0* _Pvector)
+  internal static unsafe std.TemplateConstIterator* ConstructTemplateConstIterator(std.TemplateConstIterator* self, tTemplate* _Parg, std._Container_base0* _Pvector)
   {
     *(int*) self = (int) _Parg;
     return self;
   }
 
-  internal static unsafe uint TemplateAllocatorMaxSize(std.ea* self, std._Nil nil) => 4113953;
+  internal static unsafe uint TemplateAllocatorMaxSize(std.TemplateAllocator* self, std._Nil nil) => 4113953;
 
-  internal static unsafe void DeallocateTemplates(std.ea* self, tTemplate* _Ptr, uint _Count) => DeallocateBlock((void*) _Ptr, _Count, 1044U);
+  internal static unsafe void DeallocateTemplates(std.TemplateAllocator* self, tTemplate* _Ptr, uint _Count) => DeallocateBlock((void*) _Ptr, _Count, 1044U);
 
-  internal static unsafe tTemplate* AllocateTemplates(std.ea* self, uint _Count) => (tTemplate*) AllocateBlock(_Count, 1044U, true);
+  internal static unsafe tTemplate* AllocateTemplates(std.TemplateAllocator* self, uint _Count) => (tTemplate*) AllocateBlock(_Count, 1044U, true);
 
-  internal static unsafe tTemplate** TemplateStorageEndConst(std.dy* self) => (tTemplate**) ((IntPtr) self + 8);
+  internal static unsafe tTemplate** TemplateStorageEndConst(std.TemplateStorage* self) => (tTemplate**) ((IntPtr) self + 8);
 
-  internal static unsafe std.dz* TemplateStorageWrappedAllocatorConst(std.dy* self) => (std.dz*) self;
+  internal static unsafe std.TemplateWrappedAllocator* TemplateStorageWrappedAllocatorConst(std.TemplateStorage* self) => (std.TemplateWrappedAllocator*) self;
 
-  internal static unsafe std.ea* TemplateStorageAllocatorConst(std.dy* self) => (std.ea*) self;
+  internal static unsafe std.TemplateAllocator* TemplateStorageAllocatorConst(std.TemplateStorage* self) => (std.TemplateAllocator*) self;
 
-  internal static unsafe void DestroyTemplateStorage(std.dy* self)
+  internal static unsafe void DestroyTemplateStorage(std.TemplateStorage* self)
   {
   }
 
-  internal static unsafe uint TemplateGrowTo(std.cm* self, uint _Count)
+  internal static unsafe uint TemplateGrowTo(std.TemplateVector* self, uint _Count)
   {
     uint num = (uint) (*(int*) ((IntPtr) self + 8) - *(int*) self) / 1044U;
     uint half = num >> 1;
@@ -808,31 +808,31 @@ internal partial class Module1
     return grown >= _Count ? grown : _Count;
   }
 
-  internal static unsafe void DestroyTemplateRange(std.cm* self, tTemplate* _First, tTemplate* _Last)
+  internal static unsafe void DestroyTemplateRange(std.TemplateVector* self, tTemplate* _First, tTemplate* _Last)
   {
     tTemplate* n;
     for (tTemplate* co = _First; co != _Last; co = n)
     {
       n = (tTemplate*) ((IntPtr) co + 1044);
-      TidyPartsVector((std.co*) ((IntPtr) co + 1032));
+      TidyPartsVector((std.PartsVector*) ((IntPtr) co + 1032));
     }
   }
 
-  internal static unsafe uint TemplateUnusedCapacity(std.cm* self) => (uint) (*(int*) ((IntPtr) self + 8) - *(int*) ((IntPtr) self + 4)) / 1044U;
+  internal static unsafe uint TemplateUnusedCapacity(std.TemplateVector* self) => (uint) (*(int*) ((IntPtr) self + 8) - *(int*) ((IntPtr) self + 4)) / 1044U;
 
-  internal static unsafe std.ed* PartsWrappedAllocatorFromPair(std.es* self) => (std.ed*) self;
+  internal static unsafe std.PartsWrappedAllocator* PartsWrappedAllocatorFromPair(std.PartsPair* self) => (std.PartsWrappedAllocator*) self;
 
-  internal static unsafe std.ee* PartsAllocatorFromPair(std.es* self) => (std.ee*) self;
+  internal static unsafe std.PartsAllocator* PartsAllocatorFromPair(std.PartsPair* self) => (std.PartsAllocator*) self;
 
-  internal static unsafe void CopyPartsConstIteratorBase(std.aw* self, std.aw* other)
+  internal static unsafe void CopyPartsConstIteratorBase(std.PartsConstIterator* self, std.PartsConstIterator* other)
   {
   }
 
-  internal static unsafe std.aw* PartsConstIteratorIncrement(std.aw* self)
+  internal static unsafe std.PartsConstIterator* PartsConstIteratorIncrement(std.PartsConstIterator* self)
   {
     *(int*) self = *(int*) self + 1328;
     return self;
   }
 
-  internal static unsafe tParts* PartsConstIteratorDeref(std.aw* self) => (tParts*) *(int*) self;
+  internal static unsafe tParts* PartsConstIteratorDeref(std.PartsConstIterator* self) => (tParts*) *(int*) self;
 }

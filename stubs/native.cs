@@ -9,11 +9,11 @@ namespace toml
   internal struct Value
   {
     internal enum Type { NULL_TYPE, BOOL_TYPE, INT_TYPE, DOUBLE_TYPE, STRING_TYPE, TIME_TYPE, ARRAY_TYPE, TABLE_TYPE }
-    internal struct ju { }
-    internal struct jv { }
-    internal struct jw { }
-    internal struct jy { }
-    internal struct jz { }
+    internal struct IntAccess { }
+    internal struct DoubleAccess { }
+    internal struct StringAccess { }
+    internal struct ArrayAccess { }
+    internal struct TableAccess { }
   }
 
   namespace @internal
@@ -24,16 +24,10 @@ namespace toml
     [StructLayout(LayoutKind.Sequential, Size = 88)] internal struct Parser { }
   }
 
-  namespace k.__l2
-  {
-    internal struct iu { }
-  }
+  internal struct KeyCharPredicate { }
 }
 
-namespace a
-{
-  [StructLayout(LayoutKind.Sequential, Size = 256)] internal struct ng { }
-}
+[StructLayout(LayoutKind.Sequential, Size = 256)] internal struct NameBuffer { }
 
 [StructLayout(LayoutKind.Sequential, Size = 120)]
 internal struct DXArchive

@@ -13,7 +13,7 @@ internal partial class Module1
 {
   internal static void ThrowBadAlloc() => throw new OutOfMemoryException();
 
-  // ---- basic_string<char> (std.bt) and basic_string<wchar_t> (std.cq): text inline at +0 while
+  // ---- basic_string<char> (std.ByteString) and basic_string<wchar_t> (std.CharString): text inline at +0 while
   // the capacity at +20 is below 16 bytes' worth, else a heap pointer at +0; length at +16.
 
   internal static unsafe byte* StringData(void* self, int unit) => *(uint*) ((byte*) self + 20) * unit >= 16 ? (byte*) *(int*) self : (byte*) self;
@@ -73,26 +73,26 @@ internal partial class Module1
     return data;
   }
 
-  internal static unsafe std.bt* ConstructString(std.bt* _This, sbyte* _Ptr)
+  internal static unsafe std.ByteString* ConstructString(std.ByteString* _This, sbyte* _Ptr)
   {
     *(uint*) ((byte*) _This + 20) = 15U;
     StringStore(_This, Bytes(_Ptr, StringLength(_Ptr), 1), 1);
     return _This;
   }
 
-  internal static unsafe std.bt* StringAppend(std.bt* _This, sbyte* _Ptr, uint _Count)
+  internal static unsafe std.ByteString* StringAppend(std.ByteString* _This, sbyte* _Ptr, uint _Count)
   {
     StringStore(_This, Join(StringBytes(_This, 1), Bytes(_Ptr, _Count, 1)), 1);
     return _This;
   }
 
-  internal static unsafe std.bt* StringAppend(std.bt* _This, std.bt* _Right, uint _Roff, uint _Count)
+  internal static unsafe std.ByteString* StringAppend(std.ByteString* _This, std.ByteString* _Right, uint _Roff, uint _Count)
   {
     StringStore(_This, Join(StringBytes(_This, 1), Slice(StringBytes(_Right, 1), _Roff, _Count, 1)), 1);
     return _This;
   }
 
-  internal static unsafe std.bt* StringAppend(std.bt* _This, uint _Count, sbyte _Ch)
+  internal static unsafe std.ByteString* StringAppend(std.ByteString* _This, uint _Count, sbyte _Ch)
   {
     byte[] fill = new byte[_Count];
     for (int i = 0; i < fill.Length; i++)
@@ -101,7 +101,7 @@ internal partial class Module1
     return _This;
   }
 
-  internal static unsafe std.bt* StringAssign(std.bt* _This, std.bt* _Right, uint _Roff, uint _Count)
+  internal static unsafe std.ByteString* StringAssign(std.ByteString* _This, std.ByteString* _Right, uint _Roff, uint _Count)
   {
     StringStore(_This, Slice(StringBytes(_Right, 1), _Roff, _Count, 1), 1);
     return _This;
@@ -110,9 +110,9 @@ internal partial class Module1
   /// <summary>
   /// _Tidy: when built, keeps the first _Newsize characters and gives the heap buffer back.
   /// </summary>
-  internal static unsafe void StringTidy(std.bt* _This, bool _Built, uint _Newsize) => Tidy(_This, _Built, _Newsize, 1);
+  internal static unsafe void StringTidy(std.ByteString* _This, bool _Built, uint _Newsize) => Tidy(_This, _Built, _Newsize, 1);
 
-  internal static unsafe void StringTidy(std.cq* self, bool _Built, uint _Newsize) => Tidy(self, _Built, _Newsize, 2);
+  internal static unsafe void StringTidy(std.CharString* self, bool _Built, uint _Newsize) => Tidy(self, _Built, _Newsize, 2);
 
   internal static unsafe void Tidy(void* self, bool _Built, uint _Newsize, int unit)
   {
@@ -125,7 +125,7 @@ internal partial class Module1
   /// <summary>
   /// _Assign_rv: takes _Right's text and leaves _Right empty.
   /// </summary>
-  internal static unsafe void StringAssignRvalue(std.bt* _This, std.bt* _Right)
+  internal static unsafe void StringAssignRvalue(std.ByteString* _This, std.ByteString* _Right)
   {
     memmove(_This, _Right, 24U);
     *(uint*) ((byte*) _Right + 16) = 0;
@@ -133,13 +133,13 @@ internal partial class Module1
     *(byte*) _Right = 0;
   }
 
-  internal static unsafe std.cq* StringAssign(std.cq* self, char* _Ptr, uint _Count)
+  internal static unsafe std.CharString* StringAssign(std.CharString* self, char* _Ptr, uint _Count)
   {
     StringStore(self, Bytes(_Ptr, _Count, 2), 2);
     return self;
   }
 
-  internal static unsafe std.cq* StringAppend(std.cq* self, char* _Ptr, uint _Count)
+  internal static unsafe std.CharString* StringAppend(std.CharString* self, char* _Ptr, uint _Count)
   {
     StringStore(self, Join(StringBytes(self, 2), Bytes(_Ptr, _Count, 2)), 2);
     return self;
@@ -164,11 +164,11 @@ internal partial class Module1
   internal static unsafe tTemplate* MoveConstructTemplate(tTemplate* self, tTemplate* _Right)
   {
     memmove(self, _Right, 1032U);
-    ConstructPartsVectorMove((std.co*) ((byte*) self + 1032), (std.co*) ((byte*) _Right + 1032));
+    ConstructPartsVectorMove((std.PartsVector*) ((byte*) self + 1032), (std.PartsVector*) ((byte*) _Right + 1032));
     return self;
   }
 
-  internal static unsafe tTemplate* UninitializedMoveTemplates(tTemplate* _First, tTemplate* _Last, tTemplate* _Dest, std.ea* _Al)
+  internal static unsafe tTemplate* UninitializedMoveTemplates(tTemplate* _First, tTemplate* _Last, tTemplate* _Dest, std.TemplateAllocator* _Al)
   {
     for (; _First != _Last; _First = (tTemplate*) ((byte*) _First + 1044))
     {
@@ -181,19 +181,19 @@ internal partial class Module1
   /// <summary>
   /// _Reserve: makes room for _Count more templates, moving them to a larger block.
   /// </summary>
-  internal static unsafe void ReserveTemplates(std.cm* self, uint _Count)
+  internal static unsafe void ReserveTemplates(std.TemplateVector* self, uint _Count)
   {
     if (TemplateUnusedCapacity(self) >= _Count)
       return;
     int* slots = (int*) self;
     uint size = (uint) (slots[1] - slots[0]) / 1044U;
     uint capacity = TemplateGrowTo(self, size + _Count);
-    tTemplate* storage = AllocateTemplates((std.ea*) self, capacity);
+    tTemplate* storage = AllocateTemplates((std.TemplateAllocator*) self, capacity);
     TemplateVectorMoveRange(self, (tTemplate*) slots[0], (tTemplate*) slots[1], storage);
     if (slots[0] != 0)
     {
       DestroyTemplateRange(self, (tTemplate*) slots[0], (tTemplate*) slots[1]);
-      DeallocateTemplates((std.ea*) self, (tTemplate*) slots[0], (uint) (slots[2] - slots[0]) / 1044U);
+      DeallocateTemplates((std.TemplateAllocator*) self, (tTemplate*) slots[0], (uint) (slots[2] - slots[0]) / 1044U);
     }
     slots[0] = (int) storage;
     slots[1] = (int) storage + (int) (size * 1044U);
@@ -202,7 +202,7 @@ internal partial class Module1
 
   // ---- vector<toml::Value> (16-byte values)
 
-  internal static unsafe void ReserveValues(std.ka* _This, uint _Count)
+  internal static unsafe void ReserveValues(std.ValueVector* _This, uint _Count)
   {
     int* slots = (int*) _This;
     uint size = (uint) (slots[1] - slots[0]) >> 4;
@@ -219,7 +219,7 @@ internal partial class Module1
     slots[2] = (int) storage + (int) (grown * 16U);
   }
 
-  internal static unsafe toml.Value* UninitializedCopyValues(std.jd _First, std.jd _Last, toml.Value* _Dest, std.ln* _Al)
+  internal static unsafe toml.Value* UninitializedCopyValues(std.ValueConstIterator _First, std.ValueConstIterator _Last, toml.Value* _Dest, std.ValueAllocator* _Al)
   {
     for (int p = _First._Ptr; p != _Last._Ptr; p += 16)
     {
@@ -232,16 +232,16 @@ internal partial class Module1
   // ---- map<string, toml::Value>: head pointer +0 and size +4; 56-byte nodes: left 0, parent 4,
   // right 8, color 12 (1 black), isnil 13, key string 16, value 40.
 
-  internal static unsafe std.lg* TreeBuyHeadNode(std.lj* self)
+  internal static unsafe std.TreeNode* TreeBuyHeadNode(std.TreeCompressedPair* self)
   {
     int* node = (int*) @new(56U);
     node[0] = node[1] = node[2] = (int) node;
     ((byte*) node)[12] = 1;
     ((byte*) node)[13] = 1;
-    return (std.lg*) node;
+    return (std.TreeNode*) node;
   }
 
-  internal static unsafe std.jl* TreeConstIteratorIncrement(std.jl* self)
+  internal static unsafe std.MapConstIterator* TreeConstIteratorIncrement(std.MapConstIterator* self)
   {
     byte* node = (byte*) *(int*) self;
     if (node[13] != 0)
@@ -264,31 +264,31 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe std.lg* TreeBuyNode(std.lj* self, std.ke* _Val)
+  internal static unsafe std.TreeNode* TreeBuyNode(std.TreeCompressedPair* self, std.KeyValuePair* _Val)
   {
     int* node = (int*) @new(56U);
     node[0] = node[1] = node[2] = *(int*) self;
     ((byte*) node)[12] = 0;
     ((byte*) node)[13] = 0;
-    ConstructPairCopy((std.ke*) ((byte*) node + 16), _Val);
-    return (std.lg*) node;
+    ConstructPairCopy((std.KeyValuePair*) ((byte*) node + 16), _Val);
+    return (std.TreeNode*) node;
   }
 
-  internal static unsafe std.ke* ConstructPairCopy(std.ke* self, std.ke* _Right)
+  internal static unsafe std.KeyValuePair* ConstructPairCopy(std.KeyValuePair* self, std.KeyValuePair* _Right)
   {
     *(uint*) ((byte*) self + 20) = 15U;
     *(uint*) ((byte*) self + 16) = 0;
     *(byte*) self = 0;
-    StringAssign((std.bt*) self, (std.bt*) _Right, 0U, uint.MaxValue);
+    StringAssign((std.ByteString*) self, (std.ByteString*) _Right, 0U, uint.MaxValue);
     CopyConstructValue((toml.Value*) ((byte*) self + 24), (toml.Value*) ((byte*) _Right + 24));
     return self;
   }
 
-  internal static unsafe std.jh* TreeMoveConstruct(std.jh* self, std.jh* _Right)
+  internal static unsafe std.Tree* TreeMoveConstruct(std.Tree* self, std.Tree* _Right)
   {
     int* slots = (int*) self;
     int* right = (int*) _Right;
-    slots[0] = (int) TreeBuyHeadNode((std.lj*) self);
+    slots[0] = (int) TreeBuyHeadNode((std.TreeCompressedPair*) self);
     slots[1] = 0;
     int head = slots[0];
     slots[0] = right[0];
@@ -301,23 +301,23 @@ internal partial class Module1
   // ---- basic_streambuf<char>: _IGfirst +12, _IPfirst +16, _IGnext +28, _IPnext +32,
   // _IGcount +44, _IPcount +48, each pointing at the buffer's own field.
 
-  internal static unsafe int* StreamField(std.df* self, int offset) => (int*) *(int*) ((byte*) self + offset);
+  internal static unsafe int* StreamField(std.StreamBuffer* self, int offset) => (int*) *(int*) ((byte*) self + offset);
 
-  internal static unsafe sbyte* StreamGetNext(std.df* self) => (sbyte*) *StreamField(self, 28);
+  internal static unsafe sbyte* StreamGetNext(std.StreamBuffer* self) => (sbyte*) *StreamField(self, 28);
 
-  internal static unsafe sbyte* StreamGetFirst(std.df* self) => (sbyte*) *StreamField(self, 12);
+  internal static unsafe sbyte* StreamGetFirst(std.StreamBuffer* self) => (sbyte*) *StreamField(self, 12);
 
-  internal static unsafe sbyte* StreamGetEnd(std.df* self) => StreamGetNext(self) + *StreamField(self, 44);
+  internal static unsafe sbyte* StreamGetEnd(std.StreamBuffer* self) => StreamGetNext(self) + *StreamField(self, 44);
 
-  internal static unsafe sbyte* StreamPutNext(std.df* self) => (sbyte*) *StreamField(self, 32);
+  internal static unsafe sbyte* StreamPutNext(std.StreamBuffer* self) => (sbyte*) *StreamField(self, 32);
 
-  internal static unsafe sbyte* StreamGetDecrement(std.df* self)
+  internal static unsafe sbyte* StreamGetDecrement(std.StreamBuffer* self)
   {
     ++*StreamField(self, 44);
     return (sbyte*) --*StreamField(self, 28);
   }
 
-  internal static unsafe void StreamSetGet(std.df* self, sbyte* _First, sbyte* _Next, sbyte* _Last)
+  internal static unsafe void StreamSetGet(std.StreamBuffer* self, sbyte* _First, sbyte* _Next, sbyte* _Last)
   {
     *StreamField(self, 12) = (int) _First;
     *StreamField(self, 28) = (int) _Next;
@@ -327,7 +327,7 @@ internal partial class Module1
   /// <summary>
   /// _Init: points the indirect fields at the buffer's own pointers and counts, all zero.
   /// </summary>
-  internal static unsafe void StreamInit(std.df* self)
+  internal static unsafe void StreamInit(std.StreamBuffer* self)
   {
     int* fields = (int*) self;
     fields[3] = (int) &fields[1];
@@ -360,33 +360,33 @@ internal partial class Module1
 
   internal static unsafe bool CodecvtAlwaysNoconv(std.codecvt_base* self) => true;
 
-  internal static unsafe std.cs* UseCodecvtFacet(std.locale* _Loc) => null;
+  internal static unsafe std.Codecvt* UseCodecvtFacet(std.locale* _Loc) => null;
 
-  internal static unsafe void FileBufInit(std.de* self, int _File, std.de._Initfl _Which)
+  internal static unsafe void FileBufInit(std.FileBuffer* self, int _File, std.FileBuffer._Initfl _Which)
   {
   }
 
-  internal static unsafe void FileBufferOpen(std.ch* self, char* _Filename, int _Mode, int _Prot)
+  internal static unsafe void FileBufferOpen(std.OutputFileStream* self, char* _Filename, int _Mode, int _Prot)
   {
   }
 
-  internal static unsafe void DestroyOutputFileStream(std.ch* self)
+  internal static unsafe void DestroyOutputFileStream(std.OutputFileStream* self)
   {
   }
 
-  internal static unsafe void DestroyInputFileStream(std.ci* self)
+  internal static unsafe void DestroyInputFileStream(std.InputFileStream* self)
   {
   }
 
-  internal static unsafe void DestroyFileStream(std.kc* self)
+  internal static unsafe void DestroyFileStream(std.FileStream* self)
   {
   }
 
-  internal static unsafe void DestroyStringStream(std.kd* self)
+  internal static unsafe void DestroyStringStream(std.StringStream* self)
   {
   }
 
-  internal static unsafe void DestroyIos(std.dk* self)
+  internal static unsafe void DestroyIos(std.Ios* self)
   {
   }
 

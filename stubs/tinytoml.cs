@@ -17,14 +17,14 @@ internal partial class Module1
     switch (*(int*) self)
     {
       case 4:
-        StringTidy((std.bt*) p, true, 0U);
+        StringTidy((std.ByteString*) p, true, 0U);
         delete(p, 24U);
         break;
       case 5:
         delete(p, 8U);
         break;
       case 6:
-        DeleteValueVector((std.ka*) p, 1U);
+        DeleteValueVector((std.ValueVector*) p, 1U);
         break;
       case 7:
         EraseTree((byte*) *(int*) p, (byte*) *(int*) p);
@@ -42,7 +42,7 @@ internal partial class Module1
       return;
     EraseTree((byte*) *(int*) root, (byte*) *(int*) root);
     EraseTree((byte*) *(int*) (root + 8), (byte*) *(int*) (root + 8));
-    StringTidy((std.bt*) (root + 16), true, 0U);
+    StringTidy((std.ByteString*) (root + 16), true, 0U);
     DestroyValue((toml.Value*) (root + 40));
     delete(root, 56U);
   }
@@ -51,7 +51,7 @@ internal partial class Module1
   {
     if (node[13] != 0)
       return head;
-    byte* copy = (byte*) TreeBuyNode((std.lj*) &head, (std.ke*) (node + 16));
+    byte* copy = (byte*) TreeBuyNode((std.TreeCompressedPair*) &head, (std.KeyValuePair*) (node + 16));
     copy[12] = node[12];
     *(int*) (copy + 4) = (int) parent;
     *(int*) copy = (int) CopyTree((byte*) *(int*) node, copy, head);
@@ -70,7 +70,7 @@ internal partial class Module1
         copy = @new(24U);
         *(uint*) ((byte*) copy + 20) = 15U;
         *(uint*) ((byte*) copy + 16) = 0;
-        StringAssign((std.bt*) copy, (std.bt*) p, 0U, uint.MaxValue);
+        StringAssign((std.ByteString*) copy, (std.ByteString*) p, 0U, uint.MaxValue);
         break;
       case 5:
         copy = @new(8U);
@@ -81,7 +81,7 @@ internal partial class Module1
         uint count = (uint) (slots[1] - slots[0]) >> 4;
         int* array = (int*) @new(12U);
         array[0] = (int) AllocateBlock(count, 16U, true);
-        std.jd first, last;
+        std.ValueConstIterator first, last;
         first._Ptr = slots[0];
         last._Ptr = slots[1];
         array[1] = array[2] = (int) UninitializedCopyValues(first, last, (toml.Value*) array[0], null);
@@ -89,7 +89,7 @@ internal partial class Module1
         break;
       case 7:
         int* table = (int*) @new(8U);
-        byte* head = (byte*) TreeBuyHeadNode((std.lj*) table);
+        byte* head = (byte*) TreeBuyHeadNode((std.TreeCompressedPair*) table);
         table[0] = (int) head;
         table[1] = ((int*) p)[1];
         byte* root = CopyTree((byte*) *(int*) ((byte*) *(int*) p + 4), head, head);
@@ -121,7 +121,7 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe string KeyText(std.bt* key) => System.Text.Encoding.UTF8.GetString(StringBytes(key, 1));
+  internal static unsafe string KeyText(std.ByteString* key) => System.Text.Encoding.UTF8.GetString(StringBytes(key, 1));
 
   internal static unsafe int CompareKey(byte* node, byte[] key)
   {
@@ -150,7 +150,7 @@ internal partial class Module1
     return null;
   }
 
-  internal static unsafe toml.Value* FindValue(toml.Value* self, std.bt* key)
+  internal static unsafe toml.Value* FindValue(toml.Value* self, std.ByteString* key)
   {
     foreach (string part in KeyText(key).Split('.'))
     {
@@ -173,14 +173,14 @@ internal partial class Module1
   /// ensureValue: walks the dotted key, turning a null value into a table and adding missing
   /// children as null values.
   /// </summary>
-  internal static unsafe toml.Value* EnsureValue(toml.Value* self, std.bt* key)
+  internal static unsafe toml.Value* EnsureValue(toml.Value* self, std.ByteString* key)
   {
     foreach (string part in KeyText(key).Split('.'))
     {
       if (*(int*) self == 0)
       {
         int* table = (int*) @new(8U);
-        table[0] = (int) TreeBuyHeadNode((std.lj*) table);
+        table[0] = (int) TreeBuyHeadNode((std.TreeCompressedPair*) table);
         table[1] = 0;
         *(int*) self = 7;
         *(int*) ((byte*) self + 8) = (int) table;

@@ -207,7 +207,7 @@ namespace Form_DataEditor
         }
         #endregion
 
-        public void Rerease()
+        public void Release()
         {
             //**************** 追加のコード ************
             m_canvas?.Dispose();
@@ -630,7 +630,7 @@ namespace Form_DataEditor
             pMaster.SaveImageList();
 
             // 画像を解放
-            Rerease();
+            Release();
         }
 
         // 倍率 ドロップダウンが変更
