@@ -924,17 +924,17 @@ namespace Form_DataEditor
                 {
                     graphics.FillEllipse(this.m_brush_cursor, 1, 1, 0x26, 0x26);
                 }
-                int num3 = this.m_icon_type_list[index];
-                if (num3 == 0)
+                int icon_type = this.m_icon_type_list[index];
+                if (icon_type == 0)
                 {
                     graphics.FillEllipse(brush, 4, 4, 0x20, 0x20);
                 }
-                else if (num3 == 1)
+                else if (icon_type == 1)
                 {
                     graphics.FillEllipse(brush2, 4, 4, 0x20, 0x20);
                     graphics.FillEllipse(brush, 8, 8, 0x18, 0x18);
                 }
-                else if (num3 == 2)
+                else if (icon_type == 2)
                 {
                     graphics.FillEllipse(brush, 4, 4, 0x20, 0x20);
                     graphics.FillPie(brush2, 4, 4, 0x20, 0x20, -90, 180);
@@ -956,7 +956,7 @@ namespace Form_DataEditor
         /// </summary>
         private void RefreshColorSelect()
         {
-            int num2 = Convert.ToInt32(this.num_IconNum.Value);
+            int icon_num = Convert.ToInt32(this.num_IconNum.Value);
             int index = 0;
             do
             {
@@ -969,12 +969,12 @@ namespace Form_DataEditor
                 Brush brush = null;
                 if (index == 0)
                 {
-                    sColor color = this.m_color1_list[num2];
+                    sColor color = this.m_color1_list[icon_num];
                     brush = new SolidBrush(Color.FromArgb(color.R, color.G, color.B));
                 }
                 else
                 {
-                    sColor color2 = this.m_color2_list[num2];
+                    sColor color2 = this.m_color2_list[icon_num];
                     brush = new SolidBrush(Color.FromArgb(color2.R, color2.G, color2.B));
                 }
                 graphics.InterpolationMode = InterpolationMode.Bilinear;
@@ -1049,8 +1049,8 @@ namespace Form_DataEditor
             // owner, or this cast throws.
             DataEditor owner = (DataEditor) this.Owner;
             int index = Convert.ToInt32(this.num_IconNum.Value);
-            uint num3 = owner.GetPartsImage1ID(this.m_template_index, this.m_parts_index, index);
-            int imageIndex = owner.GetImageIndex(num3);
+            uint image_id = owner.GetPartsImage1ID(this.m_template_index, this.m_parts_index, index);
+            int imageIndex = owner.GetImageIndex(image_id);
             if (imageIndex < 0)
             {
                 if (this.m_image_preview != null)
@@ -1133,128 +1133,112 @@ namespace Form_DataEditor
         /// </summary>
         private void pictureBox_C1_Click(object sender, EventArgs e)
         {
-            decimal num = 0M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 0M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C10_Click(object sender, EventArgs e)
         {
-            decimal num = 9M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 9M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C11_Click(object sender, EventArgs e)
         {
-            decimal num = 10M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 10M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C12_Click(object sender, EventArgs e)
         {
-            decimal num = 11M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 11M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C13_Click(object sender, EventArgs e)
         {
-            decimal num = 12M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 12M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C14_Click(object sender, EventArgs e)
         {
-            decimal num = 13M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 13M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C15_Click(object sender, EventArgs e)
         {
-            decimal num = 14M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 14M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C16_Click(object sender, EventArgs e)
         {
-            decimal num = 15M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 15M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C2_Click(object sender, EventArgs e)
         {
-            decimal num = 1M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 1M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C3_Click(object sender, EventArgs e)
         {
-            decimal num = 2M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 2M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C4_Click(object sender, EventArgs e)
         {
-            decimal num = 3M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 3M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C5_Click(object sender, EventArgs e)
         {
-            decimal num = 4M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 4M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C6_Click(object sender, EventArgs e)
         {
-            decimal num = 5M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 5M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C7_Click(object sender, EventArgs e)
         {
-            decimal num = 6M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 6M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C8_Click(object sender, EventArgs e)
         {
-            decimal num = 7M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 7M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
 
         private void pictureBox_C9_Click(object sender, EventArgs e)
         {
-            decimal num = 8M;
-            this.num_IconNum.Value = num;
+            this.num_IconNum.Value = 8M;
             this.RefreshColorIcons();
             this.RefreshColorSelect();
         }
@@ -1274,12 +1258,9 @@ namespace Form_DataEditor
             this.tBar_Color_R.Value = r;
             this.tBar_Color_G.Value = g;
             this.tBar_Color_B.Value = b;
-            decimal num = Convert.ToDecimal(r);
-            this.num_Color_R.Value = num;
-            decimal num2 = Convert.ToDecimal(g);
-            this.num_Color_G.Value = num2;
-            decimal num3 = Convert.ToDecimal(b);
-            this.num_Color_B.Value = num3;
+            this.num_Color_R.Value = Convert.ToDecimal(r);
+            this.num_Color_G.Value = Convert.ToDecimal(g);
+            this.num_Color_B.Value = Convert.ToDecimal(b);
             this.RefreshColorSelect();
         }
 
@@ -1297,12 +1278,9 @@ namespace Form_DataEditor
             this.tBar_Color_R.Value = r;
             this.tBar_Color_G.Value = g;
             this.tBar_Color_B.Value = b;
-            decimal num = Convert.ToDecimal(r);
-            this.num_Color_R.Value = num;
-            decimal num2 = Convert.ToDecimal(g);
-            this.num_Color_G.Value = num2;
-            decimal num3 = Convert.ToDecimal(b);
-            this.num_Color_B.Value = num3;
+            this.num_Color_R.Value = Convert.ToDecimal(r);
+            this.num_Color_G.Value = Convert.ToDecimal(g);
+            this.num_Color_B.Value = Convert.ToDecimal(b);
             this.RefreshColorSelect();
         }
 
@@ -1316,12 +1294,9 @@ namespace Form_DataEditor
             this.tBar_Color_R.Value = this.m_eyedropper_R;
             this.tBar_Color_G.Value = this.m_eyedropper_G;
             this.tBar_Color_B.Value = this.m_eyedropper_B;
-            decimal num = Convert.ToDecimal(this.m_eyedropper_R);
-            this.num_Color_R.Value = num;
-            decimal num2 = Convert.ToDecimal(this.m_eyedropper_G);
-            this.num_Color_G.Value = num2;
-            decimal num3 = Convert.ToDecimal(this.m_eyedropper_B);
-            this.num_Color_B.Value = num3;
+            this.num_Color_R.Value = Convert.ToDecimal(this.m_eyedropper_R);
+            this.num_Color_G.Value = Convert.ToDecimal(this.m_eyedropper_G);
+            this.num_Color_B.Value = Convert.ToDecimal(this.m_eyedropper_B);
             int index = Convert.ToInt32(this.num_IconNum.Value);
             if (this.m_color_num == 0)
             {
@@ -1349,11 +1324,11 @@ namespace Form_DataEditor
             this.pictureBox_ImagePreview.Cursor = this.m_cursor1;
             DataEditor owner = (DataEditor) this.Owner;
             int index = Convert.ToInt32(this.num_IconNum.Value);
-            uint num2 = owner.GetPartsImage1ID(this.m_template_index, this.m_parts_index, index);
+            uint image_id = owner.GetPartsImage1ID(this.m_template_index, this.m_parts_index, index);
             // This uses the same image lookup as RefreshImagePreview. When no image is registered
             // for the icon, or no preview is loaded, the sample is skipped and the previous
             // eyedropper values are kept.
-            if (owner.GetImageIndex(num2) >= 0 && this.m_image_preview != null)
+            if (owner.GetImageIndex(image_id) >= 0 && this.m_image_preview != null)
             {
                 int width = this.m_image_preview.Width;
                 int height = this.m_image_preview.Height;
@@ -1362,9 +1337,9 @@ namespace Form_DataEditor
                 // below sits outside the bounds test for that reason.
                 BitmapData data = this.m_image_preview.LockBits(rect, ImageLockMode.ReadWrite, this.m_image_preview.PixelFormat);
                 IntPtr scan = data.Scan0;
-                byte* numPtr = (byte*) scan.ToPointer();
+                byte* bits = (byte*) scan.ToPointer();
                 // Bytes per pixel. For example, 32 bpp gives 4 and 24 bpp gives 3.
-                int num5 = Image.GetPixelFormatSize(this.m_image_preview.PixelFormat) / 8;
+                int bytes_per_pixel = Image.GetPixelFormatSize(this.m_image_preview.PixelFormat) / 8;
                 // A pointer outside the bitmap is possible when the bitmap is smaller than the
                 // control area. In that case the previous sample is left untouched.
                 if ((((e.X >= 0) && (e.X < rect.Width)) && (e.Y >= 0)) && (e.Y < rect.Height))
@@ -1375,8 +1350,8 @@ namespace Form_DataEditor
                     // level rather than looked up in the palette. Alpha is forced opaque.
                     if (format == PixelFormat.Format8bppIndexed)
                     {
-                        int num8 = numPtr[e.X + (e.Y * data.Stride)];
-                        this.m_eyedropper_B = this.m_eyedropper_G = this.m_eyedropper_R = num8;
+                        int gray = bits[e.X + (e.Y * data.Stride)];
+                        this.m_eyedropper_B = this.m_eyedropper_G = this.m_eyedropper_R = gray;
                         this.m_eyedropper_A = 0xff;
                     }
                     else if ((format == PixelFormat.Format24bppRgb) || (format == PixelFormat.Format32bppRgb))
@@ -1384,10 +1359,10 @@ namespace Form_DataEditor
                         // GDI+ stores these formats in memory as B, G, R (and then X or A). For
                         // example, x = 10 and y = 2 with a stride of 1600 gives offset 10*4 +
                         // 2*1600 = 3240, with blue at 3240 and red at 3242.
-                        int offset = (e.X * num5) + (e.Y * data.Stride);
-                        this.m_eyedropper_B = numPtr[offset];
-                        this.m_eyedropper_G = numPtr[offset + 1];
-                        this.m_eyedropper_R = numPtr[offset + 2];
+                        int offset = (e.X * bytes_per_pixel) + (e.Y * data.Stride);
+                        this.m_eyedropper_B = bits[offset];
+                        this.m_eyedropper_G = bits[offset + 1];
+                        this.m_eyedropper_R = bits[offset + 2];
                         this.m_eyedropper_A = 0xff;
                     }
                     else if (format == PixelFormat.Format32bppArgb)
@@ -1395,11 +1370,11 @@ namespace Form_DataEditor
                         // A bitmap made by new Bitmap(width, height), as in RefreshImagePreview,
                         // is 32bpp ARGB. So this is the branch the preview normally takes, and
                         // here the alpha byte comes from the image.
-                        int offset = (e.X * num5) + (e.Y * data.Stride);
-                        this.m_eyedropper_B = numPtr[offset];
-                        this.m_eyedropper_G = numPtr[offset + 1];
-                        this.m_eyedropper_R = numPtr[offset + 2];
-                        this.m_eyedropper_A = numPtr[offset + 3];
+                        int offset = (e.X * bytes_per_pixel) + (e.Y * data.Stride);
+                        this.m_eyedropper_B = bits[offset];
+                        this.m_eyedropper_G = bits[offset + 1];
+                        this.m_eyedropper_R = bits[offset + 2];
+                        this.m_eyedropper_A = bits[offset + 3];
                     }
                 }
                 this.m_image_preview.UnlockBits(data);
@@ -1488,19 +1463,19 @@ namespace Form_DataEditor
             int g;
             int b;
             sColor color2;
-            int num6 = Convert.ToInt32(this.num_IconNum.Value);
+            int icon_num = Convert.ToInt32(this.num_IconNum.Value);
             // Types outside 0 to 2 check no radio button, so the previous radio selection stays
             // visible.
-            int num7 = this.m_icon_type_list[num6];
-            if (num7 == 0)
+            int icon_type = this.m_icon_type_list[icon_num];
+            if (icon_type == 0)
             {
                 this.rb_Type1.Checked = true;
             }
-            else if (num7 == 1)
+            else if (icon_type == 1)
             {
                 this.rb_Type2.Checked = true;
             }
-            else if (num7 == 2)
+            else if (icon_type == 2)
             {
                 this.rb_Type3.Checked = true;
             }
@@ -1508,14 +1483,14 @@ namespace Form_DataEditor
             // persists across icon changes.
             if (this.m_color_num == 0)
             {
-                color2 = this.m_color1_list[num6];
+                color2 = this.m_color1_list[icon_num];
                 r = color2.R;
                 g = color2.G;
                 b = color2.B;
             }
             else
             {
-                color = this.m_color2_list[num6];
+                color = this.m_color2_list[icon_num];
                 r = color.R;
                 g = color.G;
                 b = color.B;
@@ -1523,12 +1498,9 @@ namespace Form_DataEditor
             this.tBar_Color_R.Value = r;
             this.tBar_Color_G.Value = g;
             this.tBar_Color_B.Value = b;
-            decimal num8 = Convert.ToDecimal(r);
-            this.num_Color_R.Value = num8;
-            decimal num9 = Convert.ToDecimal(g);
-            this.num_Color_G.Value = num9;
-            decimal num10 = Convert.ToDecimal(b);
-            this.num_Color_B.Value = num10;
+            this.num_Color_R.Value = Convert.ToDecimal(r);
+            this.num_Color_G.Value = Convert.ToDecimal(g);
+            this.num_Color_B.Value = Convert.ToDecimal(b);
             this.RefreshImagePreview();
         }
 
@@ -1541,12 +1513,9 @@ namespace Form_DataEditor
             this.tBar_Color_R.Value = r;
             this.tBar_Color_G.Value = g;
             this.tBar_Color_B.Value = b;
-            decimal num = Convert.ToDecimal(r);
-            this.num_Color_R.Value = num;
-            decimal num2 = Convert.ToDecimal(g);
-            this.num_Color_G.Value = num2;
-            decimal num3 = Convert.ToDecimal(b);
-            this.num_Color_B.Value = num3;
+            this.num_Color_R.Value = Convert.ToDecimal(r);
+            this.num_Color_G.Value = Convert.ToDecimal(g);
+            this.num_Color_B.Value = Convert.ToDecimal(b);
         }
 
         private void rb_Color2_CheckedChanged(object sender, EventArgs e)
@@ -1558,12 +1527,9 @@ namespace Form_DataEditor
             this.tBar_Color_R.Value = r;
             this.tBar_Color_G.Value = g;
             this.tBar_Color_B.Value = b;
-            decimal num = Convert.ToDecimal(r);
-            this.num_Color_R.Value = num;
-            decimal num2 = Convert.ToDecimal(g);
-            this.num_Color_G.Value = num2;
-            decimal num3 = Convert.ToDecimal(b);
-            this.num_Color_B.Value = num3;
+            this.num_Color_R.Value = Convert.ToDecimal(r);
+            this.num_Color_G.Value = Convert.ToDecimal(g);
+            this.num_Color_B.Value = Convert.ToDecimal(b);
         }
 
         /// <summary>
@@ -1609,8 +1575,7 @@ namespace Form_DataEditor
         /// </summary>
         private void tBar_Color_B_Scroll(object sender, EventArgs e)
         {
-            decimal num = Convert.ToDecimal(this.tBar_Color_B.Value);
-            this.num_Color_B.Value = num;
+            this.num_Color_B.Value = Convert.ToDecimal(this.tBar_Color_B.Value);
             int index = Convert.ToInt32(this.num_IconNum.Value);
             if (this.m_color_num == 0)
             {
@@ -1626,8 +1591,7 @@ namespace Form_DataEditor
 
         private void tBar_Color_G_Scroll(object sender, EventArgs e)
         {
-            decimal num = Convert.ToDecimal(this.tBar_Color_G.Value);
-            this.num_Color_G.Value = num;
+            this.num_Color_G.Value = Convert.ToDecimal(this.tBar_Color_G.Value);
             int index = Convert.ToInt32(this.num_IconNum.Value);
             if (this.m_color_num == 0)
             {
@@ -1643,8 +1607,7 @@ namespace Form_DataEditor
 
         private void tBar_Color_R_Scroll(object sender, EventArgs e)
         {
-            decimal num = Convert.ToDecimal(this.tBar_Color_R.Value);
-            this.num_Color_R.Value = num;
+            this.num_Color_R.Value = Convert.ToDecimal(this.tBar_Color_R.Value);
             int index = Convert.ToInt32(this.num_IconNum.Value);
             if (this.m_color_num == 0)
             {
@@ -1671,7 +1634,7 @@ namespace Form_DataEditor
             {
                 sColor color = owner.GetPartsColorIconColor1(this.m_template_index, this.m_parts_index, index);
                 sColor color2 = owner.GetPartsColorIconColor2(this.m_template_index, this.m_parts_index, index);
-                int num3 = owner.GetPartsColorIconType(this.m_template_index, this.m_parts_index, index);
+                int type = owner.GetPartsColorIconType(this.m_template_index, this.m_parts_index, index);
                 // Fields are copied one by one into this form's own list entries. Edits stay local
                 // until OK writes them back.
                 this.m_color1_list[index].R = color.R;
@@ -1680,38 +1643,35 @@ namespace Form_DataEditor
                 this.m_color2_list[index].R = color2.R;
                 this.m_color2_list[index].G = color2.G;
                 this.m_color2_list[index].B = color2.B;
-                this.m_icon_type_list[index] = num3;
+                this.m_icon_type_list[index] = type;
                 index++;
             }
             while (index < 0x10);
-            int num4 = Convert.ToInt32(this.num_IconNum.Value);
-            int num5 = this.m_icon_type_list[num4];
-            if (num5 == 0)
+            int icon_num = Convert.ToInt32(this.num_IconNum.Value);
+            int icon_type = this.m_icon_type_list[icon_num];
+            if (icon_type == 0)
             {
                 this.rb_Type1.Checked = true;
             }
-            else if (num5 == 1)
+            else if (icon_type == 1)
             {
                 this.rb_Type2.Checked = true;
             }
-            else if (num5 == 2)
+            else if (icon_type == 2)
             {
                 this.rb_Type3.Checked = true;
             }
             // The controls start on colour 1 because m_color_num is 0 when the form first opens.
-            sColor color3 = this.m_color1_list[num4];
+            sColor color3 = this.m_color1_list[icon_num];
             int r = color3.R;
             int g = color3.G;
             int b = color3.B;
             this.tBar_Color_R.Value = r;
             this.tBar_Color_G.Value = g;
             this.tBar_Color_B.Value = b;
-            decimal num6 = Convert.ToDecimal(r);
-            this.num_Color_R.Value = num6;
-            decimal num7 = Convert.ToDecimal(g);
-            this.num_Color_G.Value = num7;
-            decimal num8 = Convert.ToDecimal(b);
-            this.num_Color_B.Value = num8;
+            this.num_Color_R.Value = Convert.ToDecimal(r);
+            this.num_Color_G.Value = Convert.ToDecimal(g);
+            this.num_Color_B.Value = Convert.ToDecimal(b);
             this.RefreshColorIcons();
             this.RefreshColorSelect();
             this.RefreshIconTypes();
