@@ -93,10 +93,10 @@ internal partial class Module1
     {
         if ((uint)*(int*)((byte*)_Right + 20) < 8u)
         {
-            var tmp = (uint)(*(int*)((byte*)_Right + 16) + 1);
-            if (tmp != 0)
+            var count = (uint)(*(int*)((byte*)_Right + 16) + 1);
+            if (count != 0)
             {
-                memmove(self, _Right, tmp << 1);
+                memmove(self, _Right, count << 1);
             }
         }
         else
@@ -162,28 +162,28 @@ internal partial class Module1
     internal static unsafe uint VectorCalculateGrowth(std.DataIndexVector* _Vec, uint _Count)
     {
         uint result;
-        uint num;
-        var num2 = (uint)((*(int*)((byte*)_Vec + 8) - *(int*)_Vec) / 544);
-        var num3 = num2 >> 1;
-        if (7895160u - num3 < num2)
+        uint grown;
+        var capacity = (uint)((*(int*)((byte*)_Vec + 8) - *(int*)_Vec) / 544);
+        var half = capacity >> 1;
+        if (7895160u - half < capacity)
         {
-            num = 0u;
+            grown = 0u;
         }
         else
         {
-            num = num3 + num2;
+            grown = half + capacity;
         }
-        result = num;
-        uint result2;
-        if (num >= _Count)
+        result = grown;
+        uint chosen;
+        if (grown >= _Count)
         {
-            result2 = result;
+            chosen = result;
         }
         else
         {
-            result2 = _Count;
+            chosen = _Count;
         }
-        result = result2;
+        result = chosen;
         return result;
     }
 

@@ -217,38 +217,38 @@ internal partial class Module1
     internal static unsafe int CheckTextData(void* buffer,
                                              int size)
     {
-        int num;
+        int window;
         byte* ptr;
         byte b;
-        int num3, num4;
-        num = 8192;
+        int remaining, hits;
+        window = 8192;
         if (size <= 8192)
-            num = size;
+            window = size;
         ptr = (byte*)buffer;
-        num4 = 0;
-        num3 = num;
-        if (num > 0)
+        hits = 0;
+        remaining = window;
+        if (window > 0)
         {
             do
             {
                 if ((int)((byte)(*ptr)) == 0)
                 {
-                    num4++;
+                    hits++;
                     // A second zero byte in the window rejects the buffer at once.
-                    if (num4 >= 2)
+                    if (hits >= 2)
                     {
                         return 0;
                     }
                 }
-                num3 = num3 - 1;
+                remaining = remaining - 1;
                 ptr = ptr + 1;
             }
-            while (num3 > 0);
+            while (remaining > 0);
         }
         ptr = (byte*)buffer;
-        num4 = 0;
-        num3 = num;
-        if (num > 0)
+        hits = 0;
+        remaining = window;
+        if (window > 0)
         {
             do
             {
@@ -257,20 +257,20 @@ internal partial class Module1
                 // the first one is enough.
                 if (b < 32 && b != 13 && b != 10 && b != 9)
                 {
-                    num4++;
-                    if (num4 >= 1)
+                    hits++;
+                    if (hits >= 1)
                     {
                         return 0;
                     }
                 }
-                num3 = num3 - 1;
+                remaining = remaining - 1;
                 ptr = ptr + 1;
             }
-            while (num3 > 0);
+            while (remaining > 0);
         }
         ptr = (byte*)buffer;
-        num3 = num;
-        if (num > 0)
+        remaining = window;
+        if (window > 0)
         {
             do
             {
@@ -280,13 +280,13 @@ internal partial class Module1
                 // byte is never tested as a lead.
                 if ((byt >= 129 && byt <= 159) || (byt >= 224 && byt <= 252))
                 {
-                    num3 = num3 - 1;
+                    remaining = remaining - 1;
                     ptr = ptr + 1;
                     // The lead was the last byte in the window. If the whole buffer fit in the
                     // window, there is no trail byte and the text is rejected. If the buffer was
                     // cut at 8192, the trail is read one byte past the window, which is still
                     // inside the buffer.
-                    if (num3 == 0 && size <= num)
+                    if (remaining == 0 && size <= window)
                     {
                         return 0;
                     }
@@ -297,15 +297,15 @@ internal partial class Module1
                     }
                     // A valid trail found past the window ends the scan with 1 before the counter
                     // would drop below zero.
-                    if (num3 == 0)
+                    if (remaining == 0)
                     {
                         return 1;
                     }
                 }
-                num3 = num3 - 1;
+                remaining = remaining - 1;
                 ptr = ptr + 1;
             }
-            while (num3 > 0);
+            while (remaining > 0);
         }
         return 1;
     }
@@ -373,26 +373,26 @@ internal partial class Module1
         System.SByte* ptr;
         if (_Count != 0U)
         {
-            uint num2 = _Count;
+            uint remaining = _Count;
             ptr = _First2;
             byt1 = *(System.Byte*)_First1;
             byt2 = *(System.Byte*)_First2;
             // Only the pointer into _First2 moves. The matching byte of _First1 is read at the
             // same position through this fixed distance.
-            int num3 = (int)(_First1 - _First2);
+            int distance = (int)(_First1 - _First2);
             while (byt1 >= byt2)
             {
                 if (byt1 > byt2)
                 {
                     return 1;
                 }
-                if (num2 == 1U)
+                if (remaining == 1U)
                 {
                     return 0;
                 }
-                num2 = num2 - 1U;
+                remaining = remaining - 1U;
                 ptr = ptr + 1;
-                byt1 = *(System.Byte*)(ptr + num3);
+                byt1 = *(System.Byte*)(ptr + distance);
                 byt2 = *(System.Byte*)ptr;
             }
             return -1;

@@ -72,28 +72,28 @@ internal partial class Module1
     // Rejects a count whose byte total would overflow 32 bits before multiplying.
     if (uint.MaxValue / _Sz < _Count)
       ThrowBadAlloc();
-    uint num1 = _Count * _Sz;
-    if (_Try_aligned_allocation && 4096U <= num1)
+    uint size = _Count * _Sz;
+    if (_Try_aligned_allocation && 4096U <= size)
     {
-      uint num2 = num1 + 35U;
+      uint padded = size + 35U;
       // Adding the 35 padding bytes can wrap a size near the 32-bit limit; a wrapped sum is
       // smaller than the original.
-      if (num2 <= num1)
+      if (padded <= size)
         ThrowBadAlloc();
-      uint num3 = (uint) @new(num2);
-      if (num3 == 0U)
+      uint raw = (uint) @new(padded);
+      if (raw == 0U)
         _invalid_parameter_noinfo_noreturn();
       // Rounds up to the next 32-byte boundary: 35 extra bytes leave room for the 4-byte back
       // pointer plus up to 31 bytes of padding. Example: raw 0x1004 gives (0x1004 + 35) & ~31 =
       // 0x1020.
-      uint num4 = num3 + 35U & 4294967264U;
-      *(int*) (num4 - 4U) = (int) num3;
-      return (void*) num4;
+      uint aligned = raw + 35U & 4294967264U;
+      *(int*) (aligned - 4U) = (int) raw;
+      return (void*) aligned;
     }
-    void* num5 = @new(num1);
-    if (num5 == null)
+    void* block = @new(size);
+    if (block == null)
       _invalid_parameter_noinfo_noreturn();
-    return num5;
+    return block;
   }
 
   internal static unsafe void DeallocateBlock(void* _Ptr, uint _Count, uint _Sz)
@@ -107,18 +107,18 @@ internal partial class Module1
       if (((uint) _Ptr & 31U) != 0U)
         _invalid_parameter_noinfo_noreturn();
       // Reads the raw address stored just below the aligned pointer by AllocateBlock.
-      uint num1 = (uint) *(int*) ((uint) _Ptr - 4U);
-      if (num1 >= (uint) _Ptr)
+      uint raw = (uint) *(int*) ((uint) _Ptr - 4U);
+      if (raw >= (uint) _Ptr)
         _invalid_parameter_noinfo_noreturn();
       // The gap between raw and aligned addresses must lie within 4..35 bytes, the only range
       // AllocateBlock can produce; anything else means the pointer or size does not match an
       // aligned allocation.
-      uint num2 = (uint) _Ptr - num1;
-      if (4U > num2)
+      uint gap = (uint) _Ptr - raw;
+      if (4U > gap)
         _invalid_parameter_noinfo_noreturn();
-      if (num2 > 35U)
+      if (gap > 35U)
         _invalid_parameter_noinfo_noreturn();
-      _Ptr = (void*) num1;
+      _Ptr = (void*) raw;
     }
     delete(_Ptr);
   }
@@ -292,14 +292,14 @@ internal partial class Module1
 
   internal static unsafe void PushBackTemplate(std.TemplateVector* self, tTemplate* _Val)
   {
-    int num1 = *(int*) ((IntPtr) self + 4);
+    int last = *(int*) ((IntPtr) self + 4);
     // When the value being appended lives inside this vector's own storage, its index is saved
     // first, because growing can move the storage and leave _Val pointing at freed memory.
-    if ((uint) _Val < (uint) num1 && (uint) *(int*) self <= (uint) _Val)
+    if ((uint) _Val < (uint) last && (uint) *(int*) self <= (uint) _Val)
     {
       int index = ((int) _Val - *(int*) self) / 1044;
       // Grows only when the used end has reached the capacity end.
-      if (num1 == *(int*) ((IntPtr) self + 8))
+      if (last == *(int*) ((IntPtr) self + 8))
         ReserveTemplates(self, 1U);
       tTemplate* pObj = (tTemplate*) *(int*) ((IntPtr) self + 4);
       // Recomputes the source address from the saved index against the possibly new storage start.
@@ -322,7 +322,7 @@ internal partial class Module1
     }
     else
     {
-      if (num1 == *(int*) ((IntPtr) self + 8))
+      if (last == *(int*) ((IntPtr) self + 8))
         ReserveTemplates(self, 1U);
       tTemplate* pObj = (tTemplate*) *(int*) ((IntPtr) self + 4);
       bool constructed = false;
@@ -585,9 +585,9 @@ internal partial class Module1
       n = (tTemplate*) ((IntPtr) co + 1044);
       TidyPartsVector((std.PartsVector*) ((IntPtr) co + 1032));
     }
-    uint num1 = (uint) *(int*) self;
+    uint first = (uint) *(int*) self;
     // Frees by capacity, not size, matching the count the block was allocated with.
-    DeallocateBlock((void*) num1, (uint) (*(int*) ((IntPtr) self + 8) - (int) num1) / 1044U, 1044U);
+    DeallocateBlock((void*) first, (uint) (*(int*) ((IntPtr) self + 8) - (int) first) / 1044U, 1044U);
     *(int*) self = 0;
     *(int*) ((IntPtr) self + 4) = 0;
     *(int*) ((IntPtr) self + 8) = 0;
